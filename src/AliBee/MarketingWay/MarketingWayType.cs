@@ -1,0 +1,15 @@
+namespace AliBee.MarketingWay
+{
+    /// <summary>
+    /// 营销方式
+    /// </summary>
+    public enum MarketingWayType
+    {
+        /// <summary>
+        /// None is 0, the default when no marketing way is set.
+        /// </summary>
+        None,
+        SMS,
+        PM,
+    }
+}

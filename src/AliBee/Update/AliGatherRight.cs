@@ -1,0 +1,37 @@
+using AliBee.Toucan.TenantSystem;
+using System;
+using System.Runtime.CompilerServices;
+namespace AliBee.Update
+{
+    /// <summary>
+    /// 采集权限
+    /// </summary>
+    public class AliGatherRight : BaseRight
+    {
+        /// <summary>
+        /// 采集权限默认构造函数
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AliGatherRight()
+        {
+        }
+
+        /// <summary>
+        /// 采集权限构造函数
+        /// </summary>
+        /// <param name="enable">设置权限</param>
+        /// <param name="expireDate">过期时间</param>
+        /// <param name="pd">产品</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AliGatherRight(bool enable, DateTime expireDate, Product pd)
+        {
+            // userEnable and productExpireDate are reached through the type name, so they are
+            // static. Each construction replaces the enable flag and expiry date for every
+            // instance at once.
+            AliGatherRight.userEnable = enable;
+            AliGatherRight.productExpireDate = expireDate;
+            // Only the product is kept per instance.
+            this.product = pd;
+        }
+    }
+}

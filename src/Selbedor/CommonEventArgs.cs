@@ -1,0 +1,94 @@
+using System;
+
+namespace SelbeDor
+{
+    /// <summary>
+    /// Carries a single string along with an event.
+    /// </summary>
+    public class StringEventArgs : EventArgs
+    {
+        private string _text = null;
+
+        public string Text
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public StringEventArgs(string s) { }
+    }
+
+    /// <summary>
+    /// Generic form for any single payload. _value starts as default(T), which is null for
+    /// reference types and zero for numeric types.
+    /// </summary>
+    public class SingleParamEventArgs<T> : EventArgs
+    {
+        private T _value = default(T);
+
+        public T Value
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return default(T); }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SingleParamEventArgs() { }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SingleParamEventArgs(T value) { }
+    }
+
+    /// <summary>
+    /// Reports a failure with a description, the exception and the time it happened.
+    /// </summary>
+    public class ExceptionEventArgs : EventArgs
+    {
+        private string _procDecsription = null;
+
+        private Exception _e = null;
+
+        /// <summary>
+        /// Has no initializer, so it holds DateTime.MinValue until it is set.
+        /// </summary>
+        private DateTime _whenHappen;
+
+        public string Description
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public Exception Exception
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return null; }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public DateTime WhenHappen
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get { return default(DateTime); }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ExceptionEventArgs() { }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ExceptionEventArgs(string descritpion, Exception e) { }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ExceptionEventArgs(string descritpion, Exception e, DateTime whenHappen) { }
+    }
+}

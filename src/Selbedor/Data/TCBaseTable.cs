@@ -1,0 +1,124 @@
+using System.Runtime.CompilerServices;
+using System.Data.SqlClient;
+
+namespace SelbeDor.Data
+{
+    /// <summary>
+    /// Base for table wrappers. It holds a connector, a table name and two string-length limits.
+    /// The setters are protected, so only derived tables assign them.
+    /// </summary>
+    public class TCBaseTable
+    {
+        #region Field
+
+        private string _tableName;
+        private TCDatabase _dbConn;
+        private int _shortLength;
+        /// <summary>
+        /// Unlike the other fields this one is protected, so derived tables can use it without
+        /// going through LongLength.
+        /// </summary>
+        protected int _longLength;
+
+        #endregion Field
+
+        #region Property
+
+        /// <summary>
+        /// 数据表名称
+        /// </summary>
+        public string TableName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set {  }
+        }
+
+        /// <summary>
+        /// 数据库连接器
+        /// </summary>
+        public TCDatabase DbConnection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return null; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set {  }
+        }
+
+        /// <summary>
+        /// 短字符串长度
+        /// </summary>
+        public int ShortLength
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set {  }
+        }
+
+        /// <summary>
+        /// 长字符串长度
+        /// </summary>
+        public int LongLength
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return 0; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected set {  }
+        }
+
+        #endregion Property
+
+        #region Public Method
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TCBaseTable()
+        {
+        }
+
+        /// <summary>
+        /// 初始化表结构
+        /// </summary>
+        /// <param name="dbConn">数据库连接</param>
+        /// <param name="tbName">数据表名</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void Initialize(TCDatabase dbConn, string tbName)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// 验证表结构是否有效
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void VerifyTableStruct()
+        {
+        }
+
+        /// <summary>
+        /// 查询记录条数
+        /// </summary>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual int QueryCount()
+        {
+            // Both QueryCount overloads return 0 here. A derived table that needs real row counts
+            // must override them.
+            return 0;
+        }
+
+        /// <summary>
+        /// 查询记录条数
+        /// </summary>
+        /// <param name="sqlCmd">Sql 语句</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual int QueryCount(string sqlCmd)
+        {
+            return 0;
+        }
+
+        #endregion Public Method
+    }
+}

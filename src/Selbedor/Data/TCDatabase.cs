@@ -1,0 +1,223 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+
+namespace SelbeDor.Data
+{
+    /// <summary>
+    /// Base connector. Every virtual member only returns a fixed value, so callers get real
+    /// database work only through a derived connector such as TCSqlDatabase. Members carry
+    /// NoInlining, so each one stays a separate frame in stack traces.
+    /// </summary>
+    public class TCDatabase
+    {
+        #region Virtual Method
+
+        /// <summary>
+        /// 打开数据库连接
+        /// 派生类在此方法中打开实际的数据库连接实例
+        /// </summary>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void Open(string connString)
+        {
+            return;
+        }
+
+        /// <summary>
+        /// 关闭数据库连接
+        /// 派生类在此方法中关闭实际的数据库连接实例
+        /// </summary>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void Close()
+        {
+            return;
+        }
+
+        /// <summary>
+        /// 切换数据库
+        /// </summary>
+        /// <param name="dbName"></param>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void SwitchDatabase(string dbName)
+        {
+            return;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void UpdateDataTable(string cmdLine, ref DataTable dt)
+        {
+            return;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual bool TableExists(string tableName)
+        {
+            // A connector that does not override this reports every table as present for any name,
+            // including null.
+            return true;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void DropTable(string tableName)
+        {
+            return;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void CreateNewTable(string script)
+        {
+            return;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual int GetCountFromSqlCommand(string cmdLine)
+        {
+            return 0;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public virtual void EnableImprotFunction()
+        {
+            return;
+        }
+
+        /// <summary>
+        /// 执行非查询语句
+        /// </summary>
+        /// <param name="cmdLine">非查询语句</param>
+        /// <returns>-1：出错；其它：执行的条数</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual int ExecuteNonQuery(string cmdLine)
+        {
+            // Per the summary, -1 means an error. The base returns 0, which reads as zero rows
+            // affected, not as a failure.
+            return 0;
+        }
+
+        /// <summary>
+        /// 执行 Sql 命令，并返回一个数据集
+        /// </summary>
+        /// <param name="cmdLine">Sql 命令</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual DataSet ExecuteDataSetSqlCommand(string cmdLine)
+        {
+            // The base never builds a result, so callers must handle null here and from
+            // ExecuteDataTableSqlCommand.
+            return null;
+        }
+
+        /// <summary>
+        /// 执行 Sql 命令，返回数据表
+        /// </summary>
+        /// <param name="cmdLine"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual DataTable ExecuteDataTableSqlCommand(string cmdLine)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// 执行事务
+        /// </summary>
+        /// <param name="cmdGroup"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual void ExecuteTransaction(List<string> cmdGroup)
+        {
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual bool ExecuteSqlCommandWithBoolResult(string cmdLine)
+        {
+            // Answers true for any command text, including null or empty.
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual int ExecuteSqlCommandWithIntResult(string cmdLine)
+        {
+            return 0;
+        }
+
+
+        /// <summary>
+        /// 生成查询第一条记录的 Sql 命令
+        /// </summary>
+        /// <param name="tableName"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public virtual string CommandOfGetFirstRow(string tableName)
+        {
+            // Null from the base means no command was produced, so check the result before
+            // executing it.
+            return null;
+        }
+
+        #endregion Virtual Method
+
+        #region Common Method
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetDataRowStringValue(DataRow row, string colName)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static DateTime GetDataRowDateTimeValue(DataRow row, string colName)
+        {
+            // Returns the current time rather than a fixed default, so two reads of the same cell
+            // can differ.
+            return DateTime.Now;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Int32 GetDataRowIntValue(DataRow row, string colName)
+        {
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static T GetDataRowEnumValue<T>(DataRow row, string colName)
+        {
+            // For an enum, default(T) is the value 0, whether or not T declares a member with that
+            // value.
+            return default(T);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool GetDataRowBoolValue(DataRow row, string colName)
+        {
+            // The base answer is true, not default(bool), for any row or column.
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Int32 GetCountFromDataTable(DataTable dt)
+        {
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string BuildOutAccessTableNameForSqlServer(string fileName, string tableName)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string BuildOutAccessTableNameForAccess(string fileName, string tableName)
+        {
+            return null;
+        }
+
+        #endregion Common Method
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TCDatabase()
+        {
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using SelbeDor.MarketingPlatform.SMS.Data;
+
+namespace SelbeDor.MarketingPlatform.SMS.Ui
+{
+    public partial class UCSMSTaskPanel : UserControl
+    {
+        private IContainer components;
+        private Panel panelDetail;
+        private SMSTaskListView doneTaskListView;
+        private SMSTaskListView waitTaskListView;
+
+        public UCSMSTaskPanel()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// Appends only Waiting tasks to the waiting list; tasks in any other state are skipped.
+        /// Existing items are kept, so passing the same tasks twice lists them twice.
+        /// </summary>
+        public void AddTaskRange(List<SMSTask> taskList)
+        { 
+            foreach(SMSTask t in taskList)
+            {
+                if (t.TaskState==SMSTaskState.Waiting)
+                {
+                    waitTaskListView.Items.Add(ConvertTaskToWaitListView(t));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Subitems follow the waiting list's columns: user id, then mobile, then content.
+        /// </summary>
+        private static ListViewItem ConvertTaskToWaitListView(SMSTask task)
+        {
+            ListViewItem lvi = new ListViewItem(task.UserId);
+            lvi.SubItems.Add(task.Mobile);
+            lvi.SubItems.Add(task.Content);
+            return lvi;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

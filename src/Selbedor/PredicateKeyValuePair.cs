@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+
+namespace SelbeDor
+{
+    public class PredicateKeyValuePair<K, V>
+    {
+        private bool _matchAll;
+        public bool MatchAll
+        {
+            get { return _matchAll; }
+            set { _matchAll = value; }
+        }
+
+        /// <summary>
+        /// Both delegates are public fields and may be null; the base Predicate calls neither.
+        /// </summary>
+        public CompareObjectHandle<K> CompareKeyFunction;  //覆盖默认值 
+        public CompareObjectHandle<V> CompareValueFunction; //比较对象相等
+
+        private KeyValuePair<K, V> _expectItem;
+        public KeyValuePair<K, V> ExpectItem
+        {
+            get { return _expectItem; }
+            set { _expectItem = value; }
+        }
+
+        /// <summary>
+        /// MatchAll starts false unless the three-argument constructor sets it.
+        /// </summary>
+        public PredicateKeyValuePair()
+        {
+            _matchAll = false;
+        }
+        public PredicateKeyValuePair(KeyValuePair<K, V> expectItem)
+        {
+            _expectItem = expectItem;
+            _matchAll = false;
+        }
+        public PredicateKeyValuePair(KeyValuePair<K, V> expectItem, bool matchAll)
+        {
+            _expectItem = expectItem;
+            _matchAll = matchAll;
+        }
+
+        #region IPredicate 成员
+
+        /// <summary>
+        /// The base accepts every pair regardless of ExpectItem or MatchAll.
+        /// </summary>
+        public virtual bool Predicate(KeyValuePair<K, V> actulItem)
+        {
+            return true;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Selbedor.TenantSystem.BL.Operators
+{
+    /// <summary>
+    /// 管理员信息
+    /// </summary>
+    public class OperatorInfo : Operator
+    {
+        #region 字段
+
+        /// <summary>
+        /// 电子邮箱
+        /// </summary>
+        private string _email;
+
+        /// <summary>
+        /// 创建时间
+        /// </summary>
+        private DateTime _createTime;
+
+        /// <summary>
+        /// 更新时间
+        /// </summary>
+        private DateTime _updateTime;
+        #endregion
+
+        #region 属性
+
+        /// <summary>
+        /// 电子邮箱
+        /// </summary>
+        public string Email
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+				return _email; 
+            }
+
+            // The email is stored as given, with no format or null check.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+				_email = value; 
+            }
+        }
+
+        /// <summary>
+        /// 创建时间
+        /// </summary>
+        public DateTime CreateTime
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+			{
+				return _createTime;
+			}
+
+            // CreateTime can be set only inside OperatorInfo, but UpdateTime below has a public
+            // setter. Both stay DateTime.MinValue until they are assigned.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private set
+            {
+				_createTime = value;
+            }
+        }
+
+        /// <summary>
+        /// 更新时间
+        /// </summary>
+        public DateTime UpdateTime
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+			{
+				return _updateTime;
+			}
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+				_updateTime = value;
+            }
+        }
+        #endregion
+    }
+}

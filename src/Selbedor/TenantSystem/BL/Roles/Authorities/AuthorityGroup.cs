@@ -1,0 +1,67 @@
+using System.Runtime.CompilerServices;
+
+namespace Selbedor.TenantSystem.BL.Roles.Authorities
+{
+	/// <summary>
+	/// 权限组
+	/// </summary>
+	public class AuthorityGroup
+	{
+		#region 字段
+		/// <summary>
+		/// 权限列表
+		/// </summary>
+		private readonly Authority _authorities;
+
+		/// <summary>
+		/// 权限组的名称
+		/// </summary>
+		private string _name;
+		#endregion
+
+		#region 属性
+		/// <summary>
+		/// 组名
+		/// </summary>
+		public string Name
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+			}
+		}
+
+		/// <summary>
+		/// 组成当前权限的具体权限
+		/// </summary>
+		public Authority[] Authority
+		{
+			// This property shares its name with the Authority type. Inside this class, Authority
+			// in a type position, as in the constructor parameter, still means the type.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return null;
+			}
+		}
+		#endregion
+
+		#region 构造函数
+
+		/// <summary>
+		/// 构造权限组函数
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public AuthorityGroup(string name, Authority authorities)
+		{
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,80 @@
+using System.Runtime.CompilerServices;
+
+namespace Selbedor.TenantSystem.BL.Roles.Authorities
+{
+	/// <summary>
+	/// 权限列表
+	/// 用于判断和创建权限类型
+	/// </summary>
+	public static class AuthorityHelp
+	{
+		/// <summary>
+		/// 判断是否拥有权限
+		/// </summary>
+		/// <param name="authority">要判断的权限</param>
+		/// <returns>true表示拥有权限，否则false</returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool HasAuthorityType(Authority authority, Authority checkAuthority)
+		{
+			return true;
+		}
+		/// <summary>
+		/// 可以
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Authority AppendAuthorityTypes(Authority authority, Authority appendAuthority)
+		{
+			// Authority values are combined here as bit flags. OR adds every bit of
+			// appendAuthority and leaves bits that are already set as they are, so appending the
+			// same value twice gives the same result. Example: 0b0101 | 0b0010 = 0b0111.
+			return (Authority)((int)authority | (int)appendAuthority);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Authority RemoveAuthorityTypes(Authority authority, Authority removeAuthority)
+		{
+			// AND with the complement clears only the bits of removeAuthority. Bits that were not
+			// set are ignored. Example: 0b0111 & ~0b0010 = 0b0101.
+			return (Authority)((int)authority & ~(int)removeAuthority);
+		}
+		/// <summary>
+		/// 转换
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Authority ParseAuthorityType(string value)
+		{
+			// int.Parse throws on null, on non-numeric text and on values outside the Int32 range.
+			// Any number in range is cast as it is, even if it matches no named Authority value.
+			return (Authority)int.Parse(value);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static void Test()
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static AuthorityGroup[] GetAuthorityTypeGroups()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// 授权分解
+		/// </summary>
+		/// <param name="authority">分解的权限类型</param>
+		/// <returns>返回分解出的类型组</returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Authority[] SplitAuthorityTypes(Authority authority)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// 获取权限类型的说明
+		/// </summary>
+		/// <returns>参数null时返回null，否则必然通过</returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetAuthorityDescription(Authority authority)
+		{
+			return null;
+		}
+	}
+}

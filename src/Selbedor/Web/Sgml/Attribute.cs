@@ -1,0 +1,38 @@
+namespace SelbeDor.Web.Sgml
+{
+	// Class that stores information for an element's attribute.
+	internal class Attribute
+	{
+        internal string Name;		    // The name of the attribute.
+		internal AttDef DtdType;		// The attribute type, or null if unknown.
+		internal char QuoteChar;		// The delimiting character that was used.
+		internal string literalValue;	// The literal name/value without the quotes.
+
+		// Resets all state for this attribute.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Reset(string name, string value, char quote)
+        {
+        }
+        // Gets/sets the current value of the attribute.
+        public string Value
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+        public bool IsDefault
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
+{
+    /// <summary>
+    /// Fetches page 1 of the listing for a star rank and returns the page count printed on it.
+    /// </summary>
+    public class ExpireProductManagerLite
+    {
+        private string _cookies;
+
+        public string Cookies { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _cookies; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _cookies = value; } }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ExpireProductManagerLite(string cookies)
+        {
+            _cookies = cookies;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public uint ExpireProducts(uint star)
+        {
+            Http helper = new Http(_cookies);
+            string webContext = helper.GetResponseString(string.Format("http://hz-managercn.products.cn.alibaba.com/asks/view/products_list.atm?wx_navtag=products_list&styleTemplate=allList&pageSize=40&viewType=allView&starRank={0}&currentPageNum=1", star));
+            // Cookies returned by the server replace the stored ones before the page is parsed.
+            _cookies = helper.Cookies;
+
+            return ExpireProducts(webContext, ref _cookies);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static uint ExpireProducts(string webContext, ref string cookies)
+        {
+            return ProductsManagerLite.ParsePageCountFromPage(webContext);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System.Data.Common;
+using System.Runtime.CompilerServices;
+
+namespace X.CommLib.DataBase.DataBaseLockers
+{
+    /// <summary>
+    ///     带锁的连接数据库工厂
+    /// </summary>
+    public abstract class DataBaseLockedConnectionFactory<T>
+        where T : DbConnection
+    {
+        /// <summary>
+        ///     数据库读写锁工厂
+        /// </summary>
+        private readonly DataBaseLockerFactory _dataBaseLockerFactory = new DataBaseLockerFactory();
+
+        /// <summary>
+        ///     创建一个数据库连接
+        /// </summary>
+        protected abstract T CreateConnection();
+
+        /// <summary>
+        ///     创建数据库连接
+        /// </summary>
+        /// <param name="createReadLock">是否创建读锁</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BeeXDataLockedBaseConnection<T> CreateConnection(bool createReadLock)
+        {
+            // Each factory owns one lock factory, so only connections created by the same factory
+            // instance exclude each other. The returned object holds its lock until disposed.
+            return new BeeXDataLockedBaseConnection<T>(CreateConnection(), _dataBaseLockerFactory, createReadLock);
+        }
+
+        /// <summary>
+        ///     执行Sql
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TOut RunSql<TOut, TTransaction>(DataBaseTools.RunSqlFunc<TOut, T, TTransaction> func,
+            bool readOnly = true, bool needTranscation = true)
+            where TTransaction : DbTransaction
+        {
+            // readOnly selects a reader lock, and false selects the exclusive writer lock.
+            return new DataBaseTools(CreateConnection, CreateConnection(readOnly), _dataBaseLockerFactory)
+                .RunSql(func, readOnly, needTranscation);
+        }
+
+        /// <summary>
+        ///     执行Sql
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TOut RunSQlCommand<TOut, TTransaction, TCommand>(DataBaseTools.RunSqlCommandFunc<TOut, TCommand> func, bool readOnly = true,
+            bool needTranscation = true)
+            where TTransaction : DbTransaction
+            where TCommand : DbCommand
+        {
+            // The transaction argument is not passed on; the command comes from CreateCommand cast
+            // with as, so a mismatched TCommand reaches func as null.
+            DataBaseTools.RunSqlFunc<TOut, T, TTransaction> wrapFunc = (conn, tran) => func(conn.CreateCommand() as TCommand);
+
+            return new DataBaseTools(CreateConnection, CreateConnection(readOnly), _dataBaseLockerFactory)
+                .RunSql(wrapFunc, readOnly, needTranscation);
+        }
+    }
+}

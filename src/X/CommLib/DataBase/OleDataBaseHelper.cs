@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using ADOX;
+using ADODB;
+using System.Data.OleDb;
+using X.Log;
+
+namespace X.CommLib.DataBase
+{
+    public static class OleDataBaseHelper
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void Test()
+        {
+        }
+
+        //http://www.codeproject.com/Articles/463666/How-to-create-Access-mdb-by-Csharp-code    
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void ReleaseObject(object obj)
+        {
+            try
+            {
+                // Drops the wrapper's reference to the COM object. Failures are logged, not
+                // thrown.
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                obj = null;
+            }
+            catch (Exception ex)
+            {
+                obj = null;
+                Log.Error("无法释放对象", ex);
+            }
+            finally
+            {
+                // Forces a full collection whether or not the release succeeded.
+                GC.Collect();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string[] GetSupportedProviders()
+        {
+            Catalog cat = new Catalog();
+
+            foreach (var provider in cat.Procedures)
+            {
+                Log.Info(provider + "\r\n");
+            }
+
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void CreateAccessDataBase(string dbPath,bool overWrite=false, string provider= "Microsoft.Jet.OLEDB.4.0")
+        {
+            Catalog cat = new Catalog();
+
+            // Example: dbPath C:\db.mdb gives Provider=the given provider; Data Source=C:\db.mdb.
+            string connectionString = string.Format("Provider={0}; Data Source={1}",provider, dbPath);
+              
+	        cat.Create(connectionString);
+
+
+        }
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetAccessConectStr(string dbPath, string provider= "Microsoft.Jet.OLEDB.4.0")
+        {
+            string connectionString = string.Format("Provider={0}; Data Source={1}", provider, dbPath);
+
+            return connectionString;
+        }
+
+        #region 获取数据库信息函数
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool UserColumnIsExist(OleDbConnection conn, string tableName, string columnName)
+        {
+            // Same exactly-one, case-ignoring rule as DataBaseTools.UserColumnIsExist.
+            var columns = DataBaseTools.GetTableColumnInfos(conn, tableName);
+
+            var c = columns.Count(xc => xc.ColumnName.Equals(columnName, StringComparison.CurrentCultureIgnoreCase));
+
+            return c == 1;
+        }
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool UserTableIsExist(OleDbConnection conn, string tableName)
+        {
+            var names = DataBaseTools.GetUserTableNames(conn);
+
+            var c = names.Count(x => x.Equals(tableName, StringComparison.CurrentCultureIgnoreCase));
+
+            return c == 1;
+        }
+
+        #endregion
+
+        #region 显示数据库计划
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void OutputDBSchema(string connStr)
+        {
+            using (var conn = new OleDbConnection(connStr))
+            {
+                // The dump needs an open connection. The using closes it afterwards.
+                conn.Open();
+
+                DataBaseTools.OutputDBSchema(conn);
+            }
+        }
+
+        #endregion
+
+        #region 执行命令
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static int ExecuteSqlCommands(OleDbConnection conn, string[] sqls, bool enableTransaction = false)
+        {
+            // This overload opens conn if it is closed and closes it afterwards, with no
+            // transaction. Each statement commits on its own, so statements before a failing one
+            // stay applied.
+            return DataBaseTools.RunSqlCommand<int,OleDbConnection,
+                                               System.Data.Common.DbTransaction,OleDbCommand>(
+                                          conn, (conm) =>
+                                            {
+                                                int ret = 0;
+                                                foreach (var s in sqls)
+                                                {
+                                                    conm.CommandText = s;
+                                                    try
+                                                    {
+                                                        // Adds up the affected-row counts of all statements.
+                                                        ret += conm.ExecuteNonQuery();
+                                                    }
+                                                    catch (Exception ex)
+                                                    {
+                                                        // Wraps the provider error together with the SQL
+                                                        // text that failed, and the remaining statements do
+                                                        // not run.
+                                                        throw new ExecuteSqlException("ExecuteSqlException", conm.CommandText, ex);
+                                                    }
+                                                }
+
+                                                return ret;
+
+                                            }
+                    );   
+        }
+        #endregion
+
+        /// <summary>
+        /// Sqlcommand carries the SQL text of the statement that failed.
+        /// </summary>
+        [Serializable]
+        public class ExecuteSqlException : Exception
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ExecuteSqlException()
+            {
+            }
+
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ExecuteSqlException(string message, string sqlcommand) : base(message)
+            {
+                this.Sqlcommand = sqlcommand;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public ExecuteSqlException(string message, string sqlcommand, Exception inner)
+                : base(message, inner)
+            {
+                this.Sqlcommand = sqlcommand;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected ExecuteSqlException(
+              System.Runtime.Serialization.SerializationInfo info,
+              System.Runtime.Serialization.StreamingContext context)
+                : base(info, context) { }
+
+            public string Sqlcommand { [MethodImpl(MethodImplOptions.NoInlining)]get; [MethodImpl(MethodImplOptions.NoInlining)]private set; }
+        }
+
+        /// <summary>
+        /// The same provider string as the defaults of CreateAccessDataBase and GetAccessConectStr.
+        /// </summary>
+        public static string DefaultProvider
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return "Microsoft.Jet.OLEDB.4.0";
+            }
+        }
+    }
+
+}

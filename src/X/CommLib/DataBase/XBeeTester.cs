@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using X.CommLib.DataBase;
+using NUnit.Framework;
+using X.Log;
+
+namespace X.CommLib.DataBase
+{
+    /// <summary>
+    /// Has no TestFixture or Test attribute, so NUnit runs nothing here.
+    /// </summary>
+    public class XBeeTester
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void Test()
+        {
+        }
+    }
+
+}

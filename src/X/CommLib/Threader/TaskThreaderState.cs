@@ -1,0 +1,11 @@
+namespace X.CommLib.Threader
+{
+    public enum TaskThreaderState
+    {
+        /// <summary>
+        /// Running is 0, so a new state field starts as Running, not Stopped.
+        /// </summary>
+        Running,
+        Stopped,
+    }
+}
