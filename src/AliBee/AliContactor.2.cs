@@ -3,18 +3,6 @@ using log4net;
 
 namespace AliBee
 {
-    #region AliContactor
-
-    /// <summary>
-    /// Base for parsers that fill a contact from page HTML. Each subclass supplies its own
-    /// InitializeFromHtml.
-    /// </summary>
-    internal abstract class AliContactor
-    {
-        public abstract void InitializeFromHtml(string htmlText);
-    }
-
-    #endregion
     #region AliTrustContactor
 
     /// <summary>

@@ -50,7 +50,15 @@ namespace AliBee
         /// <summary>
         /// 未知
         /// </summary>
-        UnKnow
+        UnKnow,
+        // The members below came from a second enum of this name; they follow UnKnow so that
+        // the stored numbers of the members above stay as they were.
+        None,
+        Normal,
+        WPNormal,
+        Outside,
+        TrustCompany,
+        TrustPerson,
     }
 
     #endregion

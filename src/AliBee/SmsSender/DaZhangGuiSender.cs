@@ -1,4 +1,3 @@
-using AliBee.Configuration;
 using System.Runtime.CompilerServices;
 using System.Web;
 namespace AliBee.SmsSender

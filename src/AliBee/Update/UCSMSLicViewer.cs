@@ -2,7 +2,6 @@ using log4net;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AliBee.Properties;
 
 namespace AliBee.Update
 {

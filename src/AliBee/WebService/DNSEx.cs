@@ -1,7 +1,6 @@
 using log4net;
 using System;
 using System.Runtime.InteropServices;
-using SelbeDor.Security;
 
 
 namespace AliBee.WebService

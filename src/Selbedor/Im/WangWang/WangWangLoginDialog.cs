@@ -1,7 +1,5 @@
 using System;
 using System.Diagnostics;
-using SelbeDor.Core.Ctrl;
-using SelbeDor.Core.IM;
 using System.Windows.Forms;
 
 namespace SelbeDor.Im.WangWang

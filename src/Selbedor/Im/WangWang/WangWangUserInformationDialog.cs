@@ -1,5 +1,4 @@
 using System;
-using SelbeDor.Core.Ctrl;
 using System.Diagnostics;
 
 

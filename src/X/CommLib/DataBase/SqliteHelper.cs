@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
-using X.CommLib.Val;
 using System.Runtime.CompilerServices;
 using System.Data.Common;
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using X.CommLib.DataBase;
 using NUnit.Framework;
-using X.Log;
 
 namespace X.CommLib.DataBase
 {

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace AliBee
+{
+    public static class Program
+    {
+        /// <summary>
+        /// The company store is SQLite where no Jet (Access) engine is installed, as on these machines.
+        /// </summary>
+        public static bool UseSqlite = true;
+
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(CreateMainWindow());
+        }
+
+        public static FormMain CreateMainWindow()
+        {
+            return new FormMain();
+        }
+    }
+}
