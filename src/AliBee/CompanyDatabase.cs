@@ -1,5 +1,9 @@
 using SelbeDor.Data;
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace AliBee
 {
@@ -92,56 +96,132 @@ namespace AliBee
         private const int ShortChar = 64;
         private string _dbFileName;
 
+        public CompanyDatabase()
+        {
+            UseSqlite = Program.UseSqlite;
+        }
+
         public string DbFileName
         {
             get
             {
-                return null;
+                return _dbFileName;
             }
             set
             {
-
+                _dbFileName = value;
             }
         }
 
         public override void Open(string fileName)
         {
-
+            DbFileName = fileName;
+            base.Open(fileName);
+            InitializeTable();
         }
 
         private void InitializeTable()
         {
-
+            if (!TableExists(CompanyInfoTableName))
+                CreateNewTable(GetTableBuilder(CompanyInfoTableName).ToString());
+            else
+                RepairTableStruct(CompanyInfoTableName);
+            if (!TableExists(MarkingTaskTableName))
+                BuildMarkingTaskTable(MarkingTaskTableName);
+            else
+                RepairTableStruct_MarkingTask(MarkingTaskTableName);
         }
 
+        /// <summary>
+        /// Files made by an older version lack the columns added since: add them.
+        /// </summary>
         private void RepairTableStruct(string tableName)
         {
-
+            RepairTableStruct(tableName, GetTableBuilder(tableName));
         }
 
         private void RepairTableStruct_MarkingTask(string tableName)
         {
+            RepairTableStruct(tableName, GetMarkingTaskTableBuilder(tableName));
+        }
 
+        private void RepairTableStruct(string tableName, ProcedureScriptBuilder builder)
+        {
+            var columns = GetColumnSchema(tableName);
+            foreach (var field in builder.Fields)
+            {
+                if (!ExistsField(columns, field.Key))
+                    AddFields(tableName, field.Key, field.Value);
+            }
         }
 
         private static bool ExistsField(DataRowCollection dataRowCollection, string fieldName)
         {
-            return true;
+            foreach (DataRow row in dataRowCollection)
+            {
+                if (string.Equals(row["ColumnName"] as string, fieldName, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
         }
 
         private void AddFields(string tableName, string fieldName, string fieldType)
         {
-
+            ExecuteNonQuery(string.Format("ALTER TABLE {0} ADD COLUMN {1} {2}", tableName, fieldName, fieldType));
         }
 
         private void AddFields(string tableName, string fieldName, string fieldType, int len)
         {
-
+            AddFields(tableName, fieldName, string.Format("{0}({1})", fieldType, len));
         }
+
+        private static string Text(int len)
+        {
+            return string.Format("TEXT({0})", len);
+        }
+
+        /// <summary>
+        /// LONGTEXT is a Memo field in Access and a TEXT column in SQLite.
+        /// </summary>
+        private const string MemoType = "LONGTEXT";
 
         private static ProcedureScriptBuilder GetTableBuilder(string tableName)
         {
-            return null;
+            var builder = new ProcedureScriptBuilder(tableName);
+            AddCompanyFields(builder);
+            builder.SetPrimaryKey(FieldNamePrimaryKey, FieldNameOfId);
+            return builder;
+        }
+
+        private static void AddCompanyFields(ProcedureScriptBuilder builder)
+        {
+            builder.AddField(FieldNameOfId, Text(ShortChar));
+            builder.AddField(FieldNameOfName, Text(LongChar));
+            builder.AddField(FieldNameOfRunModel, Text(ShortChar));
+            builder.AddField(FieldNameOfMainBussiness, MemoType);
+            builder.AddField(FieldNameOfRegistYear, Text(ShortChar));
+            builder.AddField(FieldNameOfFounding, Text(ShortChar));
+            builder.AddField(FieldNameOfIsP4p, "INTEGER");
+            builder.AddField(FieldNameOfTrustNumber, "INTEGER");
+            builder.AddField(FieldNameOfTrustYear, "INTEGER");
+            builder.AddField(FieldNameOfMemberType, "INTEGER");
+            builder.AddField(FieldNameOfMemberId, Text(ShortChar));
+            builder.AddField(FieldNameOfMemberName, Text(ShortChar));
+            builder.AddField(FieldNameOfMemberSexual, Text(ShortChar));
+            builder.AddField(FieldNameOfMemberPosition, Text(ShortChar));
+            builder.AddField(FieldNameOfMemberTelphone, Text(LongChar));
+            builder.AddField(FieldNameOfMemberFax, Text(LongChar));
+            builder.AddField(FieldNameOfMemberMobile, Text(LongChar));
+            builder.AddField(FieldNameOfAddress, Text(LongChar));
+            builder.AddField(FieldNameOfPostCode, Text(ShortChar));
+            builder.AddField(FieldNameOfEmails, Text(LongChar));
+            builder.AddField(FieldNameOfWebsites, Text(LongChar));
+            builder.AddField(FieldNameOfProvince, Text(ShortChar));
+            builder.AddField(FieldNameOfCity, Text(ShortChar));
+            builder.AddField(FieldNameOfBrandName, Text(LongChar));
+            builder.AddField(FieldNameOfLegalPerson, Text(ShortChar));
+            builder.AddField(FieldNameOfCerSystem, Text(LongChar));
+            builder.AddField(FieldNameOfEmployeesNum, Text(ShortChar));
         }
 
         /// <summary>
@@ -151,6 +231,19 @@ namespace AliBee
         public void Insert(CompanyInfo info, out bool exits)
         {
             exits = false;
+            exits = Convert.ToInt32(ExecuteScalar(string.Format("SELECT COUNT(*) FROM {0} WHERE {1}=?", CompanyInfoTableName, FieldNameOfId), info.Id)) > 0;
+            if (exits)
+                return;
+            var dt = ExecuteDataTableSqlCommand(EmptySelect(CompanyInfoTableName));
+            var row = dt.NewRow();
+            SetDataRow(row, info);
+            dt.Rows.Add(row);
+            UpdateDataTable(EmptySelect(CompanyInfoTableName), ref dt);
+        }
+
+        private static string EmptySelect(string tableName)
+        {
+            return string.Format("SELECT * FROM {0} WHERE 1=0", tableName);
         }
 
         internal void InsertEmail(string email, CompanyInfo companyInfo)
@@ -161,7 +254,26 @@ namespace AliBee
 
         private static void SetDataRow(DataRow row, CompanyInfo info)
         {
-
+            row[FieldNameOfId] = info.Id;
+            row[FieldNameOfName] = info.CompanyName;
+            row[FieldNameOfRunModel] = info.BusinessPattern;
+            row[FieldNameOfMainBussiness] = info.MainBusiness;
+            row[FieldNameOfFounding] = info.Funding;
+            row[FieldNameOfMemberType] = (int)info.TargetType;
+            row[FieldNameOfMemberId] = info.WangWanrNo;
+            row[FieldNameOfMemberName] = info.Contactor;
+            row[FieldNameOfMemberSexual] = info.Gender;
+            row[FieldNameOfMemberPosition] = info.Position;
+            row[FieldNameOfMemberTelphone] = info.Telephone;
+            row[FieldNameOfMemberFax] = info.Fax;
+            row[FieldNameOfMemberMobile] = info.Mobile;
+            row[FieldNameOfAddress] = info.CompanyAddress;
+            row[FieldNameOfEmails] = info.Email;
+            row[FieldNameOfWebsites] = info.AlibabaUrl;
+            row[FieldNameOfBrandName] = info.BrandName;
+            row[FieldNameOfLegalPerson] = info.LegalPerson;
+            row[FieldNameOfCerSystem] = info.CertificationSystem;
+            row[FieldNameOfEmployeesNum] = info.EmployeesNum;
         }
 
         /// <summary>
@@ -170,22 +282,62 @@ namespace AliBee
         /// </summary>
         private CompanyInfo GetDataFromRow(DataRow row)
         {
-            return null;
+            return GetDataFromRow(row, false);
         }
 
         private CompanyInfo GetDataFromRow(DataRow row, bool ignoreId)
         {
-            return null;
+            var info = new CompanyInfo();
+            if (!ignoreId)
+                info.Id = GetDataRowStringValue(row, FieldNameOfId);
+            info.CompanyName = GetDataRowStringValue(row, FieldNameOfName);
+            info.BusinessPattern = GetDataRowStringValue(row, FieldNameOfRunModel);
+            info.MainBusiness = GetDataRowStringValue(row, FieldNameOfMainBussiness);
+            info.Funding = GetDataRowStringValue(row, FieldNameOfFounding);
+            info.TargetType = GetDataRowEnumValue<ClubNumberType>(row, FieldNameOfMemberType);
+            info.WangWanrNo = GetDataRowStringValue(row, FieldNameOfMemberId);
+            info.Contactor = GetDataRowStringValue(row, FieldNameOfMemberName);
+            info.Gender = GetDataRowStringValue(row, FieldNameOfMemberSexual);
+            info.Position = GetDataRowStringValue(row, FieldNameOfMemberPosition);
+            info.Telephone = GetDataRowStringValue(row, FieldNameOfMemberTelphone);
+            info.Fax = GetDataRowStringValue(row, FieldNameOfMemberFax);
+            info.Mobile = GetDataRowStringValue(row, FieldNameOfMemberMobile);
+            info.CompanyAddress = GetDataRowStringValue(row, FieldNameOfAddress);
+            info.Email = GetDataRowStringValue(row, FieldNameOfEmails);
+            info.AlibabaUrl = GetDataRowStringValue(row, FieldNameOfWebsites);
+            info.BrandName = GetDataRowStringValue(row, FieldNameOfBrandName);
+            info.LegalPerson = GetDataRowStringValue(row, FieldNameOfLegalPerson);
+            info.CertificationSystem = GetDataRowStringValue(row, FieldNameOfCerSystem);
+            info.EmployeesNum = GetDataRowStringValue(row, FieldNameOfEmployeesNum);
+            return info;
         }
 
         public CompanyInfoCollection GetListFromSqlCmd(string cmdLine)
         {
-            return null;
+            return ToCompanyList(ExecuteDataTableSqlCommand(cmdLine));
+        }
+
+        private CompanyInfoCollection ToCompanyList(DataTable dt)
+        {
+            return ToCompanyList(dt, GetDataFromRow);
+        }
+
+        private CompanyInfoCollection ToMissionList(DataTable dt)
+        {
+            return ToCompanyList(dt, GetMissionDataFromRow);
+        }
+
+        private static CompanyInfoCollection ToCompanyList(DataTable dt, Func<DataRow, CompanyInfo> fromRow)
+        {
+            var list = new CompanyInfoCollection();
+            foreach (DataRow row in dt.Rows)
+                list.Add(fromRow(row));
+            return list;
         }
 
         public CompanyInfoCollection GetAllList()
         {
-            return null;
+            return GetListFromSqlCmd("SELECT * FROM " + CompanyInfoTableName);
         }
 
         /// <summary>
@@ -194,17 +346,17 @@ namespace AliBee
         /// </summary>
         public CompanyInfoCollection GetListFormPage(int page, int itemsOfEveryPage)
         {
-            return null;
+            return FilteTable_GetListFormPage(CompanyInfoTableName, page, itemsOfEveryPage);
         }
 
         public CompanyInfoCollection GetList(int startIndex, int maxCount)
         {
-            return null;
+            return ToCompanyList(ExecutePagedDataTable("SELECT * FROM " + CompanyInfoTableName, startIndex, maxCount));
         }
 
         public int GetTotalCount()
         {
-            return 0;
+            return FilteTable_GetTotalCount(CompanyInfoTableName);
         }
 
         internal int GetCompleteNumFun()
@@ -233,82 +385,162 @@ namespace AliBee
         /// </summary>
         public string FilteTable_CreateNew(string where, string lastTempTableName)
         {
-            return null;
+            if (!string.IsNullOrEmpty(lastTempTableName) && TableExists(lastTempTableName))
+                DropTable(lastTempTableName);
+            string tableName = "tbFilte" + DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            CreateNewTable(GetTableBuilder(tableName).ToString());
+            string fields = BuildFieldNameList(CompanyInfoTableName);
+            ExecuteNonQuery(string.Format("INSERT INTO {0} ({1}) SELECT {1} FROM {2} WHERE {3}", tableName, fields, CompanyInfoTableName, where));
+            return tableName;
         }
 
         public int FilteTable_GetTotalCount(string tableName)
         {
-            return 0;
+            return GetCountFromSqlCommand("SELECT COUNT(*) FROM " + tableName);
         }
 
         public CompanyInfoCollection FilteTable_GetListFormPage(string tableName, int page, int itemsOfEveryPage)
         {
-            return null;
+            return ToCompanyList(ExecutePagedDataTable("SELECT * FROM " + tableName, (page - 1) * itemsOfEveryPage, itemsOfEveryPage));
         }
 
+        /// <summary>
+        /// The company columns that the table holds, comma separated.
+        /// </summary>
         private string BuildFieldNameList(string tableName)
         {
-            return null;
+            var columns = GetColumnSchema(tableName);
+            var names = new List<string>();
+            foreach (var field in GetTableBuilder(tableName).Fields)
+            {
+                if (ExistsField(columns, field.Key))
+                    names.Add(field.Key);
+            }
+            return string.Join(",", names);
         }
 
         protected virtual void BuildMarkingTaskTable(string tableName)
         {
-
+            CreateNewTable(GetMarkingTaskTableBuilder(tableName).ToString());
         }
 
         private static ProcedureScriptBuilder GetMarkingTaskTableBuilder(string tableName)
         {
-            return null;
+            var builder = new ProcedureScriptBuilder(tableName);
+            builder.AddField(MarkingTaskId, "INTEGER");
+            builder.AddField(MarkingTaskName, Text(LongChar));
+            builder.AddField(MarkingTaskCreateTime, "DATETIME");
+            builder.AddField(MarkingTaskOpTime, "DATETIME");
+            builder.AddField(MarkingTaskCount, "INTEGER");
+            builder.AddField(MarkingTaskDoneCount, "INTEGER");
+            builder.AddField(MarkingTaskFilteCondition, MemoType);
+            builder.AddField(MarkingTaskLastIndexMassWW, "INTEGER");
+            builder.AddField(MarkingTaskLastIndexMassSMS, "INTEGER");
+            builder.AddField(MarkingTaskLastIndexMassPM, "INTEGER");
+            builder.AddField(MarkingTaskLastIndexMassEM, "INTEGER");
+            builder.SetPrimaryKey(PrimaryKeyOfMarkingTask, MarkingTaskId);
+            return builder;
         }
 
+        /// <summary>
+        /// The task gets the next free id.
+        /// </summary>
         public void InsertMarkingTask(MarkingTask task)
         {
-
+            object maxId = ExecuteScalar(string.Format("SELECT MAX({0}) FROM {1}", MarkingTaskId, MarkingTaskTableName));
+            task.Id = maxId == DBNull.Value ? 1 : Convert.ToInt32(maxId) + 1;
+            var dt = ExecuteDataTableSqlCommand(EmptySelect(MarkingTaskTableName));
+            var row = dt.NewRow();
+            SetMarkingTaskDataRow(row, task);
+            dt.Rows.Add(row);
+            UpdateDataTable(EmptySelect(MarkingTaskTableName), ref dt);
         }
 
         protected static void SetMarkingTaskDataRow(DataRow row, MarkingTask task)
         {
-
+            row[MarkingTaskId] = task.Id;
+            row[MarkingTaskName] = task.Name;
+            row[MarkingTaskCreateTime] = task.CreateTime;
+            row[MarkingTaskOpTime] = task.OpTime;
+            row[MarkingTaskCount] = task.Count;
+            row[MarkingTaskDoneCount] = task.DoneCount;
+            row[MarkingTaskFilteCondition] = task.FilteCondition;
+            row[MarkingTaskLastIndexMassWW] = task.LastIndexMassWW;
+            row[MarkingTaskLastIndexMassSMS] = task.LastIndexMassSMS;
+            row[MarkingTaskLastIndexMassPM] = task.LastIndexMassPM;
+            row[MarkingTaskLastIndexMassEM] = task.LastIndexMassEM;
         }
 
         protected static MarkingTask GetMarkingTaskDataRow(DataRow row)
         {
-            return null;
+            return new MarkingTask
+            {
+                Id = GetDataRowIntValue(row, MarkingTaskId),
+                Name = GetDataRowStringValue(row, MarkingTaskName),
+                CreateTime = GetDataRowDateTimeValue(row, MarkingTaskCreateTime),
+                OpTime = GetDataRowDateTimeValue(row, MarkingTaskOpTime),
+                Count = GetDataRowIntValue(row, MarkingTaskCount),
+                DoneCount = GetDataRowIntValue(row, MarkingTaskDoneCount),
+                FilteCondition = GetDataRowStringValue(row, MarkingTaskFilteCondition),
+                LastIndexMassWW = GetDataRowIntValue(row, MarkingTaskLastIndexMassWW),
+                LastIndexMassSMS = GetDataRowIntValue(row, MarkingTaskLastIndexMassSMS),
+                LastIndexMassPM = GetDataRowIntValue(row, MarkingTaskLastIndexMassPM),
+                LastIndexMassEM = GetDataRowIntValue(row, MarkingTaskLastIndexMassEM),
+            };
         }
 
         public void UpdateMarkingTask(MarkingTask mkTask)
         {
-
+            var dt = ExecuteDataTable(string.Format("SELECT * FROM {0} WHERE {1}=?", MarkingTaskTableName, MarkingTaskId), mkTask.Id);
+            foreach (DataRow row in dt.Rows)
+                SetMarkingTaskDataRow(row, mkTask);
+            UpdateDataTable(EmptySelect(MarkingTaskTableName), ref dt);
         }
 
         public MarkingTaskCollection GetMarkingTaskListFromSql(string cmdLine)
         {
-            return null;
+            return ToMarkingTaskList(ExecuteDataTableSqlCommand(cmdLine));
+        }
+
+        private static MarkingTaskCollection ToMarkingTaskList(DataTable dt)
+        {
+            var list = new MarkingTaskCollection();
+            foreach (DataRow row in dt.Rows)
+                list.Add(GetMarkingTaskDataRow(row));
+            return list;
         }
 
         public MarkingTaskCollection GetAllMarkingTaskList()
         {
-            return null;
+            return GetMarkingTaskListFromSql(string.Format("SELECT * FROM {0} ORDER BY {1}", MarkingTaskTableName, MarkingTaskId));
         }
 
         public MarkingTask GetMarkingTaskBySqlCommand(string sqlCmd)
         {
-            return null;
+            var list = GetMarkingTaskListFromSql(sqlCmd);
+            return list.Count > 0 ? list[0] : null;
         }
 
         public MarkingTask GetMarkingTaskByTaskName(string name)
         {
-            return null;
+            var list = ToMarkingTaskList(ExecuteDataTable(string.Format("SELECT * FROM {0} WHERE {1}=?", MarkingTaskTableName, MarkingTaskName), name));
+            return list.Count > 0 ? list[0] : null;
         }
 
         public int GetMarkingTaskDoneCount(string taskName)
         {
-            return 0;
+            var task = GetMarkingTaskByTaskName(taskName);
+            return task == null ? 0 : task.DoneCount;
         }
 
+        /// <summary>
+        /// Removes the task and its mission table.
+        /// </summary>
         public void RemoveMarkingTask(MarkingTask task)
         {
-
+            ExecuteNonQuery(string.Format("DELETE FROM {0} WHERE {1}=?", MarkingTaskTableName, MarkingTaskId), task.Id);
+            if (TableExists(task.MissionTableName))
+                DropTable(task.MissionTableName);
         }
 
         /// <summary>
@@ -317,12 +549,25 @@ namespace AliBee
         /// </summary>
         public void CreateMissionTable(string tbName, string srcTbName)
         {
-
+            var builder = new ProcedureScriptBuilder(tbName);
+            builder.AddField(MissionId, Text(ShortChar));
+            builder.AddField(MissionType, "INTEGER");
+            AddCompanyFields(builder);
+            builder.AddField(MissionMemo, MemoType);
+            builder.AddField(MissionOrderId, Text(ShortChar));
+            builder.SetPrimaryKey(PrimaryKeyOfMission, MissionId);
+            CreateNewTable(builder.ToString());
+            ModifyMissionTableStruct(tbName);
+            string fields = BuildFieldNameList(srcTbName);
+            ExecuteNonQuery(string.Format("INSERT INTO {0} ({1},{2}) SELECT {3},{2} FROM {4}", tbName, MissionId, fields, FieldNameOfId, srcTbName));
         }
 
         private void ModifyMissionTableStruct(string tbName)
         {
-
+            AddMarkingDataStruct(tbName, MissionTime, MissionContent, MissionCount);
+            AddSMSDataStruct(tbName);
+            AddPMDataStruct(tbName);
+            AddEmailDataStruct(tbName);
         }
 
         /// <summary>
@@ -331,79 +576,148 @@ namespace AliBee
         /// </summary>
         public void AddSMSDataStruct(string tbName)
         {
-
+            AddMarkingDataStruct(tbName, MissionTimeSMS, MissionContentSMS, MissionCountSMS);
         }
 
         public void AddPMDataStruct(string tbName)
         {
-
+            AddMarkingDataStruct(tbName, MissionTimePM, MissionContentPM, MissionCountPM);
         }
 
         public void AddEmailDataStruct(string tbName)
         {
+            AddMarkingDataStruct(tbName, MissionTimeEmail, MissionContentEmail, MissionCountEmail);
+        }
 
+        private void AddMarkingDataStruct(string tbName, string timeField, string contentField, string countField)
+        {
+            var columns = GetColumnSchema(tbName);
+            if (!ExistsField(columns, timeField))
+                AddFields(tbName, timeField, "DATETIME");
+            if (!ExistsField(columns, contentField))
+                AddFields(tbName, contentField, MemoType);
+            if (!ExistsField(columns, countField))
+                AddFields(tbName, countField, "INTEGER");
         }
 
         public int GetTotalMissionCount(string taskTableName, string where)
         {
-            return 0;
+            return GetCountFromSqlCommand("SELECT COUNT(*) FROM " + taskTableName + Where(where));
+        }
+
+        private static string Where(string where)
+        {
+            return string.IsNullOrEmpty(where) ? string.Empty : " WHERE " + where;
         }
 
         public CompanyInfoCollection GetMissionListFormPage(string taskTableName, string where, int page, int itemsOfEveryPage)
         {
-            return null;
+            var dt = ExecutePagedDataTable("SELECT * FROM " + taskTableName + Where(where), (page - 1) * itemsOfEveryPage, itemsOfEveryPage);
+            return ToMissionList(dt);
         }
 
         public CompanyInfoCollection GetMssionListFromSql(string cmdLine)
         {
-            return null;
+            return ToMissionList(ExecuteDataTableSqlCommand(cmdLine));
         }
 
         private CompanyInfo GetMissionDataFromRow(DataRow row)
         {
-            return null;
+            var info = GetDataFromRow(row);
+            var rec = GetMarkingDataFromRow(row);
+            info.MarkingProcesses = rec.WangWang;
+            info.SmsMarkingProcesses = rec.Sms;
+            info.MailMarkingProcesses = rec.Pm;
+            info.EmMarkingProcesses = rec.Email;
+            return info;
         }
 
         private static MarkingRecord GetMarkingDataFromRow(DataRow row)
         {
-            return null;
+            return new MarkingRecord
+            {
+                WangWang = GetMakringProcess(GetDataRowStringValue(row, MissionContent)),
+                Sms = GetMakringProcess(GetDataRowStringValue(row, MissionContentSMS)),
+                Pm = GetMakringProcess(GetDataRowStringValue(row, MissionContentPM)),
+                Email = GetMakringProcess(GetDataRowStringValue(row, MissionContentEmail)),
+            };
         }
+
+        private static readonly XmlSerializer MarkingProcessSerializer = new XmlSerializer(typeof(MarkingProcessCollection));
 
         private static MarkingProcessCollection GetMakringProcess(string xml)
         {
-            return null;
+            if (string.IsNullOrEmpty(xml))
+                return new MarkingProcessCollection();
+            using (var reader = new StringReader(xml))
+                return (MarkingProcessCollection)MarkingProcessSerializer.Deserialize(reader);
+        }
+
+        private static string GetMakringProcessXml(MarkingProcessCollection processes)
+        {
+            using (var writer = new StringWriter())
+            {
+                MarkingProcessSerializer.Serialize(writer, processes);
+                return writer.ToString();
+            }
         }
 
         private static void SetMarkingDataFromRow(MarkingRecord rec, DataRow row)
         {
+            SetMarkingData(row, rec.WangWang, MissionTime, MissionContent, MissionCount);
+            SetMarkingData(row, rec.Sms, MissionTimeSMS, MissionContentSMS, MissionCountSMS);
+            SetMarkingData(row, rec.Pm, MissionTimePM, MissionContentPM, MissionCountPM);
+            SetMarkingData(row, rec.Email, MissionTimeEmail, MissionContentEmail, MissionCountEmail);
+        }
 
+        /// <summary>
+        /// A channel's columns: the time of its last marketing, its records as XML and their count.
+        /// </summary>
+        private static void SetMarkingData(DataRow row, MarkingProcessCollection processes, string timeField, string contentField, string countField)
+        {
+            processes.Sort();
+            row[timeField] = processes.HasTime ? (object)processes[processes.Count - 1].Time : DBNull.Value;
+            row[contentField] = GetMakringProcessXml(processes);
+            row[countField] = processes.Count;
         }
 
         public void UpdateMarkingMissionData(CompanyInfo cpInfo, string tableName)
         {
-
+            var rec = new MarkingRecord
+            {
+                WangWang = cpInfo.MarkingProcesses,
+                Sms = cpInfo.SmsMarkingProcesses,
+                Pm = cpInfo.MailMarkingProcesses,
+                Email = cpInfo.EmMarkingProcesses,
+            };
+            var dt = ExecuteDataTable(string.Format("SELECT * FROM {0} WHERE {1}=?", tableName, MissionId), cpInfo.Id);
+            foreach (DataRow row in dt.Rows)
+                SetMarkingDataFromRow(rec, row);
+            UpdateDataTable(EmptySelect(tableName), ref dt);
         }
 
         public string FileName
         {
             get
             {
-                return null;
+                return DbFileName;
             }
             set
             {
-
+                DbFileName = value;
             }
         }
 
         public void Open()
         {
-
+            Open(FileName);
         }
 
         public void WriteRange(CompanyInfoCollection infoList)
         {
-
+            bool exits;
+            foreach (var info in infoList)
+                Insert(info, out exits);
         }
 
         /// <summary>
@@ -412,17 +726,54 @@ namespace AliBee
         /// </summary>
         public static void MergeDatabase(string targetDbFileName, string[] srcFileGroup)
         {
-
+            var target = Database.GetDBConnByMdbFile(targetDbFileName, Database.DefaultPasswd);
+            try
+            {
+                target.Open();
+                foreach (var srcFile in srcFileGroup)
+                    target.MergeOneDbFile(srcFile);
+            }
+            finally
+            {
+                target.Close();
+            }
         }
 
+        /// <summary>
+        /// Adds the source's companies whose id the target lacks, with every company column.
+        /// </summary>
         private void MergeOneDbFile(string srcFile)
         {
-
+            var src = Database.GetDBConnByMdbFile(srcFile, FilePasswd);
+            DataTable srcRows;
+            try
+            {
+                src.Open();
+                srcRows = src.ExecuteDataTableSqlCommand(string.Format("SELECT {0} FROM {1}", src.GetMergeFieldsList(), CompanyInfoTableName));
+            }
+            finally
+            {
+                src.Close();
+            }
+            var dt = ExecuteDataTableSqlCommand(EmptySelect(CompanyInfoTableName));
+            var ids = new HashSet<string>();
+            foreach (DataRow row in ExecuteDataTableSqlCommand("SELECT " + FieldNameOfId + " FROM " + CompanyInfoTableName).Rows)
+                ids.Add(GetDataRowStringValue(row, FieldNameOfId));
+            foreach (DataRow srcRow in srcRows.Rows)
+            {
+                if (!ids.Add(GetDataRowStringValue(srcRow, FieldNameOfId)))
+                    continue;
+                var row = dt.NewRow();
+                foreach (DataColumn col in srcRows.Columns)
+                    row[col.ColumnName] = srcRow[col];
+                dt.Rows.Add(row);
+            }
+            UpdateDataTable(EmptySelect(CompanyInfoTableName), ref dt);
         }
 
         private string GetMergeFieldsList()
         {
-            return null;
+            return BuildFieldNameList(CompanyInfoTableName);
         }
     }
 }

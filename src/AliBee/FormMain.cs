@@ -1,16 +1,48 @@
+using System;
 using System.Windows.Forms;
 using AliBee.Update;
 
 namespace AliBee
 {
     /// <summary>
-    /// Main window: a tab for each screen of the program.
+    /// Main window: a tab for each screen of the program, on the company database that is open.
     /// </summary>
     public class FormMain : Form
     {
+        internal const int ItemsOfEveryPage = 100;
+        private const string DbFileFilter = "数据库文件|*.db;*.mdb|所有文件|*.*";
+
+        private MenuStrip menuMain;
+        private ToolStripMenuItem miFile;
+        private ToolStripMenuItem miNewDb;
+        private ToolStripMenuItem miOpenDb;
+        private ToolStripMenuItem miMergeDb;
         private TabControl tabScreens;
+        private TabPage tpCompany;
+        private TabPage tpTask;
         private TabPage tpSmsLicence;
+        private Panel pnCompanyBar;
+        private Button iPrevPage;
+        private Button iNextPage;
+        private Label lbPage;
+        private TextBox tbFilte;
+        private Button iFilte;
+        private MarkingMissionListView lvCompany;
+        private ContextMenuStrip cmCompany;
+        private ToolStripMenuItem miOpenWebsite;
+        private Panel pnTaskBar;
+        private TextBox tbTaskName;
+        private Button iAddTask;
+        private Button iRemoveTask;
+        private Button iShowTask;
+        private ListView lvTask;
         private UCSMSLicViewer ucSmsLicViewer;
+
+        private CompanyDatabase _db;
+        private IBrowseDatabase _browser;
+        private string _sourceTableName;
+        private string _filteTableName;
+        private int _page = 1;
 
         public FormMain()
         {
@@ -22,25 +54,337 @@ namespace AliBee
             get { return tabScreens; }
         }
 
+        internal CompanyDatabase DbConn
+        {
+            get { return _db; }
+        }
+
+        internal MarkingMissionListView CompanyList
+        {
+            get { return lvCompany; }
+        }
+
+        internal ListView TaskList
+        {
+            get { return lvTask; }
+        }
+
+        internal int Page
+        {
+            get { return _page; }
+        }
+
+        /// <summary>
+        /// Opens the company database in the file, making it when there is none, and shows its
+        /// first page.
+        /// </summary>
+        internal void OpenDatabase(string fileName)
+        {
+            if (_db != null)
+                _db.Close();
+            _db = Database.GetDBConnByMdbFile(fileName, Database.DefaultPasswd);
+            _db.Open();
+            _filteTableName = null;
+            Text = "营销助手 - " + fileName;
+            ShowTable(_db, CompanyDatabase.CompanyInfoTableName);
+            LoadTasks();
+        }
+
+        internal void ShowTable(IBrowseDatabase browser, string sourceTableName)
+        {
+            _browser = browser;
+            _sourceTableName = sourceTableName;
+            ShowPage(1);
+        }
+
+        /// <summary>
+        /// Shows the page (from 1) of the companies that the list browses.
+        /// </summary>
+        internal void ShowPage(int page)
+        {
+            int total = _browser.GetTotalCount();
+            int pages = Math.Max(1, (total + ItemsOfEveryPage - 1) / ItemsOfEveryPage);
+            _page = Math.Min(Math.Max(page, 1), pages);
+            lvCompany.BeginUpdate();
+            lvCompany.ClearItems();
+            lvCompany.InsertRange(_browser.GetListFormPage(_page, ItemsOfEveryPage));
+            lvCompany.EndUpdate();
+            lbPage.Text = string.Format("第 {0}/{1} 页，共 {2} 条", _page, pages, total);
+        }
+
+        /// <summary>
+        /// Shows the companies that meet the condition (SQL, as a WHERE clause takes it); an empty
+        /// condition shows them all.
+        /// </summary>
+        internal void Filte(string where)
+        {
+            if (string.IsNullOrWhiteSpace(where))
+            {
+                ShowTable(_db, CompanyDatabase.CompanyInfoTableName);
+                return;
+            }
+            _filteTableName = _db.FilteTable_CreateNew(where, _filteTableName);
+            string tableName = _filteTableName;
+            ShowTable(new TableBrowser(() => _db.FilteTable_GetTotalCount(tableName),
+                (page, size) => _db.FilteTable_GetListFormPage(tableName, page, size)), tableName);
+        }
+
+        /// <summary>
+        /// Adds the companies of the other database files to the open one.
+        /// </summary>
+        internal void MergeDatabases(string[] srcFiles)
+        {
+            CompanyDatabase.MergeDatabase(_db.FilePath, srcFiles);
+            ShowPage(_page);
+        }
+
+        /// <summary>
+        /// A marketing task on the companies that the list shows, with its mission table.
+        /// </summary>
+        internal MarkingTask AddMarkingTask(string name)
+        {
+            var task = new MarkingTask { Name = name, CreateTime = DateTime.Now, OpTime = DateTime.Now };
+            _db.InsertMarkingTask(task);
+            _db.CreateMissionTable(task.MissionTableName, _sourceTableName);
+            task.Count = _db.GetTotalMissionCount(task.MissionTableName, null);
+            _db.UpdateMarkingTask(task);
+            LoadTasks();
+            return task;
+        }
+
+        internal void RemoveMarkingTask(MarkingTask task)
+        {
+            _db.RemoveMarkingTask(task);
+            LoadTasks();
+        }
+
+        /// <summary>
+        /// Shows the companies of the task with their marketing records.
+        /// </summary>
+        internal void ShowMarkingTask(MarkingTask task)
+        {
+            string tableName = task.MissionTableName;
+            ShowTable(new TableBrowser(() => _db.GetTotalMissionCount(tableName, null),
+                (page, size) => _db.GetMissionListFormPage(tableName, null, page, size)), tableName);
+            tabScreens.SelectedTab = tpCompany;
+        }
+
+        private void LoadTasks()
+        {
+            lvTask.Items.Clear();
+            foreach (var task in _db.GetAllMarkingTaskList())
+            {
+                var item = new ListViewItem(new[] { task.Name, task.CreateTime.ToString(), task.Count.ToString(), task.DoneCount.ToString() });
+                item.Tag = task;
+                lvTask.Items.Add(item);
+            }
+        }
+
+        private MarkingTask SelectedTask
+        {
+            get { return lvTask.SelectedItems.Count > 0 ? (MarkingTask)lvTask.SelectedItems[0].Tag : null; }
+        }
+
+        private bool DbOpened()
+        {
+            if (_db == null)
+                MessageBox.Show(this, "请先打开数据库", Text);
+            return _db != null;
+        }
+
+        private void miNewDb_Click(object sender, EventArgs e)
+        {
+            using (var dlg = new SaveFileDialog { Filter = DbFileFilter })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    OpenDatabase(dlg.FileName);
+            }
+        }
+
+        private void miOpenDb_Click(object sender, EventArgs e)
+        {
+            using (var dlg = new OpenFileDialog { Filter = DbFileFilter })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    OpenDatabase(dlg.FileName);
+            }
+        }
+
+        private void miMergeDb_Click(object sender, EventArgs e)
+        {
+            if (!DbOpened())
+                return;
+            using (var dlg = new OpenFileDialog { Filter = DbFileFilter, Multiselect = true })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    MergeDatabases(dlg.FileNames);
+            }
+        }
+
+        private void iPrevPage_Click(object sender, EventArgs e)
+        {
+            if (DbOpened())
+                ShowPage(_page - 1);
+        }
+
+        private void iNextPage_Click(object sender, EventArgs e)
+        {
+            if (DbOpened())
+                ShowPage(_page + 1);
+        }
+
+        private void iFilte_Click(object sender, EventArgs e)
+        {
+            if (DbOpened())
+                Filte(tbFilte.Text);
+        }
+
+        private void miOpenWebsite_Click(object sender, EventArgs e)
+        {
+            lvCompany.OpenSelectedWebsite();
+        }
+
+        private void iAddTask_Click(object sender, EventArgs e)
+        {
+            if (DbOpened() && tbTaskName.Text.Trim().Length > 0)
+                AddMarkingTask(tbTaskName.Text.Trim());
+        }
+
+        private void iRemoveTask_Click(object sender, EventArgs e)
+        {
+            if (SelectedTask != null)
+                RemoveMarkingTask(SelectedTask);
+        }
+
+        private void iShowTask_Click(object sender, EventArgs e)
+        {
+            if (SelectedTask != null)
+                ShowMarkingTask(SelectedTask);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (_db != null)
+                _db.Close();
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Browses a table of the open database that is not the company table.
+        /// </summary>
+        private class TableBrowser : IBrowseDatabase
+        {
+            private readonly Func<int> _getTotalCount;
+            private readonly Func<int, int, CompanyInfoCollection> _getListFormPage;
+
+            public TableBrowser(Func<int> getTotalCount, Func<int, int, CompanyInfoCollection> getListFormPage)
+            {
+                _getTotalCount = getTotalCount;
+                _getListFormPage = getListFormPage;
+            }
+
+            public int GetTotalCount()
+            {
+                return _getTotalCount();
+            }
+
+            public CompanyInfoCollection GetListFormPage(int page, int itemsOfEveryPage)
+            {
+                return _getListFormPage(page, itemsOfEveryPage);
+            }
+        }
+
         private void InitializeComponent()
         {
+            this.menuMain = new MenuStrip();
+            this.miFile = new ToolStripMenuItem("文件");
+            this.miNewDb = new ToolStripMenuItem("新建数据库...", null, this.miNewDb_Click);
+            this.miOpenDb = new ToolStripMenuItem("打开数据库...", null, this.miOpenDb_Click);
+            this.miMergeDb = new ToolStripMenuItem("合并数据库...", null, this.miMergeDb_Click);
             this.tabScreens = new TabControl();
-            this.tpSmsLicence = new TabPage();
+            this.tpCompany = new TabPage("公司");
+            this.tpTask = new TabPage("营销任务");
+            this.tpSmsLicence = new TabPage("短信许可");
+            this.pnCompanyBar = new Panel();
+            this.iPrevPage = new Button();
+            this.iNextPage = new Button();
+            this.lbPage = new Label();
+            this.tbFilte = new TextBox();
+            this.iFilte = new Button();
+            this.lvCompany = new MarkingMissionListView();
+            this.cmCompany = new ContextMenuStrip();
+            this.miOpenWebsite = new ToolStripMenuItem("打开网站", null, this.miOpenWebsite_Click);
+            this.pnTaskBar = new Panel();
+            this.tbTaskName = new TextBox();
+            this.iAddTask = new Button();
+            this.iRemoveTask = new Button();
+            this.iShowTask = new Button();
+            this.lvTask = new ListView();
             this.ucSmsLicViewer = new UCSMSLicViewer();
-            this.tabScreens.SuspendLayout();
-            this.tpSmsLicence.SuspendLayout();
             this.SuspendLayout();
-            this.tabScreens.Controls.Add(this.tpSmsLicence);
-            this.tabScreens.Dock = DockStyle.Fill;
-            this.tpSmsLicence.Controls.Add(this.ucSmsLicViewer);
-            this.tpSmsLicence.Text = "短信许可";
+            // menuMain
+            this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb });
+            this.menuMain.Items.Add(this.miFile);
+            // pnCompanyBar
+            this.pnCompanyBar.Dock = DockStyle.Top;
+            this.pnCompanyBar.Height = 30;
+            this.iPrevPage.Text = "上一页";
+            this.iPrevPage.SetBounds(4, 3, 70, 24);
+            this.iPrevPage.Click += this.iPrevPage_Click;
+            this.iNextPage.Text = "下一页";
+            this.iNextPage.SetBounds(78, 3, 70, 24);
+            this.iNextPage.Click += this.iNextPage_Click;
+            this.lbPage.SetBounds(154, 7, 200, 20);
+            this.tbFilte.SetBounds(360, 4, 300, 22);
+            this.iFilte.Text = "筛选";
+            this.iFilte.SetBounds(664, 3, 70, 24);
+            this.iFilte.Click += this.iFilte_Click;
+            this.pnCompanyBar.Controls.AddRange(new Control[] { this.iPrevPage, this.iNextPage, this.lbPage, this.tbFilte, this.iFilte });
+            // lvCompany
+            this.cmCompany.Items.Add(this.miOpenWebsite);
+            this.lvCompany.ContextMenuStrip = this.cmCompany;
+            this.lvCompany.Dock = DockStyle.Fill;
+            this.tpCompany.Controls.Add(this.lvCompany);
+            this.tpCompany.Controls.Add(this.pnCompanyBar);
+            // pnTaskBar
+            this.pnTaskBar.Dock = DockStyle.Top;
+            this.pnTaskBar.Height = 30;
+            this.tbTaskName.SetBounds(4, 4, 200, 22);
+            this.iAddTask.Text = "新建任务";
+            this.iAddTask.SetBounds(208, 3, 80, 24);
+            this.iAddTask.Click += this.iAddTask_Click;
+            this.iRemoveTask.Text = "删除任务";
+            this.iRemoveTask.SetBounds(292, 3, 80, 24);
+            this.iRemoveTask.Click += this.iRemoveTask_Click;
+            this.iShowTask.Text = "查看任务";
+            this.iShowTask.SetBounds(376, 3, 80, 24);
+            this.iShowTask.Click += this.iShowTask_Click;
+            this.pnTaskBar.Controls.AddRange(new Control[] { this.tbTaskName, this.iAddTask, this.iRemoveTask, this.iShowTask });
+            // lvTask
+            this.lvTask.View = View.Details;
+            this.lvTask.FullRowSelect = true;
+            this.lvTask.MultiSelect = false;
+            this.lvTask.Columns.Add("任务", 200);
+            this.lvTask.Columns.Add("创建时间", 150);
+            this.lvTask.Columns.Add("数量", 80);
+            this.lvTask.Columns.Add("完成", 80);
+            this.lvTask.Dock = DockStyle.Fill;
+            this.tpTask.Controls.Add(this.lvTask);
+            this.tpTask.Controls.Add(this.pnTaskBar);
+            // ucSmsLicViewer
             this.ucSmsLicViewer.Dock = DockStyle.Fill;
+            this.tpSmsLicence.Controls.Add(this.ucSmsLicViewer);
+            // tabScreens
+            this.tabScreens.Dock = DockStyle.Fill;
+            this.tabScreens.TabPages.AddRange(new[] { this.tpCompany, this.tpTask, this.tpSmsLicence });
+            // FormMain
             this.ClientSize = new System.Drawing.Size(900, 600);
             this.Controls.Add(this.tabScreens);
+            this.Controls.Add(this.menuMain);
+            this.MainMenuStrip = this.menuMain;
             this.Text = "营销助手";
-            this.tpSmsLicence.ResumeLayout(false);
-            this.tabScreens.ResumeLayout(false);
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

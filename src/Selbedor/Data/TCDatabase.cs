@@ -163,29 +163,25 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetDataRowStringValue(DataRow row, string colName)
         {
-            return null;
+            return row[colName] == DBNull.Value ? null : Convert.ToString(row[colName]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetDataRowDateTimeValue(DataRow row, string colName)
         {
-            // Returns the current time rather than a fixed default, so two reads of the same cell
-            // can differ.
-            return DateTime.Now;
+            return row[colName] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row[colName]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Int32 GetDataRowIntValue(DataRow row, string colName)
         {
-            return 0;
+            return row[colName] == DBNull.Value ? 0 : Convert.ToInt32(row[colName]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetDataRowEnumValue<T>(DataRow row, string colName)
         {
-            // For an enum, default(T) is the value 0, whether or not T declares a member with that
-            // value.
-            return default(T);
+            return (T)Enum.ToObject(typeof(T), GetDataRowIntValue(row, colName));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,11 +22,11 @@ namespace SelbeDor.UI
         {
             get
             {
-                // Always null; the setter does not keep the value.
-                return null;
+                return _sortInfo;
             }
             set
             {
+                _sortInfo = value;
             }
         }
 
@@ -40,6 +40,7 @@ namespace SelbeDor.UI
 
         public ListViewItemComparer(ListViewColumnSortInfo sortInfo)
         {
+            _sortInfo = sortInfo;
         }
 
         #endregion Public Constructors 
@@ -51,8 +52,8 @@ namespace SelbeDor.UI
         /// </summary>
         public virtual int Compare(Object x, Object y)
         {
-            // Returns zero for every pair, so all items compare equal.
-            return 0;
+            int result = string.Compare(GetSubItemText(x), GetSubItemText(y), StringComparison.CurrentCulture);
+            return _sortInfo.Order == System.Windows.Forms.SortOrder.Descending ? -result : result;
         }
 
         #endregion Public Methods 
@@ -61,7 +62,8 @@ namespace SelbeDor.UI
 
         private string GetSubItemText(object obj)
         {
-            return null;
+            var item = (System.Windows.Forms.ListViewItem)obj;
+            return _sortInfo.ColumnIndex < item.SubItems.Count ? item.SubItems[_sortInfo.ColumnIndex].Text : string.Empty;
         }
 
         #endregion Private Methods 
