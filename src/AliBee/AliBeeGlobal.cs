@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
 
 namespace AliBee
 {
@@ -8,9 +10,46 @@ namespace AliBee
     internal static class AliBeeGlobal
     {
         /// <summary>
-        /// 黑名单用户
+        /// The file of the program's own database, in the program's folder.
         /// </summary>
-        public static BlackUserCollection BlackUserStore = new BlackUserCollection();
+        public static string CenterDbFileName = Path.Combine(Application.StartupPath, "Center.db");
+
+        private static CenterDatabase _centerDb;
+        private static BlackUserCollection _blackUserStore;
+
+        public static CenterDatabase CenterDb
+        {
+            get
+            {
+                if (_centerDb == null)
+                {
+                    _centerDb = new CenterDatabase();
+                    _centerDb.Open(CenterDbFileName);
+                }
+                return _centerDb;
+            }
+        }
+
+        /// <summary>
+        /// 黑名单用户, as the center database holds them.
+        /// </summary>
+        public static BlackUserCollection BlackUserStore
+        {
+            get
+            {
+                if (_blackUserStore == null)
+                    _blackUserStore = CenterDb.GetBlackUsers();
+                return _blackUserStore;
+            }
+        }
+
+        /// <summary>
+        /// Reads the black users again after the center database changed.
+        /// </summary>
+        public static void ReloadBlackUserStore()
+        {
+            _blackUserStore = null;
+        }
 
         /// <summary>
         /// Opens the page in the system's browser.

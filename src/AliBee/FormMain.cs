@@ -17,6 +17,8 @@ namespace AliBee
         private ToolStripMenuItem miNewDb;
         private ToolStripMenuItem miOpenDb;
         private ToolStripMenuItem miMergeDb;
+        private ToolStripMenuItem miTools;
+        private ToolStripMenuItem miBlackUser;
         private TabControl tabScreens;
         private TabPage tpCompany;
         private TabPage tpTask;
@@ -30,6 +32,7 @@ namespace AliBee
         private MarkingMissionListView lvCompany;
         private ContextMenuStrip cmCompany;
         private ToolStripMenuItem miOpenWebsite;
+        private ToolStripMenuItem miMarkBlackUser;
         private Panel pnTaskBar;
         private TextBox tbTaskName;
         private Button iAddTask;
@@ -244,6 +247,34 @@ namespace AliBee
             lvCompany.OpenSelectedWebsite();
         }
 
+        /// <summary>
+        /// Adds the selected company's id to the black users.
+        /// </summary>
+        internal void MarkSelectedAsBlackUser()
+        {
+            var info = lvCompany.GetSelectedCompanyInfo();
+            if (info == null)
+                return;
+            var user = new BlackUser { WangWangId = info.Id, Memo = info.CompanyName };
+            AliBeeGlobal.CenterDb.AddBlackUser(user);
+            AliBeeGlobal.BlackUserStore.Add(user);
+            lvCompany.MarkAsBlackUser(info.Id);
+        }
+
+        private void miMarkBlackUser_Click(object sender, EventArgs e)
+        {
+            MarkSelectedAsBlackUser();
+        }
+
+        private void miBlackUser_Click(object sender, EventArgs e)
+        {
+            using (var form = new FormBlackUserManager { CenterDb = AliBeeGlobal.CenterDb })
+                form.ShowDialog(this);
+            AliBeeGlobal.ReloadBlackUserStore();
+            if (_db != null)
+                ShowPage(_page);
+        }
+
         private void iAddTask_Click(object sender, EventArgs e)
         {
             if (DbOpened() && tbTaskName.Text.Trim().Length > 0)
@@ -301,6 +332,8 @@ namespace AliBee
             this.miNewDb = new ToolStripMenuItem("新建数据库...", null, this.miNewDb_Click);
             this.miOpenDb = new ToolStripMenuItem("打开数据库...", null, this.miOpenDb_Click);
             this.miMergeDb = new ToolStripMenuItem("合并数据库...", null, this.miMergeDb_Click);
+            this.miTools = new ToolStripMenuItem("工具");
+            this.miBlackUser = new ToolStripMenuItem("黑名单管理...", null, this.miBlackUser_Click);
             this.tabScreens = new TabControl();
             this.tpCompany = new TabPage("公司");
             this.tpTask = new TabPage("营销任务");
@@ -314,6 +347,7 @@ namespace AliBee
             this.lvCompany = new MarkingMissionListView();
             this.cmCompany = new ContextMenuStrip();
             this.miOpenWebsite = new ToolStripMenuItem("打开网站", null, this.miOpenWebsite_Click);
+            this.miMarkBlackUser = new ToolStripMenuItem("加入黑名单", null, this.miMarkBlackUser_Click);
             this.pnTaskBar = new Panel();
             this.tbTaskName = new TextBox();
             this.iAddTask = new Button();
@@ -324,7 +358,8 @@ namespace AliBee
             this.SuspendLayout();
             // menuMain
             this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb });
-            this.menuMain.Items.Add(this.miFile);
+            this.miTools.DropDownItems.Add(this.miBlackUser);
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.miFile, this.miTools });
             // pnCompanyBar
             this.pnCompanyBar.Dock = DockStyle.Top;
             this.pnCompanyBar.Height = 30;
@@ -341,7 +376,7 @@ namespace AliBee
             this.iFilte.Click += this.iFilte_Click;
             this.pnCompanyBar.Controls.AddRange(new Control[] { this.iPrevPage, this.iNextPage, this.lbPage, this.tbFilte, this.iFilte });
             // lvCompany
-            this.cmCompany.Items.Add(this.miOpenWebsite);
+            this.cmCompany.Items.AddRange(new ToolStripItem[] { this.miOpenWebsite, this.miMarkBlackUser });
             this.lvCompany.ContextMenuStrip = this.cmCompany;
             this.lvCompany.Dock = DockStyle.Fill;
             this.tpCompany.Controls.Add(this.lvCompany);

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using NUnit.Framework;
+
+namespace AliBee.Tests
+{
+    /// <summary>
+    /// The program's own database goes to a folder of the test run, not the program's folder.
+    /// </summary>
+    [SetUpFixture]
+    public class TestSetup
+    {
+        internal static string Dir;
+
+        [SetUp]
+        public void SetUp()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "alibee-run-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            AliBeeGlobal.CenterDbFileName = Path.Combine(Dir, "Center.db");
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            AliBeeGlobal.CenterDb.Close();
+            Directory.Delete(Dir, true);
+        }
+    }
+}
