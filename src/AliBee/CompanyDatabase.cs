@@ -713,6 +713,65 @@ namespace AliBee
             Open(FileName);
         }
 
+        /// <summary>
+        /// The file to open, as FileName.
+        /// </summary>
+        public string FullDatabaseFilePath
+        {
+            get { return FileName; }
+            set { FileName = value; }
+        }
+
+        public CompanyDatabase OwnDataBase { get; set; }
+        public string SourceDbFilePath { get; set; }
+        public string OutputDirPath { get; set; }
+        public bool EnableSplite { get; set; }
+        public int MaxSpliteCount { get; set; }
+        public int StartIndex { get; set; }
+
+        public void StartingWriteProcess()
+        {
+            DataWriter.WriteProcess(this, ".db");
+        }
+
+        private List<string> _dataTables;
+        private int _currentTableIndex;
+
+        /// <summary>
+        /// Starts going through the tables that hold companies, the company table first, then
+        /// each marketing task's mission table.
+        /// </summary>
+        public List<string> BeginDataIterator()
+        {
+            _dataTables = new List<string> { CompanyInfoTableName };
+            foreach (var task in GetAllMarkingTaskList())
+                _dataTables.Add(task.MissionTableName);
+            _currentTableIndex = 0;
+            return _dataTables;
+        }
+
+        public void MoveToNextTable()
+        {
+            _currentTableIndex++;
+        }
+
+        public string CurrentTableName
+        {
+            get { return _dataTables[_currentTableIndex]; }
+        }
+
+        public CompanyInfoCollection GetCurrentTableList()
+        {
+            if (_currentTableIndex == 0)
+                return GetAllList();
+            return GetMssionListFromSql("SELECT * FROM " + CurrentTableName);
+        }
+
+        public void Dispose()
+        {
+            Close();
+        }
+
         public void WriteRange(CompanyInfoCollection infoList)
         {
             bool exits;

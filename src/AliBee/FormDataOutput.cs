@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 using AliBee.Properties;
-using J2SE;
 using SelbeDor;
 using Component = System.ComponentModel.Component;
 
@@ -369,8 +368,9 @@ namespace AliBee
 
         private void SafeClose()
         {
-            // Close has to run on the UI thread; Invoke blocks the worker until it has run.
-            Invoke(new Action(Close));
+            // Close has to run on the UI thread; Invoke blocks the worker until it has run. Mono
+            // ignores Close on a disabled form, so the form is enabled again first.
+            Invoke(new Action(() => { Enabled = true; Close(); }));
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ namespace AliBee
         private ToolStripMenuItem miNewDb;
         private ToolStripMenuItem miOpenDb;
         private ToolStripMenuItem miMergeDb;
+        private ToolStripMenuItem miExport;
         private ToolStripMenuItem miTools;
         private ToolStripMenuItem miBlackUser;
         private TabControl tabScreens;
@@ -224,6 +225,14 @@ namespace AliBee
             }
         }
 
+        private void miExport_Click(object sender, EventArgs e)
+        {
+            if (!DbOpened())
+                return;
+            using (var form = new FormDataOutput { DbConn = _db })
+                form.ShowDialog(this);
+        }
+
         private void iPrevPage_Click(object sender, EventArgs e)
         {
             if (DbOpened())
@@ -332,6 +341,7 @@ namespace AliBee
             this.miNewDb = new ToolStripMenuItem("新建数据库...", null, this.miNewDb_Click);
             this.miOpenDb = new ToolStripMenuItem("打开数据库...", null, this.miOpenDb_Click);
             this.miMergeDb = new ToolStripMenuItem("合并数据库...", null, this.miMergeDb_Click);
+            this.miExport = new ToolStripMenuItem("导出数据...", null, this.miExport_Click);
             this.miTools = new ToolStripMenuItem("工具");
             this.miBlackUser = new ToolStripMenuItem("黑名单管理...", null, this.miBlackUser_Click);
             this.tabScreens = new TabControl();
@@ -357,7 +367,7 @@ namespace AliBee
             this.ucSmsLicViewer = new UCSMSLicViewer();
             this.SuspendLayout();
             // menuMain
-            this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb });
+            this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb, this.miExport });
             this.miTools.DropDownItems.Add(this.miBlackUser);
             this.menuMain.Items.AddRange(new ToolStripItem[] { this.miFile, this.miTools });
             // pnCompanyBar

@@ -7,6 +7,27 @@ namespace AliBee
     {
         string FileName { get; set; }
 
+        /// <summary>
+        /// The database whose current table is written.
+        /// </summary>
+        CompanyDatabase OwnDataBase { get; set; }
+
+        string SourceDbFilePath { get; set; }
+
+        string OutputDirPath { get; set; }
+
+        bool EnableSplite { get; set; }
+
+        int MaxSpliteCount { get; set; }
+
+        int StartIndex { get; set; }
+
+        /// <summary>
+        /// Writes the current table of OwnDataBase into OutputDirPath: one file, or files of
+        /// MaxSpliteCount records each when EnableSplite is set.
+        /// </summary>
+        void StartingWriteProcess();
+
         void Open();
 
         /// <summary>
