@@ -18,6 +18,7 @@ namespace AliBee.Tests
             Dir = Path.Combine(Path.GetTempPath(), "alibee-run-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             AliBeeGlobal.CenterDbFileName = Path.Combine(Dir, "Center.db");
+            AliBeeGlobal.SmsDbFileName = Path.Combine(Dir, "SMS.db");
         }
 
         [TearDown]

@@ -14,6 +14,11 @@ namespace AliBee
         /// </summary>
         public static string CenterDbFileName = Path.Combine(Application.StartupPath, "Center.db");
 
+        /// <summary>
+        /// The SMS store: contacts, their groups and the SMS tasks.
+        /// </summary>
+        public static string SmsDbFileName = Path.Combine(Application.StartupPath, "SMS.db");
+
         private static CenterDatabase _centerDb;
         private static BlackUserCollection _blackUserStore;
 

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using AliBee.Update;
+using SelbeDor.MarketingPlatform.SMS.Data;
+using SelbeDor.MarketingPlatform.SMS.Ui;
 
 namespace AliBee
 {
@@ -41,6 +44,19 @@ namespace AliBee
         private Button iShowTask;
         private ListView lvTask;
         private UCSMSLicViewer ucSmsLicViewer;
+        private TabPage tpSms;
+        private Panel pnSmsBar;
+        private Button iImportContactor;
+        private TextBox tbGroupName;
+        private Button iAddGroup;
+        private Label lbSmsContent;
+        private TextBox tbSmsContent;
+        private UCContactorGroupView ucContactorGroupView;
+        private UCSMSTaskPanel ucSmsTaskPanel;
+
+        private SqliteDbAccess _smsDb;
+        private SMSContactorCollection _contactors;
+        private SMSTaskCollection _waitTasks;
 
         private CompanyDatabase _db;
         private IBrowseDatabase _browser;
@@ -51,6 +67,7 @@ namespace AliBee
         public FormMain()
         {
             InitializeComponent();
+            OpenSmsStore();
         }
 
         public TabControl Screens
@@ -302,6 +319,104 @@ namespace AliBee
                 ShowMarkingTask(SelectedTask);
         }
 
+        internal SMSContactorCollection Contactors
+        {
+            get { return _contactors; }
+        }
+
+        internal SMSTaskCollection WaitTasks
+        {
+            get { return _waitTasks; }
+        }
+
+        internal UCContactorGroupView ContactorGroupView
+        {
+            get { return ucContactorGroupView; }
+        }
+
+        internal UCSMSTaskPanel SmsTaskPanel
+        {
+            get { return ucSmsTaskPanel; }
+        }
+
+        /// <summary>
+        /// Opens the SMS store (with the program's password) and shows its contacts and waiting
+        /// tasks.
+        /// </summary>
+        private void OpenSmsStore()
+        {
+            _smsDb = new SqliteDbAccess(AliBeeGlobal.SmsDbFileName, Database.DefaultPasswd);
+            _contactors = new SMSContactorCollection(_smsDb);
+            _waitTasks = new SMSTaskCollection(_smsDb, new[] { SMSTaskState.Waiting });
+            SMSContactorDataProvider.DbAccess = _smsDb;
+            ucContactorGroupView.Initialize();
+            ucSmsTaskPanel.AddTaskRange(new List<SMSTask>(_waitTasks.GetAll()));
+        }
+
+        internal void ReloadContactors()
+        {
+            ucContactorGroupView.ClearAll();
+            ucContactorGroupView.Initialize();
+        }
+
+        internal FormImportData CreateImportForm()
+        {
+            var form = new FormImportData(_contactors);
+            form.ImportSuccess += (s, e) => BeginInvoke(new MethodInvoker(ReloadContactors));
+            return form;
+        }
+
+        internal SMSContactorGroup AddContactorGroup(string name)
+        {
+            var group = new SMSContactorGroup(Guid.NewGuid().ToString(), name);
+            _contactors.PutGroup(group);
+            ucContactorGroupView.AddGroup(group);
+            return group;
+        }
+
+        private void iImportContactor_Click(object sender, EventArgs e)
+        {
+            using (var form = CreateImportForm())
+                form.ShowDialog(this);
+        }
+
+        private void iAddGroup_Click(object sender, EventArgs e)
+        {
+            if (tbGroupName.Text.Trim().Length > 0)
+                AddContactorGroup(tbGroupName.Text.Trim());
+            tbGroupName.Clear();
+        }
+
+        /// <summary>
+        /// Stores the new tasks, with the content typed on the page, and lists them as waiting.
+        /// </summary>
+        private void ucContactorGroupView_AddingNewSMSTasks(object sender, EventArgs e)
+        {
+            var tasks = ((SMSSendDataEventArgs)e).TaskList;
+            foreach (var task in tasks)
+            {
+                task.TaskId = Guid.NewGuid().ToString();
+                task.SMSContent = tbSmsContent.Text;
+            }
+            _waitTasks.PutRange(tasks);
+            ucSmsTaskPanel.AddTaskRange(new List<SMSTask>(tasks));
+        }
+
+        private void ucContactorGroupView_RemovingSMSContactors(object sender, EventArgs e)
+        {
+            _contactors.RemoveRange(((SMSSendContactEventArgs)e).ContactorList);
+            ReloadContactors();
+        }
+
+        private void ucContactorGroupView_AfterRemoveGroup(object sender, EventArgs e)
+        {
+            var group = ((SMSSendGroupDeleteEventArgs)e).Group;
+            if (group == null)
+                return;
+            _contactors.RemoveGroup(group);
+            ReloadContactors();
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (_db != null)
@@ -365,6 +480,15 @@ namespace AliBee
             this.iShowTask = new Button();
             this.lvTask = new ListView();
             this.ucSmsLicViewer = new UCSMSLicViewer();
+            this.tpSms = new TabPage("短信");
+            this.pnSmsBar = new Panel();
+            this.iImportContactor = new Button();
+            this.tbGroupName = new TextBox();
+            this.iAddGroup = new Button();
+            this.lbSmsContent = new Label();
+            this.tbSmsContent = new TextBox();
+            this.ucContactorGroupView = new UCContactorGroupView();
+            this.ucSmsTaskPanel = new UCSMSTaskPanel();
             this.SuspendLayout();
             // menuMain
             this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb, this.miExport });
@@ -416,12 +540,36 @@ namespace AliBee
             this.lvTask.Dock = DockStyle.Fill;
             this.tpTask.Controls.Add(this.lvTask);
             this.tpTask.Controls.Add(this.pnTaskBar);
+            // pnSmsBar
+            this.pnSmsBar.Dock = DockStyle.Top;
+            this.pnSmsBar.Height = 30;
+            this.iImportContactor.Text = "导入联系人...";
+            this.iImportContactor.SetBounds(4, 3, 100, 24);
+            this.iImportContactor.Click += this.iImportContactor_Click;
+            this.tbGroupName.SetBounds(112, 4, 120, 22);
+            this.iAddGroup.Text = "新建组";
+            this.iAddGroup.SetBounds(236, 3, 70, 24);
+            this.iAddGroup.Click += this.iAddGroup_Click;
+            this.lbSmsContent.Text = "短信内容";
+            this.lbSmsContent.SetBounds(316, 7, 60, 20);
+            this.tbSmsContent.SetBounds(378, 4, 400, 22);
+            this.pnSmsBar.Controls.AddRange(new Control[] { this.iImportContactor, this.tbGroupName, this.iAddGroup, this.lbSmsContent, this.tbSmsContent });
+            // ucContactorGroupView, ucSmsTaskPanel
+            this.ucContactorGroupView.Dock = DockStyle.Left;
+            this.ucContactorGroupView.Width = 300;
+            this.ucContactorGroupView.AddingNewSMSTasks += this.ucContactorGroupView_AddingNewSMSTasks;
+            this.ucContactorGroupView.RemovingSMSContactors += this.ucContactorGroupView_RemovingSMSContactors;
+            this.ucContactorGroupView.AfterRemoveGroup += this.ucContactorGroupView_AfterRemoveGroup;
+            this.ucSmsTaskPanel.Dock = DockStyle.Fill;
+            this.tpSms.Controls.Add(this.ucSmsTaskPanel);
+            this.tpSms.Controls.Add(this.ucContactorGroupView);
+            this.tpSms.Controls.Add(this.pnSmsBar);
             // ucSmsLicViewer
             this.ucSmsLicViewer.Dock = DockStyle.Fill;
             this.tpSmsLicence.Controls.Add(this.ucSmsLicViewer);
             // tabScreens
             this.tabScreens.Dock = DockStyle.Fill;
-            this.tabScreens.TabPages.AddRange(new[] { this.tpCompany, this.tpTask, this.tpSmsLicence });
+            this.tabScreens.TabPages.AddRange(new[] { this.tpCompany, this.tpTask, this.tpSms, this.tpSmsLicence });
             // FormMain
             this.ClientSize = new System.Drawing.Size(900, 600);
             this.Controls.Add(this.tabScreens);

@@ -163,25 +163,25 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetDataRowStringValue(DataRow row, string colName)
         {
-            return row[colName] == DBNull.Value ? null : Convert.ToString(row[colName]);
+            return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowStringValue(row, colName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetDataRowDateTimeValue(DataRow row, string colName)
         {
-            return row[colName] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row[colName]);
+            return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowDateTimeValue(row, colName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Int32 GetDataRowIntValue(DataRow row, string colName)
         {
-            return row[colName] == DBNull.Value ? 0 : Convert.ToInt32(row[colName]);
+            return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowIntValue(row, colName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetDataRowEnumValue<T>(DataRow row, string colName)
         {
-            return (T)Enum.ToObject(typeof(T), GetDataRowIntValue(row, colName));
+            return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowEnumValue<T>(row, colName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -53,6 +53,21 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             return null;
         }
 
+        public virtual int ExecuteNonQuery(DbSqlCommand sqlCommand)
+        {
+            return -1;
+        }
+
+        public virtual DataTable ExecuteWithDataTable(DbSqlCommand sqlCommand)
+        {
+            return null;
+        }
+
+        public T GetSingleResult<T>(DbSqlCommand sqlCommand, Func<DataTable, T> converter)
+        {
+            return converter(ExecuteWithDataTable(sqlCommand));
+        }
+
 
         /// <summary>
         /// 更新数据库的表操作

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 
 namespace SelbeDor.MarketingPlatform.SMS.Data
@@ -13,6 +14,16 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         /// <param name="sqlCommand"></param>
         /// <returns>返回被影响的行数</returns>
         int ExecuteNonQuery(string sqlCommand);
+
+        /// <summary>
+        /// 执行带参数的命令
+        /// </summary>
+        int ExecuteNonQuery(DbSqlCommand sqlCommand);
+
+        /// <summary>
+        /// Runs the query and hands its DataTable to the converter.
+        /// </summary>
+        T GetSingleResult<T>(DbSqlCommand sqlCommand, Func<DataTable, T> converter);
 
         /// <summary>
         /// 执行SQL查询，并返回查询所返回的结果集中第一行的第一列。忽略其他列或行

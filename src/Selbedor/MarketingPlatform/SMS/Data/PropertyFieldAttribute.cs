@@ -36,6 +36,14 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             get { return _maxLength; }
             set { _maxLength = value; }
         }
+        /// <summary>
+        /// The column type in SQLite: every column holds text.
+        /// </summary>
+        public Type PhysicTypeForSqlite()
+        {
+            return typeof(string);
+        }
+
         public PropertyFieldAttribute(string fieldCaption)
         {
             // Only the caption is required. The other values are set as named arguments.

@@ -61,9 +61,9 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         {
             // Only a missing table is created. A table that already exists is never altered, so
             // adding a property does not add its column to an existing database.
-            if (!DbConn.HasTable(tableName))
+            if (!DbConn.ExistTable(tableName))
             {
-                DbConn.BuildTableStruct(tableName, dcList);
+                DbConn.CreateTable(tableName, dcList);
             }
         }
         //将Property转换成DataColumn
@@ -110,7 +110,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 DbConn.ExecuteNonQuery(
                             DbUtilities.GenerateUpdateSqlCommand(
-                                GetType(), 
+                                typeof(SMSContactor), 
                                 cnt,
                                 BaseFieldUserId, 
                                 StoreContactorTableName));
@@ -119,7 +119,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 DbConn.ExecuteNonQuery(
                         DbUtilities.GenerateInsertSqlCommand(
-                                GetType(), 
+                                typeof(SMSContactor), 
                                 cnt, 
                                 BaseFieldAutoId, 
                                 StoreContactorTableName));
@@ -128,13 +128,13 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
 
         public void PutGroup(SMSContactorGroup group)
         {
-            if (Get(group.UserId) != null)
+            if (Array.Exists(GetAllGroup(), g => g.Equals(group)))
             {
                 DbConn.ExecuteNonQuery(
                             DbUtilities.GenerateUpdateSqlCommand(
                                 typeof(SMSContactorGroup), 
                                 group, 
-                                BaseFieldUserId, 
+                                BaseFieldGroupId, 
                                 StoreGroupTableName));
             }
             else
@@ -175,13 +175,20 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 // A contact counts as existing only when both mobile and group match. The same
                 // mobile in another group is inserted as a separate row.
-                if (Array.Exists<SMSContactor>(existContactors,
-                    delegate(SMSContactor prc) { return string.Equals(prc.Mobile, c.Mobile) && prc.GroupId == c.GroupId; }))
+                SMSContactor stored = Array.Find<SMSContactor>(existContactors,
+                    delegate(SMSContactor prc) { return string.Equals(prc.Mobile, c.Mobile) && prc.GroupId == c.GroupId; });
+                if (stored != null)
                 {
+                    // Put finds the stored row by its UserId.
+                    c.UserId = stored.UserId;
                     updateList.Add(c);
                 }
                 else
                 {
+                    if (string.IsNullOrEmpty(c.UserId))
+                    {
+                        c.UserId = Guid.NewGuid().ToString();
+                    }
                     insertList.Add(c);
                 }
             }
@@ -201,8 +208,6 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
                 }
             }
 
-            // Updates go through Put, which finds the row by UserId, not by the mobile and group
-            // used for matching here.
             foreach (SMSContactor cUpdate in updateList)
             {
                 try
@@ -227,7 +232,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 DbConn.ExecuteNonQuery(
                         DbUtilities.GenerateInsertSqlCommand(
-                                GetType(),
+                                typeof(SMSContactor),
                                 cnt,
                                 BaseFieldAutoId,
                                 StoreContactorTableName));
@@ -263,7 +268,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             DbConn.ExecuteNonQuery(
                 string.Format("delete from {0} where {1}=\"{2}\"",
                         StoreGroupTableName,
-                        BaseFieldUserId,
+                        BaseFieldGroupId,
                         EscapeSqlText(group.UserId))
                 );
         }
@@ -321,7 +326,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             return value == null ? null : value.Replace("\"", "\"\"");
         }
 
-        private SMSContactor ConvertSqlCmdToSMSContactor(string cmdLine)
+        private SMSContactor ConvertSqlCmdToSMSContactor(DbSqlCommand cmdLine)
         {
             return
                 DbConn.GetSingleResult(cmdLine,
@@ -336,7 +341,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
                         return ConvertDataRowToSMSContactor(dt.Rows[0]);
                     });
         }
-        private List<SMSContactor> ConvertSqlCmdToSMSContactorList(string cmdLine)
+        private List<SMSContactor> ConvertSqlCmdToSMSContactorList(DbSqlCommand cmdLine)
         {
             return
                 DbConn.GetSingleResult(cmdLine,
@@ -364,7 +369,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             ConvertSMSContactorToDataRow(row, (SMSContactor)targetData, false);
         }
 
-        private List<SMSContactorGroup> ConvertSqlCmdToSMSGroupList(string cmdLine)
+        private List<SMSContactorGroup> ConvertSqlCmdToSMSGroupList(DbSqlCommand cmdLine)
         {
             return
                 DbConn.GetSingleResult(cmdLine,

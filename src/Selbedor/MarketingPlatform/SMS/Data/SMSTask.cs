@@ -47,7 +47,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         /// <summary>
         /// Not a column. It shares the backing field with TaskStateText.
         /// </summary>
-        public SMSTaskState TaskState
+        public SMSTaskState CurrentState
         {
             get { return _taskState; }
             set { _taskState = value; }
@@ -97,6 +97,38 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
 
         public SMSTask()
         {
+        }
+
+        /// <summary>
+        /// 任务名: the name of the user the task goes to.
+        /// </summary>
+        public string SMSTaskName
+        {
+            get { return _userName; }
+            set { _userName = value; }
+        }
+
+        public string ToMobiles
+        {
+            get { return _mobile; }
+            set { _mobile = value; }
+        }
+
+        public string SMSContent
+        {
+            get { return _content; }
+            set { _content = value; }
+        }
+
+        /// <summary>
+        /// The states a task goes through while it is sent, as CurrentState holds them.
+        /// </summary>
+        public static class TaskState
+        {
+            public const SMSTaskState Wait = SMSTaskState.Waiting;
+            public const SMSTaskState Sending = SMSTaskState.Sending;
+            public const SMSTaskState Fail = SMSTaskState.Failure;
+            public const SMSTaskState Complete = SMSTaskState.Success;
         }
     }
 }

@@ -83,9 +83,9 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         {
             // Only a missing table is created. An existing table keeps its columns when SMSTask
             // gains a property.
-            if (!DbConn.HasTable(tableName))
+            if (!DbConn.ExistTable(tableName))
             {
-                DbConn.BuildTableStruct(tableName, dcList);
+                DbConn.CreateTable(tableName, dcList);
             }
         }
         //将Property转换成DataColumn
@@ -129,7 +129,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 DbConn.ExecuteNonQuery(
                             DbUtilities.GenerateUpdateSqlCommand(
-                                GetType(), 
+                                typeof(SMSTask), 
                                 task,
                                 BaseFieldTaskId, 
                                 StoreTaskTableName));
@@ -138,7 +138,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             {
                 DbConn.ExecuteNonQuery(
                         DbUtilities.GenerateInsertSqlCommand(
-                                GetType(), 
+                                typeof(SMSTask), 
                                 task, 
                                 BaseFieldAutoId, 
                                 StoreTaskTableName));
@@ -240,7 +240,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
             return value == null ? null : value.Replace("\"", "\"\"");
         }
 
-        private SMSTask ConvertSqlCmdToSMSTask(string cmdLine)
+        private SMSTask ConvertSqlCmdToSMSTask(DbSqlCommand cmdLine)
         {
             return
                 DbConn.GetSingleResult(cmdLine,
@@ -255,7 +255,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
                         return ConvertDataRowToSMSTask(dt.Rows[0]);
                     });
         }
-        private List<SMSTask> ConvertSqlCmdToSMSTaskList(string cmdLine)
+        private List<SMSTask> ConvertSqlCmdToSMSTaskList(DbSqlCommand cmdLine)
         {
             return
                 DbConn.GetSingleResult(cmdLine,

@@ -13,5 +13,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         Success,
         Failure,
         Retry,
+        Waiting,
+        Sending,
     }
 }

@@ -136,6 +136,57 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
 
 
         /// <summary>
+        /// 执行带参数的SQL命令, the values bound in order to its ? marks.
+        /// </summary>
+        public override int ExecuteNonQuery(DbSqlCommand sqlCommand)
+        {
+            try
+            {
+                using (SQLiteConnection cnt = new SQLiteConnection(this.ConnectionString))
+                using (SQLiteCommand command = CreateCommand(sqlCommand, cnt))
+                {
+                    cnt.Open();
+                    return command.ExecuteNonQuery();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "执行SQLite SQL指令 - 发生错误！");
+                return -1;
+            }
+        }
+
+        public override DataTable ExecuteWithDataTable(DbSqlCommand sqlCommand)
+        {
+            try
+            {
+                using (SQLiteConnection cnt = new SQLiteConnection(this.ConnectionString))
+                using (SQLiteCommand command = CreateCommand(sqlCommand, cnt))
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
+                {
+                    DataTable dt = new DataTable();
+                    adapter.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "SQLite - 使用DataTable方式执行SQL语句");
+                return null;
+            }
+        }
+
+        private static SQLiteCommand CreateCommand(DbSqlCommand sqlCommand, SQLiteConnection cnt)
+        {
+            SQLiteCommand command = new SQLiteCommand(sqlCommand.CommandText, cnt);
+            foreach (object value in sqlCommand.Values)
+            {
+                command.Parameters.Add(new SQLiteParameter { Value = value ?? DBNull.Value });
+            }
+            return command;
+        }
+
+        /// <summary>
         /// 更新数据库的表操作,使用委托通过值更新数据库数据
         /// </summary>
         /// <param name="sqlCommand"></param>

@@ -25,7 +25,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
         { 
             foreach(SMSTask t in taskList)
             {
-                if (t.TaskState==SMSTaskState.Waiting)
+                if (t.CurrentState==SMSTaskState.Waiting)
                 {
                     waitTaskListView.Items.Add(ConvertTaskToWaitListView(t));
                 }

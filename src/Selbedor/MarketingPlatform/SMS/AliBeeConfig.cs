@@ -1,0 +1,38 @@
+using System.Configuration;
+
+namespace SelbeDor.MarketingPlatform.SMS
+{
+    /// <summary>
+    /// The program's settings from the appSettings of its config file.
+    /// </summary>
+    public class AliBeeConfig
+    {
+        private static readonly AliBeeConfig _config = new AliBeeConfig();
+
+        public static AliBeeConfig Config
+        {
+            get { return _config; }
+        }
+
+        /// <summary>
+        /// 自动创建更新联系人: contacts are kept up to date by the program, so none are imported.
+        /// </summary>
+        public bool AutoUpdateData
+        {
+            get { return bool.Parse(ConfigurationManager.AppSettings["AutoUpdateData"] ?? "false"); }
+        }
+
+        /// <summary>
+        /// The West263 SMS account.
+        /// </summary>
+        public string SMSSup263_User
+        {
+            get { return ConfigurationManager.AppSettings["SMSSup263_User"]; }
+        }
+
+        public string SMSSup263_Password
+        {
+            get { return ConfigurationManager.AppSettings["SMSSup263_Password"]; }
+        }
+    }
+}
