@@ -9,16 +9,12 @@ namespace AliBee.Tests
     [TestFixture, RequiresSTA]
     public class BlackUserTest
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
 
         private static void Add(FormBlackUserManager form, string id, string memo)
         {
-            Field<TextBox>(form, "tbWangWangId").Text = id;
-            Field<TextBox>(form, "tbMemo").Text = memo;
-            Field<Button>(form, "iAdd").PerformClick();
+            TestSetup.Field<TextBox>(form, "tbWangWangId").Text = id;
+            TestSetup.Field<TextBox>(form, "tbMemo").Text = memo;
+            TestSetup.Field<Button>(form, "iAdd").PerformClick();
         }
 
         [Test]
@@ -33,10 +29,10 @@ namespace AliBee.Tests
                 Add(form, "ww1", "骗子");
                 Add(form, "ww2", "广告");
                 Add(form, "ww1", "重复");
-                var list = Field<ListView>(form, "lvBlackUser");
+                var list = TestSetup.Field<ListView>(form, "lvBlackUser");
                 Assert.AreEqual(2, list.Items.Count);
                 list.Items[0].Selected = true;
-                Field<Button>(form, "iRemove").PerformClick();
+                TestSetup.Field<Button>(form, "iRemove").PerformClick();
                 Assert.AreEqual(1, list.Items.Count);
             }
             db.Close();
@@ -45,7 +41,7 @@ namespace AliBee.Tests
             using (var form = new FormBlackUserManager { CenterDb = db })
             {
                 form.Show();
-                var list = Field<ListView>(form, "lvBlackUser");
+                var list = TestSetup.Field<ListView>(form, "lvBlackUser");
                 Assert.AreEqual(1, list.Items.Count);
                 Assert.AreEqual("ww1", list.Items[0].Text);
                 Assert.AreEqual("重复", list.Items[0].SubItems[1].Text);

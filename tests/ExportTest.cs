@@ -33,10 +33,6 @@ namespace AliBee.Tests
             _db.Close();
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)typeof(FormDataOutput).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
 
         /// <summary>
         /// Runs the form's export as its Start button does and waits for it to close.
@@ -48,10 +44,10 @@ namespace AliBee.Tests
             {
                 form.Show();
                 typeof(FormDataOutput).GetField("_outputDirectory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, outDir);
-                Field<RadioButton>(form, format).Checked = true;
-                Field<CheckBox>(form, "ckbSplite").Checked = spliteCount > 0;
-                Field<NumericUpDown>(form, "numMaxRec").Value = Math.Max(spliteCount, 1);
-                Field<Button>(form, "iBegin").PerformClick();
+                TestSetup.Field<RadioButton>(form, format).Checked = true;
+                TestSetup.Field<CheckBox>(form, "ckbSplite").Checked = spliteCount > 0;
+                TestSetup.Field<NumericUpDown>(form, "numMaxRec").Value = Math.Max(spliteCount, 1);
+                TestSetup.Field<Button>(form, "iBegin").PerformClick();
                 var end = DateTime.Now.AddSeconds(30);
                 while (!form.IsDisposed && form.Visible && DateTime.Now < end)
                     Application.DoEvents();

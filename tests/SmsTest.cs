@@ -14,10 +14,6 @@ namespace AliBee.Tests
     [TestFixture, RequiresSTA]
     public class SmsTest
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
 
         private static void Call(object owner, string name, params object[] args)
         {
@@ -26,7 +22,7 @@ namespace AliBee.Tests
 
         private static TreeView Tree(FormMain form)
         {
-            return Field<TreeView>(form.ContactorGroupView, "groupTreeView");
+            return TestSetup.Field<TreeView>(form.ContactorGroupView, "groupTreeView");
         }
 
         private static TreeNode GroupNode(FormMain form, string name)
@@ -51,9 +47,9 @@ namespace AliBee.Tests
             using (var import = form.CreateImportForm())
             {
                 import.Show();
-                Field<TextBox>(import, "tbImportFile").Text = file;
-                Field<ComboBox>(import, "cbbGroup").SelectedItem = group;
-                var begin = Field<Button>(import, "biBeginImport");
+                TestSetup.Field<TextBox>(import, "tbImportFile").Text = file;
+                TestSetup.Field<ComboBox>(import, "cbbGroup").SelectedItem = group;
+                var begin = TestSetup.Field<Button>(import, "biBeginImport");
                 begin.Enabled = true;
                 begin.PerformClick();
                 import.Visible = false;
@@ -154,11 +150,11 @@ namespace AliBee.Tests
             form.Show();
             form.AddContactorGroup("客户");
             Import(form, "客户", "张三 13800000001", "李四 13800000002");
-            Field<TextBox>(form, "tbSmsContent").Text = "新品上市";
+            TestSetup.Field<TextBox>(form, "tbSmsContent").Text = "新品上市";
             Tree(form).SelectedNode = GroupNode(form, "客户");
             form.ContactorGroupView.miCreateTask_Click(null, EventArgs.Empty);
 
-            var waitList = Field<ListView>(form.SmsTaskPanel, "waitTaskListView");
+            var waitList = TestSetup.Field<ListView>(form.SmsTaskPanel, "waitTaskListView");
             Assert.AreEqual(2, waitList.Items.Count);
             Assert.AreEqual("13800000001", waitList.Items[0].SubItems[1].Text);
             Assert.AreEqual("新品上市", waitList.Items[0].SubItems[2].Text);
@@ -166,7 +162,7 @@ namespace AliBee.Tests
 
             form = Program.CreateMainWindow();
             form.Show();
-            Assert.AreEqual(2, Field<ListView>(form.SmsTaskPanel, "waitTaskListView").Items.Count);
+            Assert.AreEqual(2, TestSetup.Field<ListView>(form.SmsTaskPanel, "waitTaskListView").Items.Count);
             Assert.IsTrue(form.WaitTasks.GetAll().All(t => t.SMSContent == "新品上市" && t.CurrentState == SMSTaskState.Waiting));
             form.Close();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using NUnit.Framework;
 
 namespace AliBee.Tests
@@ -11,6 +12,14 @@ namespace AliBee.Tests
     public class TestSetup
     {
         internal static string Dir;
+
+        /// <summary>
+        /// A private field of a control, as the tests drive the screens through them.
+        /// </summary>
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
 
         [SetUp]
         public void SetUp()

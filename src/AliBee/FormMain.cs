@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AliBee.Update;
+using SelbeDor;
+using SelbeDor.MarketingPlatform.SMS;
+using SelbeDor.MarketingPlatform.SMS.Supplier;
+using SelbeDor.UI;
 using SelbeDor.MarketingPlatform.SMS.Data;
 using SelbeDor.MarketingPlatform.SMS.Ui;
 
@@ -53,6 +57,10 @@ namespace AliBee
         private TextBox tbSmsContent;
         private UCContactorGroupView ucContactorGroupView;
         private UCSMSTaskPanel ucSmsTaskPanel;
+        private Button iStartSend;
+        private Button iStopSend;
+        private WorkProcessMessageListPanel ucSmsMessages;
+        private MissionCenter _missionCenter;
 
         private SqliteDbAccess _smsDb;
         private SMSContactorCollection _contactors;
@@ -362,7 +370,7 @@ namespace AliBee
         internal FormImportData CreateImportForm()
         {
             var form = new FormImportData(_contactors);
-            form.ImportSuccess += (s, e) => BeginInvoke(new MethodInvoker(ReloadContactors));
+            form.ImportSuccess += (s, e) => OnUiThread(ReloadContactors);
             return form;
         }
 
@@ -372,6 +380,56 @@ namespace AliBee
             _contactors.PutGroup(group);
             ucContactorGroupView.AddGroup(group);
             return group;
+        }
+
+        internal WorkProcessMessageListPanel SmsMessages
+        {
+            get { return ucSmsMessages; }
+        }
+
+        /// <summary>
+        /// Sends the waiting tasks through the service in the background, showing its messages and
+        /// each task that is done.
+        /// </summary>
+        internal MissionCenter StartSending(ISMSService service)
+        {
+            _missionCenter = new MissionCenter(service, _waitTasks);
+            _missionCenter.TrigglingMessage += msg => OnUiThread(() => ucSmsMessages.AddMessage(msg));
+            _missionCenter.SMSTaskDone += (task, e) => OnUiThread(() => ucSmsTaskPanel.MoveToDone((SMSTask)task));
+            _missionCenter.CenterStopped += (s, e) => OnUiThread(() => iStartSend.Enabled = true);
+            iStartSend.Enabled = false;
+            _missionCenter.Start();
+            return _missionCenter;
+        }
+
+        /// <summary>
+        /// Runs the action on the window's thread, unless the window is gone.
+        /// </summary>
+        private void OnUiThread(MethodInvoker action)
+        {
+            try
+            {
+                BeginInvoke(action);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        internal void StopSending()
+        {
+            if (_missionCenter != null)
+                _missionCenter.Stop();
+        }
+
+        private void iStartSend_Click(object sender, EventArgs e)
+        {
+            StartSending(new West263Service());
+        }
+
+        private void iStopSend_Click(object sender, EventArgs e)
+        {
+            StopSending();
         }
 
         private void iImportContactor_Click(object sender, EventArgs e)
@@ -419,6 +477,7 @@ namespace AliBee
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            StopSending();
             if (_db != null)
                 _db.Close();
             base.OnFormClosed(e);
@@ -489,6 +548,9 @@ namespace AliBee
             this.tbSmsContent = new TextBox();
             this.ucContactorGroupView = new UCContactorGroupView();
             this.ucSmsTaskPanel = new UCSMSTaskPanel();
+            this.iStartSend = new Button();
+            this.iStopSend = new Button();
+            this.ucSmsMessages = new WorkProcessMessageListPanel();
             this.SuspendLayout();
             // menuMain
             this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb, this.miExport });
@@ -552,8 +614,16 @@ namespace AliBee
             this.iAddGroup.Click += this.iAddGroup_Click;
             this.lbSmsContent.Text = "短信内容";
             this.lbSmsContent.SetBounds(316, 7, 60, 20);
-            this.tbSmsContent.SetBounds(378, 4, 400, 22);
-            this.pnSmsBar.Controls.AddRange(new Control[] { this.iImportContactor, this.tbGroupName, this.iAddGroup, this.lbSmsContent, this.tbSmsContent });
+            this.tbSmsContent.SetBounds(378, 4, 300, 22);
+            this.iStartSend.Text = "开始发送";
+            this.iStartSend.SetBounds(684, 3, 80, 24);
+            this.iStartSend.Click += this.iStartSend_Click;
+            this.iStopSend.Text = "停止发送";
+            this.iStopSend.SetBounds(768, 3, 80, 24);
+            this.iStopSend.Click += this.iStopSend_Click;
+            this.pnSmsBar.Controls.AddRange(new Control[] { this.iImportContactor, this.tbGroupName, this.iAddGroup, this.lbSmsContent, this.tbSmsContent, this.iStartSend, this.iStopSend });
+            this.ucSmsMessages.Dock = DockStyle.Bottom;
+            this.ucSmsMessages.Height = 150;
             // ucContactorGroupView, ucSmsTaskPanel
             this.ucContactorGroupView.Dock = DockStyle.Left;
             this.ucContactorGroupView.Width = 300;
@@ -562,6 +632,7 @@ namespace AliBee
             this.ucContactorGroupView.AfterRemoveGroup += this.ucContactorGroupView_AfterRemoveGroup;
             this.ucSmsTaskPanel.Dock = DockStyle.Fill;
             this.tpSms.Controls.Add(this.ucSmsTaskPanel);
+            this.tpSms.Controls.Add(this.ucSmsMessages);
             this.tpSms.Controls.Add(this.ucContactorGroupView);
             this.tpSms.Controls.Add(this.pnSmsBar);
             // ucSmsLicViewer

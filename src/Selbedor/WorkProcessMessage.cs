@@ -6,8 +6,16 @@ namespace SelbeDor
     /// <summary>
     /// 工作流程产生的信息
     /// </summary>
+    public delegate void WorkProcessMessageEventHandle(WorkProcessMessage msg);
+
     public class WorkProcessMessage : EventArgs
     {
+        /// <summary>
+        /// The states of an information and of an error message.
+        /// </summary>
+        public const WorkProcessState INFO = WorkProcessState.Running;
+        public const WorkProcessState ERROR = WorkProcessState.Failed;
+
         private string _message;
         public string Message
         {

@@ -178,6 +178,11 @@ namespace AliBee.West263 {
         
         private object[] results;
         
+        internal SendsmsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public string Result {
             get {
                 this.RaiseExceptionIfNecessary();
@@ -185,4 +190,7 @@ namespace AliBee.West263 {
             }
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public delegate void SendsmsCompletedEventHandler(object sender, SendsmsCompletedEventArgs e);
 }

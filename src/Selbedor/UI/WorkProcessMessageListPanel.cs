@@ -24,6 +24,11 @@ namespace SelbeDor.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         #endregion Protected Methods 
@@ -32,14 +37,40 @@ namespace SelbeDor.UI
 
         private void InitializeComponent()
         {
+            this.components = new Container();
+            this.lvMessage = new SortListView();
+            this.colState = new ColumnHeader();
+            this.colTime = new ColumnHeader();
+            this.colMessage = new ColumnHeader();
+            this.imageList1 = new ImageList(this.components);
+            this.SuspendLayout();
+            // 
+            // lvMessage
+            // 
+            this.colState.Text = "状态";
+            this.colState.Width = 70;
+            this.colTime.Text = "时间";
+            this.colTime.Width = 130;
+            this.colMessage.Text = "信息";
+            this.colMessage.Width = 500;
+            this.lvMessage.Columns.AddRange(new ColumnHeader[] { this.colState, this.colTime, this.colMessage });
+            this.lvMessage.Dock = DockStyle.Fill;
+            this.lvMessage.SmallImageList = this.imageList1;
+            // 
+            // WorkProcessMessageListPanel
+            // 
+            this.Controls.Add(this.lvMessage);
+            this.Name = "WorkProcessMessageListPanel";
+            this.ResumeLayout(false);
         }
 
-        /// <summary>
-        /// Returns null for every message, so there is never an item to insert.
-        /// </summary>
         private static ListViewItem BuildListViewItem(WorkProcessMessage message) 
         {
-            return null;
+            ListViewItem item = new ListViewItem(message.State.ToString());
+            item.SubItems.Add(message.HappenTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            item.SubItems.Add(message.Message);
+            item.Tag = message;
+            return item;
         }
 
         #endregion Private Methods 
@@ -80,6 +111,7 @@ namespace SelbeDor.UI
 
         public WorkProcessMessageListPanel()
         {
+            InitializeComponent();
         }
 
         #endregion Public Constructors 
@@ -91,10 +123,13 @@ namespace SelbeDor.UI
         }
 
         /// <summary>
-        /// The body is empty, so the list is left unchanged.
+        /// Lists the message last; a null message is passed over.
         /// </summary>
         public void AddMessage(WorkProcessMessage message)
         {
+            if (message == null)
+                return;
+            lvMessage.Items.Add(BuildListViewItem(message));
         }
 
         public void UpdateMessage(WorkProcessMessage message)

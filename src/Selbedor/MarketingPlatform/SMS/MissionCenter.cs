@@ -94,6 +94,7 @@ namespace SelbeDor.MarketingPlatform.SMS
                 // Leaving the Wait state here means a later scan, which only accepts Wait, will
                 // not send this task twice.
                 waitTask.CurrentState = SMSTask.TaskState.Sending;
+                CreateWaitTaskTable.Put(waitTask);
                 
                 this.OnTrigglingMessage(null);
                 WorkProcessMessage doMsg = new WorkProcessMessage(WorkProcessMessage.INFO,
@@ -114,6 +115,7 @@ namespace SelbeDor.MarketingPlatform.SMS
                     // The final state is set before SMSTaskDone is raised, so handlers see Fail or
                     // Complete.
                     waitTask.CurrentState = SMSTask.TaskState.Fail;
+                    SaveResult(waitTask, resultMessage);
 
                     this.OnSMSTaskDone(waitTask, false, "提交发送服务失败，信息" + resultMessage );
                 }
@@ -124,14 +126,10 @@ namespace SelbeDor.MarketingPlatform.SMS
                     this.OnTrigglingMessage(okMsg);
 
                     waitTask.CurrentState = SMSTask.TaskState.Complete;
+                    SaveResult(waitTask, resultMessage);
 
                     this.OnSMSTaskDone(waitTask, true, null);
                 }
-
-
-
-                StopFlag = false;
-
             } //end
 
             this.OnTrigglingMessage( new WorkProcessMessage( WorkProcessMessage.INFO , "" ) );
@@ -141,7 +139,25 @@ namespace SelbeDor.MarketingPlatform.SMS
             this.OnCenterStopped();
         }
 
+        /// <summary>
+        /// 停止任务中心: the worker ends after the task it is sending.
+        /// </summary>
+        public void Stop()
+        {
+            StopFlag = true;
+        }
+
         #region Other Fun/ or Methods
+
+        /// <summary>
+        /// Writes the task's final state, time and result back to the task store.
+        /// </summary>
+        private void SaveResult(SMSTask task, string resultMessage)
+        {
+            task.DoneTime = DateTime.Now;
+            task.ResultMessage = resultMessage;
+            CreateWaitTaskTable.Put(task);
+        }
 
         /// <summary>
         /// 获取第一个出现等待发送的任务，如果没有返回null

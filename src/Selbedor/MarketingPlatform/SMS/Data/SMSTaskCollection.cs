@@ -12,7 +12,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
     /// instance, so concurrent loops share one position.
     /// </summary>
     [Serializable]
-    public class SMSTaskCollection : IEnumerable, IEnumerator
+    public class SMSTaskCollection : IEnumerable, IEnumerator, CreateTaskCollectoinHandle
     {
         private long CurrentIndex;
         const string BaseFieldAutoId = "AutoId";

@@ -34,6 +34,12 @@ namespace SelbeDor.MarketingPlatform.SMS.Supplier
             return true;
         }
 
+        public bool SendSMS(string mobiles, string content, out bool result, out string resultMessage)
+        {
+            result = Send(mobiles, content, out resultMessage);
+            return result;
+        }
+
         public int CaculateSMSCount(string content)
         { 
             // One unit per character, e.g. 70 characters count as 70.

@@ -38,6 +38,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
             this.doneTaskListView.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.doneTaskListView.Height = 150;
             this.doneTaskListView.Name = "doneTaskListView";
+            this.doneTaskListView.Columns.Add("结果", 150);
             // 
             // panelDetail
             // 

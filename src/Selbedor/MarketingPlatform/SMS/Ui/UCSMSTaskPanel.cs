@@ -38,9 +38,21 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
         private static ListViewItem ConvertTaskToWaitListView(SMSTask task)
         {
             ListViewItem lvi = new ListViewItem(task.UserId);
+            lvi.Name = task.TaskId;
             lvi.SubItems.Add(task.Mobile);
             lvi.SubItems.Add(task.Content);
             return lvi;
+        }
+
+        /// <summary>
+        /// Moves a task that has been sent, or failed, from the waiting list to the done list.
+        /// </summary>
+        public void MoveToDone(SMSTask task)
+        {
+            waitTaskListView.Items.RemoveByKey(task.TaskId);
+            ListViewItem lvi = ConvertTaskToWaitListView(task);
+            lvi.SubItems.Add(task.ResultMessage);
+            doneTaskListView.Items.Add(lvi);
         }
 
         protected override void Dispose(bool disposing)
