@@ -168,6 +168,51 @@ namespace AliBee.Tests
         }
 
         [Test]
+        public void RemovingTheShownTaskTurnsTheListBackToTheCompanies()
+        {
+            _form.OpenDatabase(DbFile("a.db"));
+            AddCompanies(_form.DbConn, 3);
+            _form.Filte("cid = 'id001'");
+            _form.AddMarkingTask("任务");
+            var tasks = TestSetup.Field<TabPage>(_form, "tpTask");
+            _form.Screens.SelectedTab = tasks;
+            _form.TaskList.Items[0].Selected = true;
+            TestSetup.Field<Button>(_form, "iShowTask").PerformClick();
+            Assert.AreNotEqual(tasks, _form.Screens.SelectedTab);
+            _form.Screens.SelectedTab = tasks;
+            TestSetup.Field<Button>(_form, "iRemoveTask").PerformClick();
+            _form.Screens.SelectedTab = TestSetup.Field<TabPage>(_form, "tpCompany");
+            TestSetup.Field<Button>(_form, "iNextPage").PerformClick();
+            Assert.AreEqual(3, _form.CompanyList.Items.Count);
+        }
+
+        [Test]
+        public void OpenWebsiteHandsTheAddressToTheDesktopsOpener()
+        {
+            string bin = Path.Combine(_dir, "bin"), opened = Path.Combine(_dir, "opened");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                _form.OpenDatabase(DbFile("a.db"));
+                AddCompanies(_form.DbConn, 1);
+                _form.ShowPage(1);
+                _form.CompanyList.Items[0].Selected = true;
+                TestSetup.Field<ToolStripMenuItem>(_form, "miOpenWebsite").PerformClick();
+                for (int i = 0; i < 50 && !File.Exists(opened); i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.AreEqual("http://id000.example/", File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Test]
         public void MergeAddsOnlyTheCompaniesTheTargetLacks()
         {
             string other = DbFile("b.db");

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -57,11 +58,19 @@ namespace AliBee
         }
 
         /// <summary>
-        /// Opens the page in the system's browser.
+        /// Opens the page in the system's browser; where the system cannot start an address
+        /// itself (Mono), the desktop's opener takes it.
         /// </summary>
         public static void OpenPage(string url)
         {
-            Process.Start(url);
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", url);
+            }
         }
     }
 }

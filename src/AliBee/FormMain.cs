@@ -185,6 +185,8 @@ namespace AliBee
         {
             _db.RemoveMarkingTask(task);
             LoadTasks();
+            if (_sourceTableName == task.MissionTableName)
+                ShowTable(_db, CompanyDatabase.CompanyInfoTableName);
         }
 
         /// <summary>
