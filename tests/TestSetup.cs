@@ -28,6 +28,7 @@ namespace AliBee.Tests
             Directory.CreateDirectory(Dir);
             AliBeeGlobal.CenterDbFileName = Path.Combine(Dir, "Center.db");
             AliBeeGlobal.SmsDbFileName = Path.Combine(Dir, "SMS.db");
+            AliBee.Update.AccessContain.StoreDiskFileName = Path.Combine(Dir, "licence");
         }
 
         [TearDown]

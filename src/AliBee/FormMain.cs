@@ -71,11 +71,27 @@ namespace AliBee
         private string _sourceTableName;
         private string _filteTableName;
         private int _page = 1;
+        private string _title = "营销助手";
 
         public FormMain()
         {
             InitializeComponent();
             OpenSmsStore();
+        }
+
+        /// <summary>
+        /// The window's title, before the open database's file.
+        /// </summary>
+        internal string Title
+        {
+            get { return _title; }
+            set { Text = _title = value; }
+        }
+
+        private void tabScreens_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabScreens.SelectedTab == tpSms)
+                ucSmsLicViewer.Reset();
         }
 
         public TabControl Screens
@@ -114,7 +130,7 @@ namespace AliBee
             _db = Database.GetDBConnByMdbFile(fileName, Database.DefaultPasswd);
             _db.Open();
             _filteTableName = null;
-            Text = "营销助手 - " + fileName;
+            Text = _title + " - " + fileName;
             ShowTable(_db, CompanyDatabase.CompanyInfoTableName);
             LoadTasks();
         }
@@ -398,7 +414,11 @@ namespace AliBee
             _missionCenter = new MissionCenter(service, _waitTasks);
             _missionCenter.TrigglingMessage += msg => OnUiThread(() => ucSmsMessages.AddMessage(msg));
             _missionCenter.SMSTaskDone += (task, e) => OnUiThread(() => ucSmsTaskPanel.MoveToDone((SMSTask)task));
-            _missionCenter.CenterStopped += (s, e) => OnUiThread(() => iStartSend.Enabled = true);
+            _missionCenter.CenterStopped += (s, e) => OnUiThread(() =>
+            {
+                iStartSend.Enabled = true;
+                ucSmsLicViewer.Reset();
+            });
             iStartSend.Enabled = false;
             _missionCenter.Start();
             return _missionCenter;
@@ -426,7 +446,7 @@ namespace AliBee
 
         private void iStartSend_Click(object sender, EventArgs e)
         {
-            StartSending(new West263Service());
+            StartSending(new AliBee.MarketingWay.West263LicService());
         }
 
         private void iStopSend_Click(object sender, EventArgs e)
@@ -620,6 +640,7 @@ namespace AliBee
             this.iStartSend.Text = "开始发送";
             this.iStartSend.SetBounds(684, 3, 80, 24);
             this.iStartSend.Click += this.iStartSend_Click;
+            this.tabScreens.SelectedIndexChanged += this.tabScreens_SelectedIndexChanged;
             this.iStopSend.Text = "停止发送";
             this.iStopSend.SetBounds(768, 3, 80, 24);
             this.iStopSend.Click += this.iStopSend_Click;

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -58,6 +59,23 @@ namespace SelbeDor
 				}
 			}
 			return result;
+		}
+
+		public static string Serialize(Type type, object obj)
+		{
+			using (StringWriter writer = new StringWriter())
+			{
+				new XmlSerializer(type).Serialize(writer, obj);
+				return writer.ToString();
+			}
+		}
+
+		public static object Desserialize(Type type, string xml)
+		{
+			using (StringReader reader = new StringReader(xml))
+			{
+				return new XmlSerializer(type).Deserialize(reader);
+			}
 		}
 
 		public static void ToFileBin(string fileName, object obj)

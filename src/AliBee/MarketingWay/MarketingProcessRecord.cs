@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using AliBee.Toucan.DataAccessAgent;
 using AliBee.Update;
 using SelbeDor.Security;
 using SelbeDor.UFS;
@@ -32,9 +33,12 @@ namespace AliBee.MarketingWay
                 Thread thr = new Thread(delegate(object state)
                 {
                     BasePieceRightCollection rightGroup = BasePieceRightCollection.Instance;
-                    rightGroup.AddRight(right);
-                    this.HandleDumpTask();
-                    MarketingProcessRecord.SubmitRightRecord(rightGroup);
+                    lock (rightGroup)
+                    {
+                        rightGroup.AddRight(right);
+                        this.HandleDumpTask();
+                        MarketingProcessRecord.SubmitRightRecord(rightGroup);
+                    }
                 });
                 thr.IsBackground = true;
                 thr.Priority = ThreadPriority.BelowNormal;
@@ -82,19 +86,35 @@ namespace AliBee.MarketingWay
                 string xmlKeyContent = rightGroup.ToXmlString();
                 byte[] keyContent = TripleDes.EncryptStringToBytes(xmlKeyContent, BasePieceRight.EncryptKey, BasePieceRight.IV);
                 MarketingEffectRecord mer = MarketingEffectRecordKits.Create(xmlKeyContent, keyContent);
+                bool isOk = false;
                 if (mer != null)
                 {
                     AliBee.Toucan.TenantSystem.Tenant tenant;
                     if (AliBee.Toucan.TenantSystemKits.GetCurrentTenant(true, out tenant))
                     {
                         string err;
-                        bool isOk = AliBee.Toucan.TenantSystemKits.SubmitMarketingEffectRecord(tenant.No, mer, out err);
+                        isOk = AliBee.Toucan.TenantSystemKits.SubmitMarketingEffectRecord(tenant.No, mer, out err);
                         if (!isOk)
                         {
                             SelbeDor.Common.ToucanLogger.Tracker.WriteError("上传营销记录失败", err);
                         }
                     }
                 }
+                // What the server did not take waits in the dump file for the next try.
+                if (isOk)
+                    rightGroup.Clear();
+                else
+                    DumpRights(rightGroup);
+            }
+        }
+
+        protected static void DumpRights(BasePieceRightCollection rightGroup)
+        {
+            using (VirtualFileSystem vfs = new VirtualFileSystem(StoreKey))
+            {
+                for (int i = 0; i < rightGroup.Count; i++)
+                    vfs.Add(i.ToString(), rightGroup[i].ToXmlString());
+                vfs.Save(GetDumpFileName());
             }
         }
 
@@ -106,7 +126,7 @@ namespace AliBee.MarketingWay
 
         protected static string GetDumpFileName()
         {
-            string filder = Environment.CurrentDirectory + "\\MarketingWay";
+            string filder = Path.Combine(Environment.CurrentDirectory, "MarketingWay");
             DirectoryInfo dir = new DirectoryInfo(filder);
             return Path.Combine(dir.FullName, "MarketingEffect.db");
         }

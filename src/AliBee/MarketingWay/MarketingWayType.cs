@@ -11,5 +11,9 @@ namespace AliBee.MarketingWay
         None,
         SMS,
         PM,
+        /// <summary>
+        /// 固定号码: SMS to a given number
+        /// </summary>
+        FixedNo,
     }
 }

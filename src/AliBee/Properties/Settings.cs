@@ -22,5 +22,28 @@ namespace AliBee.Properties {
                 return ((string)(this["AliBee_West263_sendSMS"]));
             }
         }
+        
+        /// <summary>
+        /// The tenant server's user service; here it points at this machine.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8264/usersrv/UserService.asmx")]
+        public string AliBee_Toucan_TenantSystem_UserService {
+            get {
+                return ((string)(this["AliBee_Toucan_TenantSystem_UserService"]));
+            }
+        }
+        
+        /// <summary>
+        /// The page where SMS pieces are bought.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://usericp.west263.cn/")]
+        public string SMSBuyPage {
+            get {
+                return ((string)(this["SMSBuyPage"]));
+            }
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using SelbeDor.Runtime.Serialization;
 using SelbeDor.Security;
 
 namespace AliBee.Update
@@ -7,7 +6,7 @@ namespace AliBee.Update
     [Serializable]
     static class AccessContain
     {
-        private static readonly string StoreDiskFileName =
+        internal static string StoreDiskFileName =
             System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "1gh40Z3052w9");
 
         public static AliBeeLicense License
@@ -56,6 +55,14 @@ namespace AliBee.Update
             {
                 return GlobalContain.SharedData.CheckExpireTime(AliBee.AliBeeActivateType.ActivedWebImWangWangOnly);
             }
+        }
+
+        /// <summary>
+        /// No licence file has been written yet.
+        /// </summary>
+        public static bool IsFirstRun
+        {
+            get { return !System.IO.File.Exists(StoreDiskFileName); }
         }
 
         public static bool LoadFromDisk()

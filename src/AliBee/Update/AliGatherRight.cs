@@ -24,14 +24,8 @@ namespace AliBee.Update
         /// <param name="pd">产品</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AliGatherRight(bool enable, DateTime expireDate, Product pd)
+            : base(enable, expireDate, pd)
         {
-            // userEnable and productExpireDate are reached through the type name, so they are
-            // static. Each construction replaces the enable flag and expiry date for every
-            // instance at once.
-            AliGatherRight.userEnable = enable;
-            AliGatherRight.productExpireDate = expireDate;
-            // Only the product is kept per instance.
-            this.product = pd;
         }
     }
 }

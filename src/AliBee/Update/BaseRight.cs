@@ -9,6 +9,17 @@ namespace AliBee.Update
         DateTime _expireDate;
         Product _bindProduct;
 
+        public BaseRight()
+        {
+        }
+
+        public BaseRight(bool enable, DateTime expireDate, Product pd)
+        {
+            _enable = enable;
+            _expireDate = expireDate;
+            _bindProduct = pd;
+        }
+
         public bool Enable
         {
             // True while the flag is set or the expiry is still ahead in local time. Clearing the

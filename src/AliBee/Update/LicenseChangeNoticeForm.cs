@@ -37,6 +37,29 @@ namespace AliBee.Update
         /// </summary>
         private void InitializeComponent()
         {
+            this.labelX1 = new LabelX();
+            this.labelX2 = new LabelX();
+            this.pictureBox1 = new PictureBox();
+            this.SuspendLayout();
+            // pictureBox1
+            this.pictureBox1.Location = new System.Drawing.Point(8, 8);
+            this.pictureBox1.Size = new System.Drawing.Size(32, 32);
+            // labelX1
+            this.labelX1.Location = new System.Drawing.Point(48, 8);
+            this.labelX1.Size = new System.Drawing.Size(200, 20);
+            this.labelX1.Text = "许可已变更";
+            // labelX2
+            this.labelX2.Location = new System.Drawing.Point(48, 32);
+            this.labelX2.Size = new System.Drawing.Size(200, 40);
+            this.labelX2.Text = "营销助手的许可已变更，新的许可已生效。";
+            // LicenseChangeNoticeForm
+            this.ClientSize = new System.Drawing.Size(260, 80);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.labelX1);
+            this.Controls.Add(this.labelX2);
+            this.Name = "LicenseChangeNoticeForm";
+            this.Text = "许可已变更";
+            this.ResumeLayout(false);
         }
         #endregion
     }

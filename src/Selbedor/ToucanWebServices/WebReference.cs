@@ -235,6 +235,11 @@ namespace SelbeDor.ToucanWebServices
     {
         private object[] results;
 
+        internal CreateNewMachineCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
         public string Result
         {
             get
@@ -252,6 +257,11 @@ namespace SelbeDor.ToucanWebServices
     {
         private object[] results;
 
+        internal DeleteMachineCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
         public bool Result
         {
             get
@@ -266,6 +276,11 @@ namespace SelbeDor.ToucanWebServices
     public class GetIpCompletedEventArgs : AsyncCompletedEventArgs
     {
         private object[] results;
+
+        internal GetIpCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
 
         public string Result
         {
@@ -282,6 +297,11 @@ namespace SelbeDor.ToucanWebServices
     {
         private object[] results;
 
+        internal SetIpCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
         public string Result
         {
             get
@@ -291,4 +311,16 @@ namespace SelbeDor.ToucanWebServices
             }
         }
     }
+
+    [GeneratedCode("System.Web.Services", "2.0.50727.42")]
+    public delegate void CreateNewMachineCompletedEventHandler(object sender, CreateNewMachineCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "2.0.50727.42")]
+    public delegate void DeleteMachineCompletedEventHandler(object sender, DeleteMachineCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "2.0.50727.42")]
+    public delegate void GetIpCompletedEventHandler(object sender, GetIpCompletedEventArgs e);
+
+    [GeneratedCode("System.Web.Services", "2.0.50727.42")]
+    public delegate void SetIpCompletedEventHandler(object sender, SetIpCompletedEventArgs e);
 }

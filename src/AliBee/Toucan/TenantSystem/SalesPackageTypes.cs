@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace AliBee.Toucan.TenantSystem
 {
     [Serializable]
-    [XmlType(Namespace = "http://tenant.example/usersrv")]
+    [XmlType(Namespace = "http://ts.service.example/usersrv")]
     [GeneratedCode("System.Xml", "4.0.30319.233")]
     public enum SalesPackagePriceSpanType
     {
@@ -16,7 +16,7 @@ namespace AliBee.Toucan.TenantSystem
     }
 
     [Serializable]
-    [XmlType(Namespace = "http://tenant.example/usersrv")]
+    [XmlType(Namespace = "http://ts.service.example/usersrv")]
     [GeneratedCode("System.Xml", "4.0.30319.233")]
     public enum SalesPackageState
     {

@@ -12,7 +12,7 @@ namespace AliBee.Toucan.TenantSystem
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class SecurityData
     {
         
@@ -41,7 +41,7 @@ namespace AliBee.Toucan.TenantSystem
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class Product
     {
         
@@ -123,7 +123,7 @@ namespace AliBee.Toucan.TenantSystem
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
     [XmlIncludeAttribute(typeof(SalesPackage))]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class SmallSalesPackage
     {
         
@@ -168,7 +168,7 @@ namespace AliBee.Toucan.TenantSystem
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class SalesPackage : SmallSalesPackage
     {
         
@@ -195,7 +195,7 @@ namespace AliBee.Toucan.TenantSystem
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class SalesPackagePrice
     {
         
@@ -249,7 +249,7 @@ namespace AliBee.Toucan.TenantSystem
     [SerializableAttribute()]
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
-    [XmlTypeAttribute(Namespace="http://ts.tcom.org/usersrv")]
+    [XmlTypeAttribute(Namespace="http://ts.service.example/usersrv")]
     public class SimpleUser
     {
         
@@ -280,10 +280,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal GetPublicKeyCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
             }
         }
     }
@@ -296,10 +302,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal CreateDataByPublicKeyCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public byte[] Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
             }
         }
     }
@@ -312,10 +324,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal GetUserMachineInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SecurityData Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SecurityData)(this.results[0]));
             }
         }
     }
@@ -328,10 +346,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal KeepLiveCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public bool Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return true;
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
             }
         }
     }
@@ -344,10 +368,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal AuthenticateUserXCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public bool Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return true;
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
             }
         }
     }
@@ -360,10 +390,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal AuthenticateUserCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public bool Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return true;
+                this.RaiseExceptionIfNecessary();
+                return ((bool)(this.results[0]));
             }
         }
     }
@@ -376,10 +412,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal RegisterUsereXCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SimpleUser Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SimpleUser)(this.results[0]));
             }
         }
     }
@@ -392,10 +434,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal RegisterUsereExCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SimpleUser Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SimpleUser)(this.results[0]));
             }
         }
     }
@@ -408,10 +456,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal RegisterUserCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SimpleUser Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SimpleUser)(this.results[0]));
             }
         }
     }
@@ -424,10 +478,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal GetLiveUserInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SecurityData Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SecurityData)(this.results[0]));
             }
         }
     }
@@ -440,10 +500,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal UserLoginXCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
             }
         }
     }
@@ -456,10 +522,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal UserLoginCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
             }
         }
     }
@@ -472,10 +544,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal GetUserOrderFormsCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SecurityData[] Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SecurityData[])(this.results[0]));
             }
         }
     }
@@ -488,10 +566,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal AugmentOrderFormUserdPriceCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public int Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return 0;
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[0]));
             }
         }
     }
@@ -504,10 +588,16 @@ namespace AliBee.Toucan.TenantSystem
         
         private object[] results;
         
+        internal GetSalesPackageCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         public SalesPackage Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return null;
+                this.RaiseExceptionIfNecessary();
+                return ((SalesPackage)(this.results[0]));
             }
         }
     }

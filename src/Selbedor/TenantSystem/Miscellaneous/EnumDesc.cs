@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Reflection;
 
 
 namespace Selbedor.TenantSystem.Miscellaneous
@@ -46,14 +48,26 @@ namespace Selbedor.TenantSystem.Miscellaneous
 
 	public static class EnumHelper
 	{
+		/// <summary>
+		/// The value's [Description], or its name where it has none.
+		/// </summary>
 		public static string GetEnumDescription(Type enumType, object enumObj)
 		{
-			return null;
+			string name = Enum.GetName(enumType, enumObj);
+			FieldInfo field = name == null ? null : enumType.GetField(name);
+			DescriptionAttribute desc = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+			return desc != null ? desc.Description : name;
 		}
 
 		public static EnumDesc[] GetEnumDescs(Type enumType)
 		{
-			return null;
+			Array values = Enum.GetValues(enumType);
+			EnumDesc[] descs = new EnumDesc[values.Length];
+			for (int i = 0; i < values.Length; i++)
+			{
+				descs[i] = new EnumDesc(values.GetValue(i), GetEnumDescription(enumType, values.GetValue(i)));
+			}
+			return descs;
 		}
 	}
 }

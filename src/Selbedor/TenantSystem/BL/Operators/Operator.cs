@@ -97,7 +97,9 @@ namespace Selbedor.TenantSystem.BL.Operators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Operator(int id, string name, Selbedor.TenantSystem.BL.Roles.Role role)
         {
-
+            Id = id;
+            Name = name;
+            Role = role;
         }
         #endregion
     }

@@ -85,5 +85,19 @@ namespace Selbedor.TenantSystem.BL.Operators
             }
         }
         #endregion
+
+        #region 构造函数
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public OperatorInfo(int id, string name, Selbedor.TenantSystem.BL.Roles.Role role, string email, DateTime createTime, DateTime updateTime)
+            : base(id, name, role)
+        {
+            Email = email;
+            CreateTime = createTime;
+            UpdateTime = updateTime;
+        }
+        #endregion
     }
 }

@@ -87,6 +87,22 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 				_packagePrice = value;
 			}
 		}
+
+		/// <summary>
+		/// 可发送条数: the pieces that the order bought
+		/// </summary>
+		public int CanSendCount
+		{
+			get { return Packagecount; }
+		}
+
+		/// <summary>
+		/// 已发送条数: the pieces used so far
+		/// </summary>
+		public int HasSendCount
+		{
+			get { return UsedPiece; }
+		}
 		#endregion
 
 		#region 构造函数

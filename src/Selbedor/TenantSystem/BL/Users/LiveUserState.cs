@@ -94,9 +94,12 @@ namespace Selbedor.TenantSystem.BL.Users
         /// 从在线用户类转入
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public LiveUserState(LiveUser liveUser)
+        public LiveUserState(UserLiveInfo liveUser)
         {
-
+            Id = liveUser.Userid;
+            IpAddress = liveUser.IpAddr;
+            LoginTime = liveUser.LoginTime;
+            LastUpdateTime = liveUser.LastLiveTime;
         }
     }
 }

@@ -1,0 +1,46 @@
+using System;
+
+namespace AliBee
+{
+    /// <summary>
+    /// What a licence lets the program do.
+    /// </summary>
+    [Flags]
+    public enum AliBeeActivateType
+    {
+        None = 0,
+        TryVersion = 1,
+        TryWangwangTalk = 2,
+        TryPMMarketing = 4,
+        ActivedWebImWangWangOnly = 8,
+    }
+
+    /// <summary>
+    /// The program's licence, as AccessContain keeps it on disk: what it activates and until when.
+    /// A new licence activates nothing.
+    /// </summary>
+    [Serializable]
+    public class AliBeeLicense
+    {
+        /// <summary>
+        /// How long the trial that a first run begins lasts.
+        /// </summary>
+        public const int TrialDays = 15;
+
+        public AliBeeActivateType ActivateType { get; set; }
+
+        public DateTime ExpireTime { get; set; }
+
+        /// <summary>
+        /// The trial of a first run: the program and its WangWang and PM marketing, from now on.
+        /// </summary>
+        public static AliBeeLicense NewTrial()
+        {
+            return new AliBeeLicense
+            {
+                ActivateType = AliBeeActivateType.TryVersion | AliBeeActivateType.TryWangwangTalk | AliBeeActivateType.TryPMMarketing,
+                ExpireTime = DateTime.Now.AddDays(TrialDays),
+            };
+        }
+    }
+}

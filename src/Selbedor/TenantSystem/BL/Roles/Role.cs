@@ -1,0 +1,9 @@
+namespace Selbedor.TenantSystem.BL.Roles
+{
+    /// <summary>
+    /// 角色: what an operator is allowed to do
+    /// </summary>
+    public class Role
+    {
+    }
+}
