@@ -17,7 +17,7 @@ namespace AliBee.Tests
     public class SendingTest
     {
 
-        private static void WaitFor(Func<bool> done)
+        internal static void WaitFor(Func<bool> done)
         {
             var end = DateTime.Now.AddSeconds(30);
             while (!done() && DateTime.Now < end)
@@ -69,27 +69,13 @@ namespace AliBee.Tests
             }
         }
 
-        private static string StubScript()
-        {
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "stubs", "west263_sms.py")))
-                dir = dir.Parent;
-            return Path.Combine(dir.FullName, "stubs", "west263_sms.py");
-        }
-
         [Test]
         public void West263ServiceSendsThroughTheSoapServiceAndRecordsEachState()
         {
             string record = Path.Combine(TestSetup.Dir, "sent.jsonl");
-            var stub = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}\" --port 18264 --record \"{1}\"", StubScript(), record))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            });
+            var stub = TestSetup.StartStub("west263_sms.py", "--port 18264 --record \"" + record + "\"");
             try
             {
-                stub.StandardOutput.ReadLine();
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18264");
                 var db = new SqliteDbAccess(Path.Combine(TestSetup.Dir, "send.db"), "pw");
                 var waiting = new SMSTaskCollection(db, new[] { SMSTaskState.Waiting });

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using NUnit.Framework;
@@ -19,6 +20,23 @@ namespace AliBee.Tests
         internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Starts a stand-in of stubs/ and waits until it listens.
+        /// </summary>
+        internal static Process StartStub(string script, string args)
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "stubs", script)))
+                dir = dir.Parent;
+            var stub = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir.FullName, "stubs", script) + "\" " + args)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            stub.StandardOutput.ReadLine();
+            return stub;
         }
 
         [SetUp]

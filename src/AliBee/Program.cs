@@ -30,7 +30,8 @@ namespace AliBee
         /// </summary>
         public static FormMain CreateMainWindow()
         {
-            log4net.Config.XmlConfigurator.Configure();
+            if (!log4net.LogManager.GetRepository().Configured)
+                log4net.Config.XmlConfigurator.Configure();
             bool changed = false;
             if (!AccessContain.LoadFromDisk() && AccessContain.IsFirstRun)
             {

@@ -120,7 +120,10 @@ namespace Selbedor.TenantSystem.BL.Users
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UserLiveInfo(string userid, string ipAddr, DateTime loginTime, DateTime lastLiveTime)
         {
-
+            Userid = userid;
+            IpAddr = ipAddr;
+            LoginTime = loginTime;
+            LastLiveTime = lastLiveTime;
         }
     }
 }
