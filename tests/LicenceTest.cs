@@ -146,8 +146,9 @@ namespace AliBee.Tests
                 using (var stream = File.OpenRead(file))
                     return VirtualFileSystem.Load(stream, "<STORE_KEY>").Entries.Count;
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is System.Security.Cryptography.CryptographicException)
             {
+                // Not there yet, or being written.
                 return -1;
             }
         }

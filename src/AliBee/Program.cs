@@ -31,7 +31,7 @@ namespace AliBee
         public static FormMain CreateMainWindow()
         {
             if (!log4net.LogManager.GetRepository().Configured)
-                log4net.Config.XmlConfigurator.Configure();
+                log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
             bool changed = false;
             if (!AccessContain.LoadFromDisk() && AccessContain.IsFirstRun)
             {

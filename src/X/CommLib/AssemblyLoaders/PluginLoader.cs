@@ -58,9 +58,9 @@ namespace X.CommLib.AssemblyLoaders
         {
             var pluginsFiles = pluginKey.ConfigValue(configPath);
 
-            // The configured value is a ';'-separated list; each entry is loaded on its own, and
-            // entries that yield no instance are dropped.
-            var instanceFactorys = pluginsFiles.Split(';')
+            // The configured value is a ';'-separated list (empty where the key is missing); each
+            // entry is loaded on its own, and entries that yield no instance are dropped.
+            var instanceFactorys = pluginsFiles.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(LoadPlugin<object>)
                 .Where(plugin => null != plugin);
 
@@ -93,10 +93,10 @@ namespace X.CommLib.AssemblyLoaders
             // ContainsPath reports a path, otherwise on '@'.
             var plugins = plugin.ToString().Split(plugin.ToString().ContainsPath() ? Environment.NewLine : "@");
 
-            // A bare assembly path with no separator is rewritten as "<assembly>@", so plugins[1]
-            // exists (empty) for the line below.
+            // A bare assembly path with no separator is rewritten as "<assembly>@" and split, so
+            // plugins[1] exists (empty) for the line below.
             if (plugins.Length.Equals(1) && plugin.ToString().IsActiuonProjectAssemblyPath())
-                plugins = new[] { plugin.ToString().AppendAssembly() + "@" };
+                plugins = (plugin.ToString().AppendAssembly() + "@").Split('@');
 
             // A location that is not a path is treated as relative to GetActionProjectPath of the
             // name part.

@@ -156,4 +156,9 @@ namespace X.CommLib.AssemblyLoaders
             return assembly.CreateInstance(type.FullName) ?? type.Assembly.CreateInstance(type.FullName);
         }
     }
+
+    /// <summary>
+    ///     远程程序域执行的委托
+    /// </summary>
+    public delegate T MethodInvokerHandle<T>();
 }

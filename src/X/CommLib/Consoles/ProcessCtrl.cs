@@ -164,6 +164,21 @@ namespace X.CommLib.Consoles
         }
 
         /// <summary>
+        ///     依次运行任务，每完成一个前进一步
+        /// </summary>
+        /// <param name="tasks">任务</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void RunTask(params MethodInvoker[] tasks)
+        {
+            foreach (var task in tasks)
+            {
+                task();
+
+                SetStep(1);
+            }
+        }
+
+        /// <summary>
         ///     设置步骤完成进度
         /// </summary>
         /// <param name="step">当前步骤</param>

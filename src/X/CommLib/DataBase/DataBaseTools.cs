@@ -51,9 +51,10 @@ namespace X.CommLib.DataBase
                 // must arrive already quoted.
                 cmd.CommandText = string.Format("select * from {0} where 1!=1", tableName); ;
 
-                var r = cmd.ExecuteReader();
-
-                DataTable metaInfo = r.GetSchemaTable();
+                DataTable metaInfo;
+                // Closed at once, so the table can be altered on the same connection afterwards.
+                using (var r = cmd.ExecuteReader())
+                    metaInfo = r.GetSchemaTable();
 
                 TableColumnInfo[] columns = new TableColumnInfo[metaInfo.Rows.Count];
 
@@ -394,6 +395,16 @@ namespace X.CommLib.DataBase
         }
 
         #endregion
+
+        /// <summary>
+        /// 执行 SQL 的函数: the connection and the transaction (null without one)
+        /// </summary>
+        public delegate TOut RunSqlFunc<TOut, TConnection, TTransaction>(TConnection connection, TTransaction transaction);
+
+        /// <summary>
+        /// 执行命令的函数
+        /// </summary>
+        public delegate TOut RunSqlCommandFunc<TOut, TCommand>(TCommand command);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string QuoteColumnName(string columnName)

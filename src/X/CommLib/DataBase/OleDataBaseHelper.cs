@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using ADOX;
-using ADODB;
 using System.Data.OleDb;
 using X.Log;
 
@@ -43,20 +42,25 @@ namespace X.CommLib.DataBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GetSupportedProviders()
         {
-            Catalog cat = new Catalog();
+            // The OLE DB providers installed on this machine, by name.
+            var providers = new OleDbEnumerator().GetElements().Rows.Cast<System.Data.DataRow>()
+                .Select(row => Convert.ToString(row["SOURCES_NAME"])).ToArray();
 
-            foreach (var provider in cat.Procedures)
+            foreach (var provider in providers)
             {
                 Log.Info(provider + "\r\n");
             }
 
-            return null;
+            return providers;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateAccessDataBase(string dbPath,bool overWrite=false, string provider= "Microsoft.Jet.OLEDB.4.0")
         {
             Catalog cat = new Catalog();
+
+            if (overWrite && System.IO.File.Exists(dbPath))
+                System.IO.File.Delete(dbPath);
 
             // Example: dbPath C:\db.mdb gives Provider=the given provider; Data Source=C:\db.mdb.
             string connectionString = string.Format("Provider={0}; Data Source={1}",provider, dbPath);

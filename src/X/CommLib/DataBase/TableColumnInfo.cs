@@ -8,26 +8,24 @@ namespace X.CommLib.DataBase
     public class TableColumnInfo
     {
         /// <summary>
-        ///     构造表头信息
-        /// </summary>
-        /// <param name="name">列头名称</param>
-        /// <param name="type">列内容类型</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableColumnInfo(string name, string type)
-        {
-            Name = name;
-            Type = type;
-        }
-
-        /// <summary>
         ///     列头名称
         /// </summary>
-        public string Name { get; private set; }
+        public string ColumnName { get; set; }
 
         /// <summary>
-        ///     列头描述
+        ///     列内容类型: the provider's own type code
         /// </summary>
-        public string Type { get; private set; }
+        public int Type { get; set; }
+
+        /// <summary>
+        ///     列长度
+        /// </summary>
+        public int Len { get; set; }
+
+        /// <summary>
+        ///     是否可为空
+        /// </summary>
+        public bool AllowNull { get; set; }
 
         /// <summary>
         ///     获得画列头名称字符串
@@ -35,8 +33,8 @@ namespace X.CommLib.DataBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // Tab, quoted name, space, type, e.g. "id" and "INTEGER" give "\t\"id\" INTEGER".
-            return string.Format(@"{0}""{1}"" {2}", "\t", Name, Type);
+            // Tab, quoted name, space, type code, e.g. "id" and 8 give "\t\"id\" 8".
+            return string.Format(@"{0}""{1}"" {2}", "\t", ColumnName, Type);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.IO;
-using Chilkat;
 using X.Log;
 using log4net.Appender;
 using log4net;
@@ -9,7 +8,6 @@ using log4net.Repository;
 using log4net.Repository.Hierarchy;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using csExWB;
 using X.CommLib.Threader;
 
 namespace X.CommLib.Logs
@@ -23,7 +21,9 @@ namespace X.CommLib.Logs
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RecodeSystemInfo(ILog log)
         {
-
+            log.Info(string.Format("操作系统:{0} 64位:{1} 运行时:{2} 机器:{3} 用户:{4} 处理器:{5} 程序目录:{6} 工作目录:{7}",
+                Environment.OSVersion, Environment.Is64BitProcess, Environment.Version, Environment.MachineName,
+                Environment.UserName, Environment.ProcessorCount, AppDomain.CurrentDomain.BaseDirectory, Environment.CurrentDirectory));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,4 +128,8 @@ namespace X.CommLib.Logs
         }
     }
 
+    /// <summary>
+    /// 处理未知错误: the title, who raised it, a message and the error
+    /// </summary>
+    public delegate void ProcessUnknowErrorFuncHandler(string title, object sender, string msg, Exception error);
 }

@@ -1,5 +1,4 @@
 using System;
-using csExWB;
 using X.CommLib.Threader;
 using System.Runtime.CompilerServices;
 

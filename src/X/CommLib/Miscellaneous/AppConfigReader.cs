@@ -223,6 +223,19 @@ namespace X.CommLib.Miscellaneous
         }
 
         /// <summary>
+        /// 获得应用程序设置的原文; null where the key is missing
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected string GetAppValueString(string keyName)
+        {
+            lock (this.SyncRoot)
+            {
+                KeyValueConfigurationElement setting = this.AppSettings[keyName];
+                return setting == null ? null : setting.Value;
+            }
+        }
+
+        /// <summary>
         /// 加载配置文件根据应用程序默认配
         /// </summary>
         /// <returns></returns>

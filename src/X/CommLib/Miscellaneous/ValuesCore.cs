@@ -13,7 +13,7 @@ namespace X.CommLib.Miscellaneous
         /// Only _values goes into serialized data. The event field is NonSerialized, so subscribers
         /// are not serialized with the container, and the field is null after deserialization.
         /// </summary>
-        private readonly Dictionary<string, object> _values;
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
         
         /// <summary>
         /// 属性变更事件
@@ -28,7 +28,8 @@ namespace X.CommLib.Miscellaneous
         /// <param name="value">属性值</param>
         public virtual void AddProperty(string key, object value)
         {
-           
+            _values.Add(key, value);
+            OnPropertyValueChanged(key, null, value);
         }
 
         /// <summary>
@@ -36,7 +37,7 @@ namespace X.CommLib.Miscellaneous
         /// </summary>
         public void CleanValues()
         {
-          
+            _values.Clear();
         }
 
         /// <summary>
@@ -45,7 +46,10 @@ namespace X.CommLib.Miscellaneous
         /// <param name="valuesCore">容器类</param>
         public virtual void CopyTo(ValuesCore valuesCore)
         {
-
+            foreach (KeyValuePair<string, object> pair in _values)
+            {
+                valuesCore.SetProperty(pair.Key, pair.Value);
+            }
         }
 
         /// <summary>
@@ -55,7 +59,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual object GetProperty(string key)
         {
-            return null;
+            return GetProperty(key, null);
         }
 
         /// <summary>
@@ -66,7 +70,8 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual object GetProperty(string key, object defaultValue)
         {
-            return null;
+            object value;
+            return _values.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         /// <summary>
@@ -75,7 +80,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns>名称集合 </returns>
         public string[] GetPropertyNames()
         {
-            return null;
+            return new List<string>(_values.Keys).ToArray();
         }
 
         /// <summary>
@@ -85,7 +90,8 @@ namespace X.CommLib.Miscellaneous
         /// <returns>属性值，若不存在，则返回Null</returns>
         public virtual string GetPropertyValue(string key)
         {
-            return null;
+            object value = GetProperty(key);
+            return value == null ? null : value.ToString();
         }
 
         /// <summary>
@@ -95,7 +101,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public bool HasProperty(string key)
         {
-            return true;
+            return _values.ContainsKey(key);
         }
 
         /// <summary>
@@ -104,7 +110,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public bool HasValues()
         {
-            return true;
+            return _values.Count > 0;
         }
         /// <summary>
         /// 获取或设置属性值
@@ -115,11 +121,11 @@ namespace X.CommLib.Miscellaneous
         {
             get
             {
-                return null;
+                return GetProperty(key);
             }
             set
             {
-                
+                SetProperty(key, value);
             }
         }
         /// <summary>
@@ -129,7 +135,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual bool RemoveProperty(string key)
         {
-            return true;
+            return _values.Remove(key);
         }
         /// <summary>
         /// 设置属性
@@ -139,6 +145,21 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual void SetProperty(string key, object value)
         {
+            object oldValue = GetProperty(key);
+            _values[key] = value;
+            if (!Equals(oldValue, value))
+            {
+                OnPropertyValueChanged(key, oldValue, value);
+            }
+        }
+
+        private void OnPropertyValueChanged(string key, object oldValue, object newValue)
+        {
+            EventHandler<PropertyValueChangedEventArgs> handler = OnPropertyValueChangedEvent;
+            if (handler != null)
+            {
+                handler(this, new PropertyValueChangedEventArgs(key, oldValue, newValue));
+            }
         }
 
         /// <summary>
@@ -147,7 +168,31 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public override string ToString()
         {
-            return null;
+            List<string> pairs = new List<string>();
+            foreach (KeyValuePair<string, object> pair in _values)
+            {
+                pairs.Add(pair.Key + "=" + pair.Value);
+            }
+            return string.Join(";", pairs.ToArray());
         }
+    }
+
+    /// <summary>
+    /// 属性变更事件参数
+    /// </summary>
+    public class PropertyValueChangedEventArgs : EventArgs
+    {
+        public PropertyValueChangedEventArgs(string key, object oldValue, object newValue)
+        {
+            Key = key;
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public string Key { get; private set; }
+
+        public object OldValue { get; private set; }
+
+        public object NewValue { get; private set; }
     }
 }

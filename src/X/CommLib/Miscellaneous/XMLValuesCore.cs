@@ -35,25 +35,53 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public override string ToString()
         {
-            return null;
+            return _xmlDocument.OuterXml;
         }
 
 
 
         public XMLValuesCore(XmlDocument xmlDocument, string rootName)
         {
+            _xmlDocument = xmlDocument;
+            _rootName = rootName;
+            InitXml();
         }
 
         public XMLValuesCore(string rootName)
+            : this(new XmlDocument(), rootName)
         {
         }
 
+        /// <summary>
+        /// Gives a document without a root element its declaration and root.
+        /// </summary>
         private void InitXml()
         {
+            if (_xmlDocument.DocumentElement == null)
+            {
+                _xmlDocument.AppendChild(_xmlDocument.CreateXmlDeclaration("1.0", "utf-8", null));
+                _xmlDocument.AppendChild(_xmlDocument.CreateElement(_rootName));
+            }
         }
 
+        /// <summary>
+        /// The properties of the file, read when it exists; each change is saved to it.
+        /// </summary>
         public XMLValuesCore(string filePath, string rootName)
         {
+            _filePath = filePath;
+            _rootName = rootName;
+            _xmlDocument = new XmlDocument();
+            if (System.IO.File.Exists(filePath))
+            {
+                _xmlDocument.Load(filePath);
+            }
+            InitXml();
+            if (cachedPropertyValueChangedHandler == null)
+            {
+                cachedPropertyValueChangedHandler = HandlePropertyValueChanged;
+            }
+            OnPropertyValueChangedEvent += cachedPropertyValueChangedHandler;
         }
 
 
@@ -66,10 +94,11 @@ namespace X.CommLib.Miscellaneous
         {
             get
             {
-                return null;
+                return GetProperty(key);
             }
             set
             {
+                AddProperty(key, value);
             }
         }
 
@@ -79,9 +108,11 @@ namespace X.CommLib.Miscellaneous
 
         public void Save(string filePath)
         {
+            _xmlDocument.Save(filePath);
         }
         public void Save()
         {
+            Save(_filePath);
         }
 
         /// <summary>
@@ -91,7 +122,7 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual string GetProperty(string key)
         {
-            return null;
+            return GetProperty(key, null);
         }
 
         /// <summary>
@@ -102,24 +133,37 @@ namespace X.CommLib.Miscellaneous
         /// <returns></returns>
         public virtual string GetProperty(string key, string defaultValue)
         {
-            return null;
+            XmlNode node = GetSettingPropertyNode(key);
+            return node == null ? defaultValue : node.InnerText;
         }
 
         private XmlNode GetRootNode()
         {
-            return null;
+            return _xmlDocument.DocumentElement;
         }
         private XmlNode GetSettingPropertyNode(string key)
         {
-            return null;
+            return TryGetSettingPropertyNode(key);
         }
+        /// <summary>
+        /// The property's element (Property, its key in the Name attribute), made when asked.
+        /// </summary>
         private XmlNode TryGetSettingPropertyNode(string key, bool create = false)
         {
-            return null;
+            foreach (XmlNode node in GetRootNode().ChildNodes)
+            {
+                if (node.Name == "Property" && node.Attributes["Name"] != null && node.Attributes["Name"].Value == key)
+                {
+                    return node;
+                }
+            }
+            return create ? CreateSettingPropertyNode(key) : null;
         }
         private XmlNode CreateSettingPropertyNode(string key)
         {
-            return null;
+            XmlElement node = _xmlDocument.CreateElement("Property");
+            node.SetAttribute("Name", key);
+            return GetRootNode().AppendChild(node);
         }
 
         /// <summary>
@@ -129,6 +173,14 @@ namespace X.CommLib.Miscellaneous
         /// <param name="value">属性值</param>
         public virtual void AddProperty(string key, string value)
         {
+            XmlNode node = TryGetSettingPropertyNode(key, true);
+            string oldValue = node.InnerText;
+            node.InnerText = value;
+            EventHandler<PropertyValueChangedEventArgs> handler = OnPropertyValueChangedEvent;
+            if (handler != null && oldValue != value)
+            {
+                handler(this, new PropertyValueChangedEventArgs(key, oldValue, value));
+            }
         }
 
         /// <summary>
@@ -136,6 +188,7 @@ namespace X.CommLib.Miscellaneous
         /// </summary>
         private static void HandlePropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
         {
+            ((XMLValuesCore)sender).Save();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using Chilkat;
-using AliBee.Core.Tools;
 using System.Windows.Forms;
 
 namespace X.CommLib.Securities
@@ -36,7 +35,9 @@ namespace X.CommLib.Securities
         /// <param name="key">加密密钥PidAPFD</param>
         /// <returns></returns>
         public static string EncryptByRSA(string source, string key, Encoding encoding = null)
-        { return null; }
+        {
+            return Convert.ToBase64String(EncryptByRSA((encoding ?? Encoding.UTF8).GetBytes(source), key));
+        }
 
 
         /// <summary>
@@ -47,7 +48,9 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] EncryptByRSA(byte[] source, string key)
         {
-            return null;
+            Rsa rsa = CreateChilkatRsa();
+            rsa.ImportKey(key);
+            return rsa.EncryptBytes(source);
         }
 
 
@@ -59,7 +62,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static string DecrypByRSA(string source, string key, Encoding encoding = null)
         {
-            return null;
+            return (encoding ?? Encoding.UTF8).GetString(DecrypByRSA(Convert.FromBase64String(source), key));
         }
 
 
@@ -71,12 +74,14 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] DecrypByRSA(byte[] source, string key)
         {
-            return null;
+            Rsa rsa = CreateChilkatRsa();
+            rsa.ImportKey(key);
+            return rsa.DecryptBytes(source);
         }
 
         static Rsa CreateChilkatRsa()
         {
-            return null;
+            return new Rsa();
         }
         #endregion
 
@@ -90,7 +95,9 @@ namespace X.CommLib.Securities
         /// <param name="stream"></param>
         /// <returns></returns>
         public static Stream CreateRijndaelDecrypStream(byte[] key, byte[] iv, Stream stream)
-        { return null; }
+        {
+            return new CryptoStream(stream, Rijndael.Create().CreateDecryptor(key, iv), CryptoStreamMode.Read);
+        }
 
         /// <summary>
         /// 创建加密流
@@ -100,7 +107,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static Stream CreateRijndaelEncrypStream(byte[] key, byte[] iv, Stream stream)
         {
-            return null;
+            return new CryptoStream(stream, Rijndael.Create().CreateEncryptor(key, iv), CryptoStreamMode.Write);
         }
 
         /// <summary>
@@ -113,7 +120,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static string EncrypByRijndael(string source, byte[] key, byte[] iv, Encoding encoding = null)
         {
-            return null;
+            return Convert.ToBase64String(EncrypByRijndael((encoding ?? Encoding.UTF8).GetBytes(source), key, iv));
         }
 
 
@@ -123,7 +130,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] GenerateRijndaelIV()
         {
-            return null;
+            return Rijndael.Create().IV;
         }
 
         /// <summary>
@@ -135,7 +142,7 @@ namespace X.CommLib.Securities
         {
             // Obsolete without the error flag, so callers still compile and only get a warning
             // that points to GenerateRijndaelIV.
-            return null;
+            return GenerateRijndaelIV();
         }
         /// <summary>
         /// 获取AES加密所需要的Key
@@ -146,7 +153,7 @@ namespace X.CommLib.Securities
         {
             // Obsolete without the error flag, so callers still compile and only get a warning
             // that points to GenerateRijndaelKey.
-            return null;
+            return GenerateRijndaelKey();
         }
 
         /// <summary>
@@ -155,7 +162,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] GenerateRijndaelKey()
         {
-            return null;
+            return Rijndael.Create().Key;
         }
 
         #region  Rijndael加密
@@ -169,7 +176,14 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] EncrypByRijndael(byte[] source, byte[] key, byte[] iv)
         {
-            return null;
+            using (MemoryStream output = new MemoryStream())
+            {
+                using (Stream stream = CreateRijndaelEncrypStream(key, iv, output))
+                {
+                    stream.Write(source, 0, source.Length);
+                }
+                return output.ToArray();
+            }
         }
         /// <summary>
         /// Rijndael解密数据
@@ -181,7 +195,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static string DecrypByRijndael(string source, byte[] key, byte[] iv, Encoding encoding = null)
         {
-            return null;
+            return (encoding ?? Encoding.UTF8).GetString(DecrypByRijndael(Convert.FromBase64String(source), key, iv));
         }
 
         /// <summary>
@@ -193,7 +207,12 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] DecrypByRijndael(byte[] source, byte[] key, byte[] iv)
         {
-            return null;
+            using (Stream stream = CreateRijndaelDecrypStream(key, iv, new MemoryStream(source)))
+            using (MemoryStream output = new MemoryStream())
+            {
+                stream.CopyTo(output);
+                return output.ToArray();
+            }
         }
 
         /// <summary>
@@ -205,7 +224,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static byte[] EncrypSecurityData(object obj, byte[] key, byte[] iv)
         {
-            return null;
+            return EncrypByRijndael(Encoding.UTF8.GetBytes(SelbeDor.Serializer.Serialize(obj.GetType(), obj)), key, iv);
         }
 
         /// <summary>
@@ -217,7 +236,7 @@ namespace X.CommLib.Securities
         /// <returns></returns>
         public static T DecrypSecurityData<T>(byte[] securityData, byte[] key, byte[] iv)
         {
-            return default(T);
+            return (T)SelbeDor.Serializer.Desserialize(typeof(T), Encoding.UTF8.GetString(DecrypByRijndael(securityData, key, iv)));
         }
 
         #endregion

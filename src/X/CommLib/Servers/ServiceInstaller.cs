@@ -14,7 +14,7 @@ namespace X.CommLib.Servers
         private static string InstallUtilPath { 
             get
             {
-                return null;
+                return System.IO.Path.Combine(FrameworkPath, "InstallUtil.exe");
             }
  
         }
@@ -23,7 +23,8 @@ namespace X.CommLib.Servers
 
              get
             {
-                return null;
+                // The folder of the .NET Framework that runs this program.
+                return System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory();
             }
           
         }
@@ -34,6 +35,7 @@ namespace X.CommLib.Servers
         /// <param name="path"></param>
         public static void InstallService(string path)
         {
+            RunCmd(InstallUtilPath, string.Format("/LogToConsole=false \"{0}\"", path));
         }
 
         /// <summary>
@@ -42,6 +44,7 @@ namespace X.CommLib.Servers
         /// <param name="path"></param>
         public static void Regsvr32Dll(string path)
         {
+            RunCmd("regsvr32", string.Format("/s \"{0}\"", path));
         }
 
         /// <summary>
@@ -50,6 +53,7 @@ namespace X.CommLib.Servers
         /// <param name="path"></param>
         public static void UnInstallService(string path)
         {
+            RunCmd(InstallUtilPath, string.Format("/u /LogToConsole=false \"{0}\"", path));
         }
 
         /// <summary>
@@ -58,6 +62,15 @@ namespace X.CommLib.Servers
         /// <param name="cmdLine"></param>
         private static void RunCmd(string exePath, string cmdLine)
         {
+            var startInfo = new System.Diagnostics.ProcessStartInfo(exePath, cmdLine)
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true,
+            };
+            using (var process = System.Diagnostics.Process.Start(startInfo))
+            {
+                process.WaitForExit();
+            }
         }
     }
 }

@@ -21,7 +21,8 @@ namespace X.CommLib.Threader
         /// <param name="error">错误对象(可选)</param>
         public LoggingEventArgs(string message, Exception error = null)
         {
-            
+            this.message = message;
+            this.error = error;
         }
 
         /// <summary>
@@ -31,6 +32,16 @@ namespace X.CommLib.Threader
         /// <param name="message">消息</param>
         /// <param name="error">错误对象(可选)</param>
         public LoggingEventArgs(LoggingType loggingType, string message, Exception error)
+            : this(message, error)
+        {
+            type = loggingType;
+        }
+
+        /// <summary>
+        /// 初始化实例; the sender reaches the handlers as their own argument
+        /// </summary>
+        public LoggingEventArgs(object sender, LoggingType loggingType, string message, Exception error)
+            : this(loggingType, message, error)
         {
         }
 
@@ -41,11 +52,11 @@ namespace X.CommLib.Threader
         {
             get
             {
-                return null;
+                return message;
             }
             set
             {
-
+                message = value;
             }
         }
 
@@ -56,11 +67,11 @@ namespace X.CommLib.Threader
         {
             get
             {
-                return null;
+                return error;
             }
             set 
             {
-
+                error = value;
             }
         }
         /// <summary>
@@ -77,7 +88,7 @@ namespace X.CommLib.Threader
         /// <returns></returns>
         public override string ToString()
         {
-            return null;
+            return error == null ? string.Format("[{0}] {1}", type, message) : string.Format("[{0}] {1} {2}", type, message, error.Message);
         }
 
      

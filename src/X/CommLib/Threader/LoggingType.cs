@@ -16,5 +16,18 @@ namespace X.CommLib.Threader
         Debug,
         [Description("错误日志")]
         Error,
+        [Description("消息")]
+        Info,
+        /// <summary>
+        /// The same as Info, under the names other callers use.
+        /// </summary>
+        MessageInfo = Info,
+        LOG_INFO = Info,
+        [Description("错误处理")]
+        ErrorHandling,
+        /// <summary>
+        /// No type given yet.
+        /// </summary>
+        NULL = -1,
     }
 }

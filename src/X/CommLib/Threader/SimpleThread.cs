@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Threading;
 
 namespace X.CommLib.Threader
@@ -16,7 +17,11 @@ namespace X.CommLib.Threader
         /// <returns></returns>
         public static TOut RunThread<TOut>(RunSimpleThreadFunc<TOut> func)
         {
-            return default(TOut);
+            FuncInvoker<TOut> invoker = new FuncInvoker<TOut>();
+            invoker.func = func;
+            TOut result = default(TOut);
+            RunAndWait(() => result = invoker.Invoke(null));
+            return result;
         }
         
         /// <summary>
@@ -26,6 +31,9 @@ namespace X.CommLib.Threader
         /// <returns></returns>
         public static void RunThread(RunSimpleThreadFunc func)
         {
+            ActionInvoker invoker = new ActionInvoker();
+            invoker.func = func;
+            RunAndWait(() => invoker.Invoke());
         }
 
         /// <summary>
@@ -36,7 +44,36 @@ namespace X.CommLib.Threader
         /// <returns></returns>
         public static TOut RunThread<TOut, TParam>(RunSimpleThreadFunc<TOut, TParam> func, TParam param)
         {
-            return default(TOut);
+            ParamFuncInvoker<TOut, TParam> invoker = new ParamFuncInvoker<TOut, TParam>();
+            invoker.func = func;
+            invoker.param = param;
+            RunAndWait(invoker.Invoke);
+            return invoker.result;
+        }
+
+        /// <summary>
+        /// Runs the action on a thread of its own and waits for it; what it throws is thrown here.
+        /// </summary>
+        private static void RunAndWait(ThreadStart action)
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
         }
 
         /// <summary>

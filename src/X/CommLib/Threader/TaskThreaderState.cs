@@ -7,5 +7,14 @@ namespace X.CommLib.Threader
         /// </summary>
         Running,
         Stopped,
+        /// <summary>
+        /// Stopped, as the threader spells it.
+        /// </summary>
+        Stoped = Stopped,
+        Ready,
+        Errors,
+        Quited,
+        Closing,
+        WaittingOnSignal,
     }
 }

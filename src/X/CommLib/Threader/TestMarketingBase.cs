@@ -57,7 +57,7 @@ namespace X.CommLib.Threader
 
         static LoggingEventHandler LoggingEvent = delegate (object sender, LoggingEventArgs e)
         {
-            if (e.LoggingType == LoggingType.ErrorHandling)
+            if (e.Type == LoggingType.ErrorHandling)
                 Console.WriteLine("# "+ DateTime.Now.ToFullTime() + " " + e.Message + e.Error);
             else
                 Console.WriteLine(DateTime.Now.ToFullTime() + " " + e.Message);

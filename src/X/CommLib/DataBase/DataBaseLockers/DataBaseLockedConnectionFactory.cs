@@ -32,6 +32,26 @@ namespace X.CommLib.DataBase.DataBaseLockers
         }
 
         /// <summary>
+        ///     获得带锁的数据库连接: the lock is held until the connection is disposed
+        /// </summary>
+        /// <param name="readOnly">是否只读（读锁）</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public T GetConnection(bool readOnly)
+        {
+            var locked = CreateConnection(readOnly);
+            var connection = locked.GetConnection(false);
+            System.EventHandler release = null;
+            release = (sender, e) =>
+            {
+                // Disposing the locked connection disposes this one again, so the handler goes first.
+                connection.Disposed -= release;
+                locked.Dispose();
+            };
+            connection.Disposed += release;
+            return connection;
+        }
+
+        /// <summary>
         ///     执行Sql
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,8 +60,7 @@ namespace X.CommLib.DataBase.DataBaseLockers
             where TTransaction : DbTransaction
         {
             // readOnly selects a reader lock, and false selects the exclusive writer lock.
-            return new DataBaseTools(CreateConnection, CreateConnection(readOnly), _dataBaseLockerFactory)
-                .RunSql(func, readOnly, needTranscation);
+            return DataBaseTools.RunSql<TOut, T, TTransaction>(this, func, readOnly, needTranscation);
         }
 
         /// <summary>
@@ -57,8 +76,7 @@ namespace X.CommLib.DataBase.DataBaseLockers
             // with as, so a mismatched TCommand reaches func as null.
             DataBaseTools.RunSqlFunc<TOut, T, TTransaction> wrapFunc = (conn, tran) => func(conn.CreateCommand() as TCommand);
 
-            return new DataBaseTools(CreateConnection, CreateConnection(readOnly), _dataBaseLockerFactory)
-                .RunSql(wrapFunc, readOnly, needTranscation);
+            return DataBaseTools.RunSql<TOut, T, TTransaction>(this, wrapFunc, readOnly, needTranscation);
         }
     }
 }
