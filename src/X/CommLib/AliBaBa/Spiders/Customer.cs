@@ -32,7 +32,7 @@ namespace X.CommLib.AliBaBa.Spiders
             // Both parts are normalised the same way as in ParseCustomerInfo.
             key = FormatKey(key);
             value = FormatValue(value);
-            SetValue(key, value);
+            SetProperty(key, value);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace X.CommLib.AliBaBa.Spiders
             if (ParseCustomerInfo(info, out key, out value))
             {
                 // Already formatted by ParseCustomerInfo, so it is stored directly.
-                this.SetValue(key, value);
+                this.SetProperty(key, value);
             }
         }
 
