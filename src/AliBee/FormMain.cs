@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Threading;
+using AliBee.MarketingWay;
+using AliBee.SmsSender;
 using AliBee.Update;
 using SelbeDor;
 using SelbeDor.MarketingPlatform.SMS;
@@ -46,6 +49,12 @@ namespace AliBee
         private Button iAddTask;
         private Button iRemoveTask;
         private Button iShowTask;
+        private ComboBox cbSmsGateway;
+        private TextBox tbSmsContent;
+        private Button iSendTaskSms;
+        private Button iStopTaskSms;
+        private Label lbTaskSms;
+        private volatile bool _taskSmsStopping;
         private ListView lvTask;
         private UCSMSLicViewer ucSmsLicViewer;
         private TabPage tpSms;
@@ -54,7 +63,7 @@ namespace AliBee
         private TextBox tbGroupName;
         private Button iAddGroup;
         private Label lbSmsContent;
-        private TextBox tbSmsContent;
+        private TextBox tbTaskSmsContent;
         private UCContactorGroupView ucContactorGroupView;
         private UCSMSTaskPanel ucSmsTaskPanel;
         private Button iStartSend;
@@ -214,6 +223,89 @@ namespace AliBee
             ShowTable(new TableBrowser(() => _db.GetTotalMissionCount(tableName, null),
                 (page, size) => _db.GetMissionListFormPage(tableName, null, page, size)), tableName);
             tabScreens.SelectedTab = tpCompany;
+        }
+
+        /// <summary>
+        /// The SMS gateways that a task can be sent through, by name.
+        /// </summary>
+        internal static ISmsSenderFactory CreateSmsGateway(string name)
+        {
+            switch (name)
+            {
+                case "JXu":
+                    return new JXuSmsSender();
+                case "微娜多":
+                    return new JXuSmsSender(new X.CommLib.AliBaBa.SmsSenders.SmsSenderFactory().GetBeexSender());
+                default:
+                    return new DaZhangGuiSender();
+            }
+        }
+
+        /// <summary>
+        /// Sends the content by SMS to each company of the task's mission table, from the task's
+        /// SMS resume index, in the background: each result goes to the company's SMS record, each
+        /// SMS sent to the usage records, the index and done count to the task.
+        /// </summary>
+        internal Thread SendTaskSms(MarkingTask task, ISmsSenderFactory sender, string content)
+        {
+            var usage = new MarketingProcessRecord();
+            _taskSmsStopping = false;
+            iSendTaskSms.Enabled = false;
+            var thread = new Thread(() =>
+            {
+                int total = (int)Invoke(new Func<int>(() => _db.GetTotalMissionCount(task.MissionTableName, null)));
+                while (task.LastIndexMassSMS < total && !_taskSmsStopping)
+                {
+                    CompanyInfo info = null;
+                    bool ready = (bool)Invoke(new Func<bool>(() =>
+                    {
+                        info = _db.GetMissionListFormPage(task.MissionTableName, null, task.LastIndexMassSMS + 1, 1)[0];
+                        return sender.SetSendData(info.Mobile, content);
+                    }));
+                    string message = null;
+                    if (ready)
+                    {
+                        sender.SendSmsOpration();
+                        message = sender.Success() ? content : sender.GetResultMsg();
+                        if (sender.Success())
+                            usage.AddRecord(MarketingWayType.SMS, DateTime.Now, (int)Math.Ceiling(content.Length / 67.0), info.Mobile, content);
+                    }
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        if (message != null)
+                        {
+                            info.SmsMarkingProcesses.Add(new MarkingProcess { Time = DateTime.Now, Content = message });
+                            _db.UpdateMarkingMissionData(info, task.MissionTableName);
+                            if (sender.Success())
+                                task.DoneCount++;
+                        }
+                        task.LastIndexMassSMS++;
+                        _db.UpdateMarkingTask(task);
+                        lbTaskSms.Text = string.Format("{0}/{1} {2}", task.LastIndexMassSMS, total, message ?? sender.ContentErrorMessage());
+                    }));
+                }
+                OnUiThread(() =>
+                {
+                    iSendTaskSms.Enabled = true;
+                    LoadTasks();
+                    if (_sourceTableName == task.MissionTableName)
+                        ShowPage(_page);
+                });
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
+        private void iSendTaskSms_Click(object sender, EventArgs e)
+        {
+            if (DbOpened() && SelectedTask != null)
+                SendTaskSms(SelectedTask, CreateSmsGateway((string)cbSmsGateway.SelectedItem), tbTaskSmsContent.Text);
+        }
+
+        private void iStopTaskSms_Click(object sender, EventArgs e)
+        {
+            _taskSmsStopping = true;
         }
 
         private void LoadTasks()
@@ -560,6 +652,11 @@ namespace AliBee
             this.iRemoveTask = new Button();
             this.iShowTask = new Button();
             this.lvTask = new ListView();
+            this.cbSmsGateway = new ComboBox();
+            this.tbSmsContent = new TextBox();
+            this.iSendTaskSms = new Button();
+            this.iStopTaskSms = new Button();
+            this.lbTaskSms = new Label();
             this.ucSmsLicViewer = new UCSMSLicViewer();
             this.tpSms = new TabPage("短信");
             this.pnSmsBar = new Panel();
@@ -567,7 +664,7 @@ namespace AliBee
             this.tbGroupName = new TextBox();
             this.iAddGroup = new Button();
             this.lbSmsContent = new Label();
-            this.tbSmsContent = new TextBox();
+            this.tbTaskSmsContent = new TextBox();
             this.ucContactorGroupView = new UCContactorGroupView();
             this.ucSmsTaskPanel = new UCSMSTaskPanel();
             this.iStartSend = new Button();
@@ -601,7 +698,7 @@ namespace AliBee
             this.tpCompany.Controls.Add(this.pnCompanyBar);
             // pnTaskBar
             this.pnTaskBar.Dock = DockStyle.Top;
-            this.pnTaskBar.Height = 30;
+            this.pnTaskBar.Height = 58;
             this.tbTaskName.SetBounds(4, 4, 200, 22);
             this.iAddTask.Text = "新建任务";
             this.iAddTask.SetBounds(208, 3, 80, 24);
@@ -612,7 +709,20 @@ namespace AliBee
             this.iShowTask.Text = "查看任务";
             this.iShowTask.SetBounds(376, 3, 80, 24);
             this.iShowTask.Click += this.iShowTask_Click;
-            this.pnTaskBar.Controls.AddRange(new Control[] { this.tbTaskName, this.iAddTask, this.iRemoveTask, this.iShowTask });
+            this.cbSmsGateway.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbSmsGateway.Items.AddRange(new object[] { "大掌柜", "JXu", "微娜多" });
+            this.cbSmsGateway.SelectedIndex = 0;
+            this.cbSmsGateway.SetBounds(4, 32, 80, 22);
+            this.tbTaskSmsContent.SetBounds(88, 32, 300, 22);
+            this.iSendTaskSms.Text = "短信营销";
+            this.iSendTaskSms.SetBounds(392, 31, 80, 24);
+            this.iSendTaskSms.Click += this.iSendTaskSms_Click;
+            this.iStopTaskSms.Text = "停止";
+            this.iStopTaskSms.SetBounds(476, 31, 60, 24);
+            this.iStopTaskSms.Click += this.iStopTaskSms_Click;
+            this.lbTaskSms.SetBounds(540, 35, 400, 20);
+            this.pnTaskBar.Controls.AddRange(new Control[] { this.tbTaskName, this.iAddTask, this.iRemoveTask, this.iShowTask,
+                this.cbSmsGateway, this.tbTaskSmsContent, this.iSendTaskSms, this.iStopTaskSms, this.lbTaskSms });
             // lvTask
             this.lvTask.View = View.Details;
             this.lvTask.FullRowSelect = true;

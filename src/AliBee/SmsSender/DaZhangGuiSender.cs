@@ -21,15 +21,25 @@ namespace AliBee.SmsSender
         private string smsPassword;
         private bool IsSMSServer;
         private string smsMethod;
+        private string _mobileNum;
+        private string _content;
+        private string _resultMsg;
+        private bool _result;
+        private string _contentErrorMsg;
+
+        /// <summary>
+        /// 短信最多字数
+        /// </summary>
+        private const int MaxContentLength = 500;
         /// <summary>
         /// 短信接受方手机号码
         /// </summary>
         private string MobileNum
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _mobileNum; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _mobileNum = value; }
         }
         /// <summary>
         /// 短信内容
@@ -37,9 +47,9 @@ namespace AliBee.SmsSender
         private string Content
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _content; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _content = value; }
         }
         /// <summary>
         /// 短信发送结果状态代码及字符串
@@ -47,9 +57,9 @@ namespace AliBee.SmsSender
         private string ResultMsg
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _resultMsg; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _resultMsg = value; }
         }
         /// <summary>
         /// 短信发送是否成功
@@ -57,9 +67,9 @@ namespace AliBee.SmsSender
         private bool Result
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return true; }
+            get { return _result; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _result = value; }
         }
         /// <summary>
         /// 短信内容错误提示
@@ -67,9 +77,9 @@ namespace AliBee.SmsSender
         private string ContentErrorMsg
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _contentErrorMsg; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _contentErrorMsg = value; }
         }
         /// <summary>
         /// 检查短信内容是否可发
@@ -81,6 +91,18 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CheckContent(string content)
         {
+            if (string.IsNullOrWhiteSpace(content))
+            {
+                this.ContentErrorMsg = "短信内容为空";
+                return false;
+            }
+            if (content.Length > MaxContentLength)
+            {
+                this.ContentErrorMsg = string.Format("短信内容超过{0}字", MaxContentLength);
+                return false;
+            }
+            this.ContentErrorMsg = "";
+            this.Content = content;
             return true;
         }
 
@@ -91,7 +113,7 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ContentErrorMessage()
         {
-            return null;
+            return this.ContentErrorMsg;
         }
 
         /// <summary>
@@ -103,7 +125,13 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SetSendData(string mobileNum, string content)
         {
-            return true;
+            if (string.IsNullOrWhiteSpace(mobileNum))
+            {
+                this.ContentErrorMsg = "没有手机号码";
+                return false;
+            }
+            this.MobileNum = mobileNum.Trim();
+            return CheckContent(content);
         }
 
         /// <summary>
@@ -112,6 +140,19 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SendSmsOpration()
         {
+            try
+            {
+                using (var client = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                {
+                    this.ResultMsg = client.DownloadString(UrlCreator()).Trim();
+                }
+                this.Result = IsSuccessed(this.ResultMsg);
+            }
+            catch (System.Net.WebException e)
+            {
+                this.ResultMsg = e.Message;
+                this.Result = false;
+            }
         }
 
         /// <summary>
@@ -121,7 +162,7 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Success()
         {
-            return true;
+            return this.Result;
         }
         /// <summary>
         /// 短信是否成功提交给了服务器，最终发送根据状态单独判断。
@@ -131,7 +172,7 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsSuccessed(string resultMsg)
         {
-            return true;
+            return resultMsg == "0";
         }
         /// <summary>
         /// 返回解析后的提交信息状态
@@ -140,7 +181,7 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetResultMsg()
         {
-            return null;
+            return string.Format("{0}:{1}", this.ResultMsg, Message(this.ResultMsg));
         }
         /// <summary>
         /// 解析短信平台返回内容，转成中文。
@@ -150,7 +191,16 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string Message(string resultMsg)
         {
-            return null;
+            switch (resultMsg)
+            {
+                case "0": return "提交成功";
+                case "-1": return "帐号或密码错误";
+                case "-2": return "余额不足";
+                case "-3": return "手机号码错误";
+                case "-4": return "短信内容为空或含有非法字符";
+                case "-5": return "短信内容过长";
+                default: return "提交失败";
+            }
         }
         /// <summary>
         /// 创建短信请求URI
@@ -159,7 +209,9 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string UrlCreator()
         {
-            return null;
+            return this.smsURI + "?" + ParamterAdd("method", this.smsMethod) + "&" + ParamterAdd("username", this.smsUserNumber)
+                + "&" + ParamterAdd("password", this.smsPassword) + "&" + ParamterAdd("mobile", this.MobileNum)
+                + "&" + ParamterAdd("content", this.Content);
         }
         /// <summary>
         /// 组合请求URI中的参数
@@ -170,7 +222,8 @@ namespace AliBee.SmsSender
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string ParamterAdd(string key, string value)
         {
-            return null;
+            // The platform takes Chinese only as UTF-8.
+            return key + "=" + HttpUtility.UrlEncode(value, System.Text.Encoding.UTF8);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DaZhangGuiSender()
@@ -181,6 +234,7 @@ namespace AliBee.SmsSender
             this.smsURI = "http://sms.10690580.com:8000/servlet/UserServiceAPI";
             this.smsUserNumber = "YOUR_SMS_USER_ID";
             this.smsPassword = "YOUR_SMS_PASSWORD";
+            this.smsMethod = "sendUtf8Msg";
 
         }
     }

@@ -6,7 +6,7 @@ using AliBee.Toucan.MarketingPlatformWest263;
 
 namespace AliBee.SmsSender
 {
-    class JXuSmsSender
+    class JXuSmsSender : ISmsSenderFactory
     {
         string _mobileNum;
         string _content;
@@ -17,6 +17,22 @@ namespace AliBee.SmsSender
 
         public JXuSmsSender() { 
             this.Sender = new JXuForReqSmsSender(null);
+        }
+
+        /// <summary>
+        /// Sends through another gateway of the same API, e.g. the Fenlelio platform.
+        /// </summary>
+        public JXuSmsSender(ISmsSender sender)
+        {
+            this.Sender = sender;
+        }
+
+        /// <summary>
+        /// With the sign of the program's settings (SmsSign).
+        /// </summary>
+        public bool SetSendData(string mobile, string cnt)
+        {
+            return SetSendData(mobile, cnt, X.CommLib.Configs.ConfigExtends.AppSetting("SmsSign"));
         }
 
         private string MobileNum

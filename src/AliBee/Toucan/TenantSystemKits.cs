@@ -1,5 +1,5 @@
 using System;
-using System.Configuration;
+using X.CommLib.Configs;
 using AliBee.Toucan.DataAccessAgent;
 using AliBee.Toucan.TenantSystem;
 
@@ -79,12 +79,12 @@ namespace AliBee.Toucan.MarketingPlatformWest263
     {
         public static string LicenceId
         {
-            get { return ConfigurationManager.AppSettings["LicenceId"]; }
+            get { return "LicenceId".AppSetting(); }
         }
 
         public static string Password
         {
-            get { return ConfigurationManager.AppSettings["LicencePassword"]; }
+            get { return "LicencePassword".AppSetting(); }
         }
 
         /// <summary>

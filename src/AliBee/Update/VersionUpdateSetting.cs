@@ -1,4 +1,4 @@
-using System.Configuration;
+using X.CommLib.Configs;
 
 namespace AliBee.Update
 {
@@ -7,8 +7,8 @@ namespace AliBee.Update
     /// </summary>
     public static class VersionUpdateSetting
     {
-        public static string UserAccount = ConfigurationManager.AppSettings["UserAccount"];
+        public static string UserAccount = "UserAccount".AppSetting();
 
-        public static string UserEmail = ConfigurationManager.AppSettings["UserEmail"];
+        public static string UserEmail = "UserEmail".AppSetting();
     }
 }

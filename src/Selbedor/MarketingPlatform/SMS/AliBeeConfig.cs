@@ -1,4 +1,4 @@
-using System.Configuration;
+using X.CommLib.Configs;
 
 namespace SelbeDor.MarketingPlatform.SMS
 {
@@ -19,7 +19,7 @@ namespace SelbeDor.MarketingPlatform.SMS
         /// </summary>
         public bool AutoUpdateData
         {
-            get { return bool.Parse(ConfigurationManager.AppSettings["AutoUpdateData"] ?? "false"); }
+            get { return bool.Parse("AutoUpdateData".AppSetting() ?? "false"); }
         }
 
         /// <summary>
@@ -27,12 +27,12 @@ namespace SelbeDor.MarketingPlatform.SMS
         /// </summary>
         public string SMSSup263_User
         {
-            get { return ConfigurationManager.AppSettings["SMSSup263_User"]; }
+            get { return "SMSSup263_User".AppSetting(); }
         }
 
         public string SMSSup263_Password
         {
-            get { return ConfigurationManager.AppSettings["SMSSup263_Password"]; }
+            get { return "SMSSup263_Password".AppSetting(); }
         }
     }
 }

@@ -13,5 +13,15 @@ namespace X.CommLib.AliBaBa.SmsSenders
         SmsSendResult Send(SmsSendParam smsSendParam);
 
         string DetectFilterWords(string message);
+
+        /// <summary>
+        /// 发送一条短信到一个号码，带签名
+        /// </summary>
+        SmsSendResult Send(string mobile, string content, string sign);
+
+        /// <summary>
+        /// 检查短信内容; isSuccess false gives the reason
+        /// </summary>
+        string StringChecker(string content, out bool isSuccess);
     }
 }

@@ -116,7 +116,7 @@ namespace X.CommLib.AliBaBa.SmsSenders
         /// <returns></returns>
         private static string[] LoadFilterWords()
         {
-            var filterFile = @"Datas\短信平台敏感词.txt";
+            var filterFile = System.IO.Path.Combine("Datas", "短信平台敏感词.txt");
             var result = new List<string>();
             // A read failure is swallowed. If the first file throws, the second is never read,
             // which leaves the list shorter or empty.

@@ -48,6 +48,28 @@ namespace X.CommLib.AliBaBa.SmsSenders
         }
 
         /// <summary>
+        /// 发送一条短信到一个号码，带签名
+        /// </summary>
+        public SmsSendResult Send(string mobile, string content, string sign)
+        {
+            return this.Send(new SmsSendParam() { Phone = mobile, Messages = new[] { content }, Sign = sign });
+        }
+
+        /// <summary>
+        /// 检查短信内容: it must not be empty nor hold a filtered word
+        /// </summary>
+        public string StringChecker(string content, out bool isSuccess)
+        {
+            var word = string.IsNullOrEmpty(content) ? null : this.DetectFilterWords(content);
+            isSuccess = !string.IsNullOrEmpty(content) && string.IsNullOrEmpty(word);
+            if (isSuccess)
+            {
+                return "";
+            }
+            return string.IsNullOrEmpty(content) ? "短信内容为空" : "短信内容包含屏蔽词[" + word + "]";
+        }
+
+        /// <summary>
         /// 分离出来的信息是否是空字符
         /// </summary>
         /// <param name="messages"></param>

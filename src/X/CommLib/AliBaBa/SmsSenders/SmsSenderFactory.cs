@@ -1,3 +1,4 @@
+using X.CommLib.Configs;
 using NUnit.Framework;
 
 
@@ -9,21 +10,27 @@ namespace X.CommLib.AliBaBa.SmsSenders
     public class SmsSenderFactory
     {
         /// <summary>
-        /// Each getter here returns null, so callers must check the result before calling Send on
-        /// it.
+        /// AliBee sends through the JXu gateway, with the account of the program's settings.
         /// </summary>
         public ISmsSender GetAliBeeSender()
         {
-            return null;
+            return new JXuForReqSmsSender(null);
         }
 
+        /// <summary>
+        /// BeeX sends through the Fenlelio platform, with the account of the program's settings.
+        /// </summary>
         public ISmsSender GetBeexSender()
         {
-            return null;
+            return new SmsFenlelioSender("FenlelioAccount".AppSetting(), "FenlelioPassword".AppSetting());
         }
+
+        /// <summary>
+        /// The Fenlelio platform with its test account.
+        /// </summary>
         public ISmsSender GetTestSender()
         {
-            return null;
+            return new SmsFenlelioSender("YOUR_ACCOUNT", "YOUR_PASSWORD");
         }
         #region 测试方法
         private static void TestSendSms()
