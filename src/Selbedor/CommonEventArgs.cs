@@ -12,13 +12,13 @@ namespace SelbeDor
         public string Text
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _text; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _text = value; }
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public StringEventArgs(string s) { }
+        public StringEventArgs(string s) { _text = s; }
     }
 
     /// <summary>
@@ -61,34 +61,43 @@ namespace SelbeDor
         public string Description
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _procDecsription; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _procDecsription = value; }
         }
 
         public Exception Exception
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _e; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _e = value; }
         }
 
         public DateTime WhenHappen
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return default(DateTime); }
+            get { return _whenHappen; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { _whenHappen = value; }
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExceptionEventArgs() { }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ExceptionEventArgs(string descritpion, Exception e) { }
+        public ExceptionEventArgs(string descritpion, Exception e) : this(descritpion, e, DateTime.Now) { }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ExceptionEventArgs(string descritpion, Exception e, DateTime whenHappen) { }
+        public ExceptionEventArgs(string descritpion, Exception e, DateTime whenHappen)
+        {
+            _procDecsription = descritpion;
+            _e = e;
+            _whenHappen = whenHappen;
+        }
     }
+
+    public delegate void EventStringHandle(object sender, StringEventArgs e);
+
+    public delegate void ExceptionEventHandle(object sender, ExceptionEventArgs e);
 }

@@ -14,6 +14,14 @@ namespace SelbeDor.AutoUpdate
 {
 	public partial class AutoUpdateClient
 	{
+		/// <summary>
+		/// The MD5 (hex) of the text's UTF-8 bytes, e.g. to name the update flag after a release.
+		/// </summary>
+		public static string GetReleaseInfoMD5Sum(string releaseInfo)
+		{
+			return HashUtility.GetStreamMD5Sum(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(releaseInfo)));
+		}
+
 		private Thread _updateThread;
 
 		private string _applicationPath;
@@ -250,7 +258,7 @@ namespace SelbeDor.AutoUpdate
 			try
 			{
 				string str = ServerType.HttpRemoting.ToString();
-				ObjectHandle objectHandle = Activator.CreateInstanceFrom(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AliBee\\UpdateClient\\SDK\\AutoUpdate_" + str + ".dll", string.Concat(new string[]
+				ObjectHandle objectHandle = Activator.CreateInstanceFrom(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AliBee", "UpdateClient", "SDK", "AutoUpdate_" + str + ".dll"), string.Concat(new string[]
 				{
 				"SelbeDor.AutoUpdate.",
 				str,
@@ -308,15 +316,15 @@ namespace SelbeDor.AutoUpdate
 
 		protected bool IsTheSameWithLocal(UpdateFileInfo fi)
 		{
-			if (!File.Exists(this.ApplicationPath + "\\" + fi.FileName))
+			if (!File.Exists(Path.Combine(this.ApplicationPath, fi.FileName)))
 			{
 				return false;
 			}
-			if (!HashUtility.GetStreamMD5Sum(File.OpenRead(this.ApplicationPath + "\\" + fi.FileName)).Equals(fi.MD5Sum))
+			if (!HashUtility.GetStreamMD5Sum(File.OpenRead(Path.Combine(this.ApplicationPath, fi.FileName))).Equals(fi.MD5Sum))
 			{
 				return false;
 			}
-			if (fi.Size != new FileInfo(this.ApplicationPath + "\\" + fi.FileName).Length)
+			if (fi.Size != new FileInfo(Path.Combine(this.ApplicationPath, fi.FileName)).Length)
 			{
 				return false;
 			}
@@ -325,15 +333,15 @@ namespace SelbeDor.AutoUpdate
 
 		protected bool IsTheSameWithCache(UpdateFileInfo fi)
 		{
-			if (!File.Exists(this.CachePath + "\\" + fi.FileName))
+			if (!File.Exists(Path.Combine(this.CachePath, fi.FileName)))
 			{
 				return false;
 			}
-			if (!HashUtility.GetStreamMD5Sum(File.OpenRead(this.CachePath + "\\" + fi.FileName)).Equals(fi.MD5Sum))
+			if (!HashUtility.GetStreamMD5Sum(File.OpenRead(Path.Combine(this.CachePath, fi.FileName))).Equals(fi.MD5Sum))
 			{
 				return false;
 			}
-			if (fi.Size != new FileInfo(this.CachePath + "\\" + fi.FileName).Length)
+			if (fi.Size != new FileInfo(Path.Combine(this.CachePath, fi.FileName)).Length)
 			{
 				return false;
 			}
@@ -360,22 +368,14 @@ namespace SelbeDor.AutoUpdate
 			{
 				this.OnProcessMessage("开始更新文件到: '" + this.CachePath + "\\" + fileName + "'");
 			}
-			string cacheFilePath;
-			if (this.CachePath.EndsWith("\\"))
-			{
-				cacheFilePath = this.CachePath + fileName;
-			}
-			else
-			{
-				cacheFilePath = this.CachePath + "\\" + fileName;
-			}
+			string cacheFilePath = Path.Combine(this.CachePath, fileName);
 			this.CheckCacheFilePath(cacheFilePath);
 			FileStream fileStream = new FileStream(cacheFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
 			try
 			{
 				while (true)
 				{
-					byte[] fileContent = svr.GetFileContent(num, 5120);
+					byte[] fileContent = svr.GetFileContent(fileName, num, 5120);
 					num += fileContent.GetLength(0);
 					fileStream.Write(fileContent, 0, fileContent.GetLength(0));
 					if (fileContent.GetLength(0) < 5120)

@@ -187,8 +187,8 @@ namespace SelbeDor.UI
 		{
 			InvokeHelper.AfterInvokeExecution(new MethodInvoker(delegate
 			{
-				this.OnProcessMessage(e.StringValue);
-				this.InsertMessage(e.StringValue);
+				this.OnProcessMessage(e.Text);
+				this.InsertMessage(e.Text);
 			}), this);
 		}
 
@@ -197,8 +197,8 @@ namespace SelbeDor.UI
 		{
 			InvokeHelper.AfterInvokeExecution(new MethodInvoker(delegate
 			{
-				this.OnException(e.Message, e.Exception);
-				this.InsertMessage("Exception: " + e.Message);
+				this.OnException(e.Description, e.Exception);
+				this.InsertMessage("Exception: " + e.Description + " " + e.Exception.Message);
 			}), this);
 		}
 

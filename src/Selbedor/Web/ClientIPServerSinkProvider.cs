@@ -19,10 +19,11 @@ namespace SelbeDor.Web
         public ClientIPServerSinkProvider(IDictionary properties, ICollection providerData){
             if (properties != null){
                 foreach (DictionaryEntry entry in properties){
-                    // Only the "next" property is read, with case ignored; every other property is
+                    // Only the "next" property is read, with case ignored: the type of the provider
+                    // that follows, made the way a channel makes providers; every other property is
                     // skipped.
                     if (string.Compare((string) entry.Key, "next", StringComparison.OrdinalIgnoreCase) == 0){
-                        this.next = ChannelServices.CreateServerChannelSinkProvider((string) entry.Value, providerData);
+                        this.next = (IServerChannelSinkProvider) Activator.CreateInstance(Type.GetType((string) entry.Value, true), new object[] { null, providerData });
                     }
                 }
             }
