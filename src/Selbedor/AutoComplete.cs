@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace SelbeDor
@@ -9,12 +11,33 @@ namespace SelbeDor
     public class AutoComplete
     {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static AutoCompleteStringCollection LoadHistory(string name) { return null; }
+        public static AutoCompleteStringCollection LoadHistory(string name) { return LoadHistoryFromFile(HistoryFileName(name)); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static AutoCompleteStringCollection LoadHistoryFromFile(string fileName) { return null; }
+        public static AutoCompleteStringCollection LoadHistoryFromFile(string fileName)
+        {
+            var history = new AutoCompleteStringCollection();
+            if (File.Exists(fileName))
+                history.AddRange(File.ReadAllLines(fileName));
+            return history;
+        }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void SaveHistory(AutoCompleteStringCollection src, string name) { }
+        public static void SaveHistory(AutoCompleteStringCollection src, string name) { SaveHistoryToFile(src, HistoryFileName(name)); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void SaveHistoryToFile(AutoCompleteStringCollection src, string fileName) { }
+        public static void SaveHistoryToFile(AutoCompleteStringCollection src, string fileName)
+        {
+            var lines = new string[src.Count];
+            src.CopyTo(lines, 0);
+            File.WriteAllLines(fileName, lines);
+        }
+
+        /// <summary>
+        /// A named history is kept as a line a text in the user's application data.
+        /// </summary>
+        private static string HistoryFileName(string name)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AliBee", "History");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name + ".txt");
+        }
     }
 }

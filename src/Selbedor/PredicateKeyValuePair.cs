@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 namespace SelbeDor
 {
+    public delegate bool CompareObjectHandle<T>(T expectValue, T actualValue);
+
     public class PredicateKeyValuePair<K, V>
     {
         private bool _matchAll;
@@ -13,7 +15,7 @@ namespace SelbeDor
         }
 
         /// <summary>
-        /// Both delegates are public fields and may be null; the base Predicate calls neither.
+        /// Both delegates are public fields and may be null, and then equality decides.
         /// </summary>
         public CompareObjectHandle<K> CompareKeyFunction;  //覆盖默认值 
         public CompareObjectHandle<V> CompareValueFunction; //比较对象相等
@@ -46,11 +48,14 @@ namespace SelbeDor
         #region IPredicate 成员
 
         /// <summary>
-        /// The base accepts every pair regardless of ExpectItem or MatchAll.
+        /// Whether the pair has the expected key, and with MatchAll the expected value too.
         /// </summary>
         public virtual bool Predicate(KeyValuePair<K, V> actulItem)
         {
-            return true;
+            bool key = CompareKeyFunction != null ? CompareKeyFunction(_expectItem.Key, actulItem.Key) : Equals(_expectItem.Key, actulItem.Key);
+            if (!_matchAll)
+                return key;
+            return key && (CompareValueFunction != null ? CompareValueFunction(_expectItem.Value, actulItem.Value) : Equals(_expectItem.Value, actulItem.Value));
         }
 
         #endregion

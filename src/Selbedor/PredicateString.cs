@@ -5,6 +5,8 @@ namespace SelbeDor
     /// <summary>
     /// 预断串
     /// </summary>
+    public delegate string StringToStringHandle(string value);
+
     public class PredicateString
     {
         /// <summary>
@@ -24,7 +26,7 @@ namespace SelbeDor
             set { _ignoreCase = value; }
         }
         /// <summary>
-        /// May be null; the base Predicate neither reads it nor IgnoreCase.
+        /// May be null; otherwise it turns each value into the text compared.
         /// </summary>
         public StringToStringHandle Precompiler;
         public PredicateString(string expectString)
@@ -35,11 +37,13 @@ namespace SelbeDor
         #region IPredicate 成员
 
         /// <summary>
-        /// The base accepts every value, so an unoverridden instance matches anything.
+        /// Whether the value, through the precompiler where there is one, equals the expected
+        /// string (ignoring case where asked).
         /// </summary>
         public virtual bool Predicate(string actulValue)
         {
-            return true;   //默认为其他表达式
+            string value = Precompiler != null ? Precompiler(actulValue) : actulValue;
+            return string.Equals(_expectString, value, _ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
         }
 
         #endregion

@@ -23,6 +23,11 @@ namespace SelbeDor
         /// </summary>
         protected CompareHandle comparer;
 
+        /// <summary>
+        /// 比较函数: whether the actual value meets the expected one
+        /// </summary>
+        public delegate bool CompareHandle(T expectValue, T actualValue);
+
         public PredicateTemplate(CompareHandle cpFun, T expectValue)
         {
             this._expectValue = expectValue;
@@ -31,11 +36,11 @@ namespace SelbeDor
         #region IPredicate 成员
 
         /// <summary>
-        /// The base accepts every value; only an override uses ExpectValue or comparer.
+        /// Whether the value meets the expected one: through the comparer, or by equality.
         /// </summary>
         public virtual bool Predicate(T actulValue)
         {
-            return true;
+            return comparer != null ? comparer(_expectValue, actulValue) : Equals(_expectValue, actulValue);
         }
 
         #endregion

@@ -12,8 +12,12 @@ namespace SelbeDor
 
         #region Public Constructors (1) 
 
+        /// <summary>
+        /// The user's shell folders, as the registry keeps them.
+        /// </summary>
         public SystemPaths()
         {
+            folders = OpenRegistryPath(Registry.CurrentUser, @"software\microsoft\windows\currentversion\explorer\shell folders");
         }
 
         #endregion Public Constructors 
@@ -24,8 +28,7 @@ namespace SelbeDor
         {
             get 
             {
-                // Always null; the constructor does not open folders.
-                return null;
+                return Customize("Desktop");
             }
         }
 
@@ -36,9 +39,19 @@ namespace SelbeDor
         /// <summary>
         /// Returns null for any root and s.
         /// </summary>
+        /// <summary>
+        /// The key at the backslash-separated path under root; null where a part is missing.
+        /// </summary>
         private RegistryKey OpenRegistryPath(RegistryKey root, string s)
         {
-            return null;
+            RegistryKey key = root;
+            foreach (string part in s.Split('\\'))
+            {
+                key = key.OpenSubKey(part);
+                if (key == null)
+                    return null;
+            }
+            return key;
         }
 
         #endregion Private Methods 
@@ -46,34 +59,34 @@ namespace SelbeDor
         #region Public Methods (5) 
 
         /// <summary>
-        /// Returns null for any path.
+        /// The shell folder of that name; null where the registry holds none.
         /// </summary>
         public string Customize(string path)
         {
-            return null;
+            return folders == null ? null : folders.GetValue(path) as string;
         }
 
         /// <summary>
-        /// Cookies, MyDocuments, History and Favorites all return null.
+        /// Cookies, MyDocuments (Personal), History and Favorites by their registry names.
         /// </summary>
         public string Cookies()
         {
-            return null;
+            return Customize("Cookies");
         }
 
         public string MyDocuments()
         {
-            return null;
+            return Customize("Personal");
         }
 
         public string History()
         {
-            return null;
+            return Customize("History");
         }
 
         public string Favorites()
         {
-            return null;
+            return Customize("Favorites");
         }
 
         #endregion Public Methods 

@@ -62,8 +62,8 @@ namespace SelbeDor
         /// <param name="fileName">Config File Path</param>
         public void Initialize(string fileName)
         {
-            // ConfigurationUserLevel.None reads only this file, with no per-user layers. Values
-            // changed through SetValue stay in this object; nothing here saves them.
+            // ConfigurationUserLevel.None reads only this file, with no per-user layers; SetValue
+            // saves to it.
             Config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap() { ExeConfigFilename = fileName }, ConfigurationUserLevel.None);
        }
 
@@ -220,8 +220,17 @@ namespace SelbeDor
         {
             string format_key = FormateKey(key);
             // The key must already exist in the file: a missing key throws NullReferenceException
-            // rather than being added. A null value throws too.
+            // rather than being added. A null value throws too. The file is saved at once.
             Config.AppSettings.Settings[format_key].Value = value.ToString();
+            Config.Save(ConfigurationSaveMode.Modified);
+        }
+
+        /// <summary>
+        /// The key as the file holds it: without surrounding spaces.
+        /// </summary>
+        private static string FormateKey(string key)
+        {
+            return key.Trim();
         }
 
         #endregion

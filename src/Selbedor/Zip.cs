@@ -1,4 +1,6 @@
+ using System;
  using System.Collections.Generic;
+ using System.IO;
  using ICSharpCode.SharpZipLib.Checksum;
  using ICSharpCode.SharpZipLib.Zip;
  
@@ -13,18 +15,72 @@
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnZipFile(string zipFileName, string destFileName)
         {
+            // The first file of the archive becomes destFileName.
+            using (var zip = new ZipInputStream(File.OpenRead(zipFileName)))
+            {
+                ZipEntry entry;
+                while ((entry = zip.GetNextEntry()) != null && !entry.IsFile)
+                {
+                }
+                if (entry == null)
+                    return;
+                using (var file = File.Create(destFileName))
+                    Copy(zip, file);
+            }
         }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UpZipFiles(string zipFileName, string destPath)
         {
+            // Every file of the archive, under destPath by its name in the archive.
+            string root = Path.GetFullPath(destPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            using (var zip = new ZipInputStream(File.OpenRead(zipFileName)))
+            {
+                ZipEntry entry;
+                while ((entry = zip.GetNextEntry()) != null)
+                {
+                    string path = Path.GetFullPath(Path.Combine(root, entry.Name));
+                    if (!path.StartsWith(root, StringComparison.Ordinal))
+                        throw new IOException("压缩文件中的路径不在目标目录中: " + entry.Name);
+                    if (entry.IsDirectory)
+                    {
+                        Directory.CreateDirectory(path);
+                        continue;
+                    }
+                    Directory.CreateDirectory(Path.GetDirectoryName(path));
+                    using (var file = File.Create(path))
+                        Copy(zip, file);
+                }
+            }
         }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ZipFile(string srcFileName, string zipFileName)
         {
+            ZipFiles(new List<string> { srcFileName }, zipFileName);
         }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ZipFiles(List<string> srcFileGroup, string zipFileName)
         {
+            // Each file is kept by its own name, with its CRC.
+            using (var zip = new ZipOutputStream(File.Create(zipFileName)))
+            {
+                foreach (string fileName in srcFileGroup)
+                {
+                    byte[] content = File.ReadAllBytes(fileName);
+                    var crc = new Crc32();
+                    crc.Update(content);
+                    zip.PutNextEntry(new ZipEntry(Path.GetFileName(fileName)) { DateTime = File.GetLastWriteTime(fileName), Size = content.Length, Crc = crc.Value });
+                    zip.Write(content, 0, content.Length);
+                }
+                zip.Finish();
+            }
+        }
+
+        private static void Copy(Stream from, Stream to)
+        {
+            byte[] buffer = new byte[BufferSize];
+            int read;
+            while ((read = from.Read(buffer, 0, buffer.Length)) > 0)
+                to.Write(buffer, 0, read);
         }
     }
 }

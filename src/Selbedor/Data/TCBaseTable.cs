@@ -30,9 +30,9 @@ namespace SelbeDor.Data
         public string TableName
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _tableName; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set {  }
+            protected set { _tableName = value; }
         }
 
         /// <summary>
@@ -41,9 +41,9 @@ namespace SelbeDor.Data
         public TCDatabase DbConnection
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _dbConn; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set {  }
+            protected set { _dbConn = value; }
         }
 
         /// <summary>
@@ -52,9 +52,9 @@ namespace SelbeDor.Data
         public int ShortLength
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return _shortLength; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set {  }
+            protected set { _shortLength = value; }
         }
 
         /// <summary>
@@ -63,9 +63,9 @@ namespace SelbeDor.Data
         public int LongLength
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return 0; }
+            get { return _longLength; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set {  }
+            protected set { _longLength = value; }
         }
 
         #endregion Property
@@ -85,7 +85,9 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Initialize(TCDatabase dbConn, string tbName)
         {
-            return;
+            DbConnection = dbConn;
+            TableName = tbName;
+            VerifyTableStruct();
         }
 
         /// <summary>
@@ -103,9 +105,7 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int QueryCount()
         {
-            // Both QueryCount overloads return 0 here. A derived table that needs real row counts
-            // must override them.
-            return 0;
+            return QueryCount("SELECT COUNT(*) FROM " + TableName);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int QueryCount(string sqlCmd)
         {
-            return 0;
+            return TCDatabase.GetCountFromDataTable(DbConnection.ExecuteDataTableSqlCommand(sqlCmd));
         }
 
         #endregion Public Method

@@ -187,26 +187,36 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GetDataRowBoolValue(DataRow row, string colName)
         {
-            // The base answer is true, not default(bool), for any row or column.
-            return true;
+            // An empty cell reads as false.
+            object value = row[colName];
+            return value != DBNull.Value && Convert.ToBoolean(value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// The count that a SELECT COUNT(*) table holds in its first cell.
+        /// </summary>
         public static Int32 GetCountFromDataTable(DataTable dt)
         {
-            return 0;
+            return dt == null || dt.Rows.Count == 0 ? 0 : Convert.ToInt32(dt.Rows[0][0]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// An Access file's table as SQL Server reaches it (OPENDATASOURCE over Jet).
+        /// </summary>
         public static string BuildOutAccessTableNameForSqlServer(string fileName, string tableName)
         {
-            return null;
+            return string.Format("OPENDATASOURCE('Microsoft.Jet.OLEDB.4.0','Data Source=\"{0}\"')...[{1}]", fileName, tableName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// Another Access file's table as Access reaches it.
+        /// </summary>
         public static string BuildOutAccessTableNameForAccess(string fileName, string tableName)
         {
-            return null;
+            return string.Format("[{0}].[{1}]", fileName, tableName);
         }
 
         #endregion Common Method

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
@@ -32,6 +33,9 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Open(string connString)
         {
+            _connectionString = connString;
+            databaseConnection = new SqlConnection(connString);
+            databaseConnection.Open();
         }
 
         /// <summary>
@@ -40,6 +44,8 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Close()
         {
+            if (databaseConnection != null)
+                databaseConnection.Close();
         }
 
         /// <summary>
@@ -49,29 +55,36 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SwitchDatabase(string dbName)
         {
+            databaseConnection.ChangeDatabase(dbName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TableExists(string tableName)
         {
-            // Answers true for any name, so logic that creates a missing table never takes that
-            // branch here.
-            return true;
+            using (var command = new SqlCommand("SELECT COUNT(*) FROM sys.tables WHERE name = @name", databaseConnection))
+            {
+                command.Parameters.AddWithValue("@name", tableName);
+                return (int)command.ExecuteScalar() > 0;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void DropTable(string tableName)
         {
+            ExecuteNonQuery("DROP TABLE [" + tableName.Replace("]", "]]") + "]");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void CreateNewTable(string script)
         {
+            ExecuteNonQuery(script);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void EnableImprotFunction()
         {
+            // Lets OPENDATASOURCE read Access files (BuildOutAccessTableNameForSqlServer).
+            ExecuteNonQuery("EXEC sp_configure 'show advanced options', 1; RECONFIGURE; EXEC sp_configure 'Ad Hoc Distributed Queries', 1; RECONFIGURE;");
         }
 
         /// <summary>
@@ -82,8 +95,15 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int ExecuteNonQuery(string cmdLine)
         {
-            // Under the summary's convention, 0 means no rows were affected rather than an error.
-            return 0;
+            try
+            {
+                using (var command = new SqlCommand(cmdLine, databaseConnection))
+                    return command.ExecuteNonQuery();
+            }
+            catch (SqlException)
+            {
+                return -1;
+            }
         }
 
         /// <summary>
@@ -94,7 +114,10 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override DataSet ExecuteDataSetSqlCommand(string cmdLine)
         {
-            return null;
+            var dataSet = new DataSet();
+            using (var adapter = new SqlDataAdapter(cmdLine, databaseConnection))
+                adapter.Fill(dataSet);
+            return dataSet;
         }
 
         /// <summary>
@@ -105,7 +128,10 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override DataTable ExecuteDataTableSqlCommand(string cmdLine)
         {
-            return null;
+            var table = new DataTable();
+            using (var adapter = new SqlDataAdapter(cmdLine, databaseConnection))
+                adapter.Fill(table);
+            return table;
         }
 
         /// <summary>
@@ -115,13 +141,28 @@ namespace SelbeDor.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ExecuteTransaction(List<string> cmdGroup)
         {
+            using (SqlTransaction transaction = databaseConnection.BeginTransaction())
+            {
+                foreach (string cmdLine in cmdGroup)
+                {
+                    using (var command = new SqlCommand(cmdLine, databaseConnection, transaction))
+                        command.ExecuteNonQuery();
+                }
+                transaction.Commit();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// Whether the command's first value is true (or a non-zero number).
+        /// </summary>
         public override bool ExecuteSqlCommandWithBoolResult(string cmdLine)
         {
-            // Answers true regardless of cmdLine.
-            return true;
+            using (var command = new SqlCommand(cmdLine, databaseConnection))
+            {
+                object value = command.ExecuteScalar();
+                return value != null && value != DBNull.Value && Convert.ToBoolean(value);
+            }
         }
 
         #endregion Virtual Method

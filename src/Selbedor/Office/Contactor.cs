@@ -48,113 +48,113 @@ namespace SelbeDor.Office
         public string Id
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null; }
+            get { return _id; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {}
+            set { _id = value; }
         }
 
         public string Name
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _name; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _name = value; } 
         }
 
         public bool Sexual
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return true;; }
+            get { return _sexual; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _sexual = value; } 
         }
 
         public string Email
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _email; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _email = value; } 
         }
 
         public PhoneNumber Telephone
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _telephone; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _telephone = value; } 
         }
 
         public PhoneNumber Fax
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _fax; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _fax = value; } 
         }
 
         public string MobilePhone
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _mobilePhone; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _mobilePhone = value; } 
         }
 
         public Location Location
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _location; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _location = value; } 
         }
 
         public string Address
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _address; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _address = value; } 
         }
 
         public string CompanyName
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _companyName; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _companyName = value; } 
         }
 
         public string Business
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _business; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _business = value; } 
         }
 
         public string SellProducts
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _sellProducts; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _sellProducts = value; } 
         }
 
         public string BuyProducts
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _buyProducts; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _buyProducts = value; } 
         }
 
         public string Position
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get {return null;; }
+            get { return _position; }
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {} 
+            set { _position = value; } 
         }
     }
 }

@@ -4,10 +4,13 @@ namespace SelbeDor.UI
     {
         #region Public Methods (1) 
 
+        /// <summary>
+        /// By the column's numbers; text that is no number counts as 0.
+        /// </summary>
         public override int Compare(object x, object y)
         {
-            // Returns zero for every pair, the same as the base comparer.
-            return 0;
+            int result = GetSubItemInt(x).CompareTo(GetSubItemInt(y));
+            return SortInfo.Order == System.Windows.Forms.SortOrder.Descending ? -result : result;
         }
 
         #endregion Public Methods 
@@ -16,7 +19,9 @@ namespace SelbeDor.UI
 
         private int GetSubItemInt(object obj)
         {
-            return 0;
+            var item = (System.Windows.Forms.ListViewItem)obj;
+            int value;
+            return SortInfo.ColumnIndex < item.SubItems.Count && int.TryParse(item.SubItems[SortInfo.ColumnIndex].Text, out value) ? value : 0;
         }
 
         #endregion Private Methods 

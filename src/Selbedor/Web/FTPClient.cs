@@ -76,6 +76,7 @@ namespace SelbeDor.Web
             // Target is the server root plus the name FileHelper.GetFileRealName returns for the
             // local path.
             httpFTP.Url = "ftp://" + _serverUrl + "/" + FileHelper.GetFileRealName(filename);
+            httpFTP.Credentials = new NetworkCredential(_userName, _password);
             httpFTP.UploadDown();
         }
 
@@ -87,55 +88,15 @@ namespace SelbeDor.Web
         /// <param name="rootPath">待下载的目录的根目录(相对路径)</param>
         public void Download(string storePath, string fileName, string rootPath)
         {
-            FtpWebRequest reqFTP;
-            byte[] bytes = new byte[2048];
-            FileInfo fileInfo = new FileInfo(fileName);
-            string fileNameString = fileInfo.Name; //获取文件名
-
-            // Only the file name part is used, so the file lands at the server root under the same
-            // name.
-            string s= "ftp://" + _serverUrl + @"/" + fileNameString;
-            reqFTP = (FtpWebRequest)FtpWebRequest.Create(new Uri(s));
-
-            reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
-            reqFTP.UseBinary = true;//binary为TRUE ACSII为FALSE
-            // Passive mode lets the client open the data connection, which suits clients behind
-            // NAT or firewalls.
-            reqFTP.UsePassive = true; //使用被动FTP
-
-            // Closes the control connection after this one request.
-            reqFTP.KeepAlive = false;//为TRUE代表多次发送重复指令
-            reqFTP.Credentials = new NetworkCredential(_userName, _password);
-
-            Stream strm;
-            int rc;
-            int pos = 0;
-            FileStream fs = new FileStream(fileName, FileMode.Open);
-            // Splits the file into whole 2048-byte blocks plus a remainder. 5000 bytes gives size
-            // 2 and floatSize 904.
-            int size = (int)fs.Length / 2048;
-            int floatSize = (int)fs.Length - size * 2048;
-            fs.Close();
-            fs = new FileStream(fileName, FileMode.Open);
-            // ContentLength must be set before GetRequestStream.
-            reqFTP.ContentLength = fs.Length;
-            strm = reqFTP.GetRequestStream();
-            while (size > 0)
-            {
-                size--;
-                // pos counts blocks already sent; after the loop it points at the remainder.
-                fs.Position = pos++ * 2048;
-                rc = fs.Read(bytes, 0, 2048);
-                strm.Write(bytes, 0, rc);
-            }
-            // Writes the tail. When the length is an exact multiple of 2048, floatSize is 0 and
-            // nothing more is sent.
-            fs.Position = pos * 2048;
-            rc = fs.Read(bytes, 0, floatSize);
-            strm.Write(bytes, 0, rc);
-            fs.Close();
-            // Closing the request stream completes the upload; the response is never read.
-            strm.Close();
+            // The file of that name under rootPath on the server lands under storePath.
+            string name = new FileInfo(fileName).Name;
+            Directory.CreateDirectory(storePath);
+            HttpFTP httpFTP = new HttpFTP();
+            httpFTP.Method = WebRequestMethods.Ftp.DownloadFile;
+            httpFTP.FilePath = Path.Combine(storePath, name);
+            httpFTP.Url = "ftp://" + _serverUrl + "/" + (string.IsNullOrEmpty(rootPath) ? "" : rootPath.Trim('/') + "/") + name;
+            httpFTP.Credentials = new NetworkCredential(_userName, _password);
+            httpFTP.UploadDown();
         }
         #endregion
     }

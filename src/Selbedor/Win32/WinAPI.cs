@@ -136,18 +136,49 @@ namespace SelbeDor.Win32
         public static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, int dwExtraInfo);
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool SetSysTime(DateTime newdatetime) { return true; }
+        public static bool SetSysTime(DateTime newdatetime)
+        {
+            // The system clock keeps UTC.
+            DateTime utc = newdatetime.ToUniversalTime();
+            return SetSystemTime(new SystemTime
+            {
+                Year = (short)utc.Year, Month = (short)utc.Month, DayOfWeek = (short)utc.DayOfWeek, Day = (short)utc.Day,
+                Hour = (short)utc.Hour, Minute = (short)utc.Minute, Second = (short)utc.Second, Milliseconds = (short)utc.Millisecond,
+            });
+        }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string EncodeBase64(string code) { return null; }
+        public static string EncodeBase64(string code) { return Convert.ToBase64String(Encoding.UTF8.GetBytes(code)); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string DecodeBase64(string code) { return null; }
+        public static string DecodeBase64(string code) { return Encoding.UTF8.GetString(Convert.FromBase64String(code)); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string GetWindowText(nint hwnd) { return null; }
+        public static string GetWindowText(nint hwnd)
+        {
+            var text = new StringBuilder(512);
+            GetWindowText(hwnd, text, text.Capacity);
+            return text.ToString();
+        }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, string lParam) { return 0; }
+        public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, string lParam) { return SendMessage(hWnd, (int)Msg, wParam, lParam); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return 0; }
+        public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return SendMessage(hWnd, (int)Msg, wParam, lParam); }
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static bool PostMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return true; }
+        public static bool PostMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return PostMessage(hWnd, (int)Msg, wParam, lParam); }
+    }
+
+    /// <summary>
+    /// Window messages, as user32 numbers them.
+    /// </summary>
+    public enum WinMsg
+    {
+        WM_SETTEXT = 0x000C,
+        WM_GETTEXT = 0x000D,
+        WM_CLOSE = 0x0010,
+        WM_KEYDOWN = 0x0100,
+        WM_KEYUP = 0x0101,
+        WM_CHAR = 0x0102,
+        WM_COMMAND = 0x0111,
+        WM_LBUTTONDOWN = 0x0201,
+        WM_LBUTTONUP = 0x0202,
+        BM_CLICK = 0x00F5,
     }
 }

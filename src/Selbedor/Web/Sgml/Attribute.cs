@@ -12,6 +12,10 @@ namespace SelbeDor.Web.Sgml
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Reset(string name, string value, char quote)
         {
+            this.Name = name;
+            this.literalValue = value;
+            this.QuoteChar = quote;
+            this.DtdType = null;
         }
         // Gets/sets the current value of the attribute.
         public string Value
@@ -19,11 +23,15 @@ namespace SelbeDor.Web.Sgml
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                // Without a literal value, the DTD's default stands for it.
+                if (this.literalValue != null)
+                    return this.literalValue;
+                return this.DtdType != null ? this.DtdType.Default : null;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                this.literalValue = value;
             }
         }
         public bool IsDefault
@@ -31,7 +39,7 @@ namespace SelbeDor.Web.Sgml
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return this.literalValue == null;
             }
         }
     }

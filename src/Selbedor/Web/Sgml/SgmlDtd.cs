@@ -14,10 +14,10 @@ namespace SelbeDor.Web.Sgml
 
         public AttDef(string name){
             Name = name; 
-            Type = AttributeType.CData; 
+            Type = AttributeType.CDATA; 
             EnumValues = null;
             Default = null;
-            Presence = AttributePresence.Default;
+            Presence = AttributePresence.DEFAULT;
         }
 
         public void SetType(string type){
@@ -36,7 +36,7 @@ namespace SelbeDor.Web.Sgml
                     return false;
                 }
             } else
-                Presence = AttributePresence.Default;
+                Presence = AttributePresence.DEFAULT;
 
             return true;
         }

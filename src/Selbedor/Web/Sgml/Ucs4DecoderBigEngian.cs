@@ -3,11 +3,17 @@ namespace SelbeDor.Web.Sgml
     internal class Ucs4DecoderBigEngian : Ucs4Decoder
     {
         /// <summary>
-        /// Always reports zero characters decoded and writes nothing into chars.
+        /// Each four bytes, most significant first, are one character.
         /// </summary>
         internal override int GetFullChars(byte[] bytes, int byteIndex, int byteCount, char[] chars, int charIndex)
         {
-            return 0;
+            int written = 0;
+            for (int i = byteIndex; i + 3 < byteIndex + byteCount; i += 4)
+            {
+                uint codePoint = (uint)(bytes[i] << 24 | bytes[i + 1] << 16 | bytes[i + 2] << 8 | bytes[i + 3]);
+                written += WriteChar(codePoint, chars, charIndex + written);
+            }
+            return written;
         }
     }
 }

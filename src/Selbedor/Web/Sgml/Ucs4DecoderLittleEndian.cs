@@ -3,11 +3,17 @@ namespace SelbeDor.Web.Sgml
     internal class Ucs4DecoderLittleEndian : Ucs4Decoder
     {
         /// <summary>
-        /// Reports zero characters decoded; the chars buffer is left untouched.
+        /// Each four bytes, least significant first, are one character.
         /// </summary>
         internal override int GetFullChars(byte[] bytes, int byteIndex, int byteCount, char[] chars, int charIndex)
         {
-            return 0;
+            int written = 0;
+            for (int i = byteIndex; i + 3 < byteIndex + byteCount; i += 4)
+            {
+                uint codePoint = (uint)(bytes[i + 3] << 24 | bytes[i + 2] << 16 | bytes[i + 1] << 8 | bytes[i]);
+                written += WriteChar(codePoint, chars, charIndex + written);
+            }
+            return written;
         }
     }
 }

@@ -1,8 +1,9 @@
+using System;
+
 namespace SelbeDor.WorkFlow.Schedule
 {
     /// <summary>
-    /// Base for repeating schedules. MoveNext and the two period steps do nothing here, so a
-    /// derived schedule must override them for the schedule to advance.
+    /// Base for repeating schedules: MoveNext steps from the begin time by the repeat unit.
     /// </summary>
     public class BaseSchedule : ISchedule
     {
@@ -45,26 +46,42 @@ namespace SelbeDor.WorkFlow.Schedule
         /// 当前周期已循环时间。
         /// </summary>
         protected int hasRepeatCount = 0;
+
         /// <summary>
-        /// 移动下一个可执行日期
+        /// 下一周期的开始时间: the next run
+        /// </summary>
+        public DateTime NextPeriodStartTime { get; protected set; }
+
+        /// <summary>
+        /// 移动下一个可执行日期: the first run is at the begin time, each later one a repeat unit on
         /// </summary>
         public virtual void MoveNext()
         {
-
+            if (hasRepeatCount > 0 && Setting.EnableRepeat)
+                MoveInCurrentPeriod();
+            else if (hasRepeatCount == 0)
+                Setting.RecentTime = Setting.BeginTime;
+            MoveNextPeriod();
+            hasRepeatCount++;
         }
         /// <summary>
         /// 移动到下一个周期
         /// </summary>
         protected virtual void MoveNextPeriod()
         {
-
+            NextPeriodStartTime = Setting.RecentTime;
         }
         /// <summary>
         /// 移动到当期周期下次触发时间
         /// </summary>
         protected virtual void MoveInCurrentPeriod()
         {
+            Setting.RecentTime = Setting.RepeatDaily.CalculateNext(Setting.RecentTime);
+        }
 
+        public int CompareDateTime(ISchedule other)
+        {
+            return Setting.RecentTime.CompareTo(other.Setting.RecentTime);
         }
 
     }

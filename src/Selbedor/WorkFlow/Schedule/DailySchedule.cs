@@ -33,7 +33,7 @@ namespace SelbeDor.WorkFlow.Schedule
         public DailySchedule(TimeSpan startTime)
         {
             this.Setting.EnableRepeat = true;
-            this.Setting.RepeatDaily = new RepeatUnit(RepeatType.Day, 1);
+            this.Setting.RepeatDaily = new RepeatUnit(RepeatUnit.UnitType.Day, 1);
             // Today's date plus startTime, which may already be in the past when built late in the
             // day.
             this.Setting.BeginTime = DateTime.Now.Date + startTime;

@@ -14,5 +14,10 @@ namespace SelbeDor.WorkFlow.Schedule
         /// 移动到下一个日程下一个时间戳
         /// </summary>
         void MoveNext();
+
+        /// <summary>
+        /// Earlier than the other schedule's next run (negative), the same time (0) or later.
+        /// </summary>
+        int CompareDateTime(ISchedule other);
     }
 }

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using NUnit.Framework;
+using SelbeDor;
+using SelbeDor.Data;
+using SelbeDor.Office;
+using SelbeDor.UI;
+using SelbeDor.Web;
+using SelbeDor.Web.Sgml;
+using SelbeDor.Win32;
+using SelbeDor.WorkFlow.Schedule;
+
+namespace AliBee.Tests
+{
+    [TestFixture, RequiresSTA]
+    public class SelbedorTest
+    {
+        private static string File(string name)
+        {
+            return Path.Combine(TestSetup.Dir, name);
+        }
+
+        [Test]
+        public void FtpUploadsAFileThatDownloadsTheSame()
+        {
+            string served = File("ftp-root");
+            Directory.CreateDirectory(served);
+            var ftp = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 18321 -w -u up -P secret -d \"" + served + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            try
+            {
+                System.Threading.Thread.Sleep(1500);
+                string local = File("上传.txt");
+                System.IO.File.WriteAllText(local, "营销助手 FTP");
+                var client = new FTPClient("127.0.0.1:18321", "up", "secret");
+                client.Upload(local);
+                Assert.AreEqual("营销助手 FTP", System.IO.File.ReadAllText(Path.Combine(served, "上传.txt")));
+                client.Download(File("back"), local, "");
+                Assert.AreEqual("营销助手 FTP", System.IO.File.ReadAllText(Path.Combine(File("back"), "上传.txt")));
+                Assert.Catch<WebException>(() => new FTPClient("127.0.0.1:18321", "up", "wrong").Upload(local));
+            }
+            finally
+            {
+                ftp.Kill();
+            }
+        }
+
+        [Test]
+        public void ConfigurationReadsThroughIndirectionAndSavesSetValues()
+        {
+            string config = File("tc.config");
+            System.IO.File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings>"
+                + "<add key=\"Port\" value=\"#{DefaultPort}\" /><add key=\"DefaultPort\" value=\"8080\" /><add key=\"Name\" value=\"a\" /></appSettings></configuration>");
+            var settings = new TCConfiguration(config);
+            Assert.AreEqual(8080, settings.GetInt(" Port "));
+            settings.SetValue("Name", "营销");
+            Assert.AreEqual("营销", new TCConfiguration(config).GetString("Name"));
+            Assert.Throws<ApplicationException>(() => settings.GetString("Missing"));
+        }
+
+        [Test]
+        public void AFolderZipsAndUnzipsToEqualFiles()
+        {
+            string folder = File("zip-src");
+            Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(Path.Combine(folder, "a.txt"), "甲");
+            System.IO.File.WriteAllBytes(Path.Combine(folder, "b.bin"), Enumerable.Range(0, 10000).Select(i => (byte)i).ToArray());
+            Zip.ZipFiles(Directory.GetFiles(folder).ToList(), File("all.zip"));
+            Zip.UpZipFiles(File("all.zip"), File("zip-out"));
+            foreach (string path in Directory.GetFiles(folder))
+                CollectionAssert.AreEqual(System.IO.File.ReadAllBytes(path), System.IO.File.ReadAllBytes(Path.Combine(File("zip-out"), Path.GetFileName(path))));
+            Zip.ZipFile(Path.Combine(folder, "a.txt"), File("one.zip"));
+            Zip.UnZipFile(File("one.zip"), File("one.txt"));
+            Assert.AreEqual("甲", System.IO.File.ReadAllText(File("one.txt")));
+        }
+
+        private static DailySchedule Daily(DateTime begin)
+        {
+            return new DailySchedule(new ScheduleSetting { EnableRepeat = true, RepeatDaily = new RepeatUnit(RepeatUnit.UnitType.Day, 1), BeginTime = begin, EndTime = begin.AddYears(1) });
+        }
+
+        [Test]
+        public void DailyScheduleListsItsNextRunsInOrder()
+        {
+            DateTime begin = DateTime.Today.AddDays(2).AddHours(8);
+            var schedule = Daily(begin);
+            var runs = new List<DateTime>();
+            for (int i = 0; i < 3; i++)
+            {
+                schedule.MoveNext();
+                runs.Add(schedule.NextPeriodStartTime);
+            }
+            CollectionAssert.AreEqual(new[] { begin, begin.AddDays(1), begin.AddDays(2) }, runs);
+
+            var list = new ScheduleList();
+            var later = Daily(begin.AddHours(1));
+            later.MoveNext();
+            var earlier = Daily(begin.AddMinutes(-30));
+            earlier.MoveNext();
+            list.Add(later);
+            list.Add(schedule);
+            list.Add(earlier);
+            CollectionAssert.AreEqual(new ISchedule[] { earlier, later, schedule }, list);
+        }
+
+        [Test]
+        public void DailyScheduleCrossesDayMonthAndYearEnds()
+        {
+            int year = DateTime.Today.Year + 1;
+            var schedule = Daily(new DateTime(year, 1, 30, 23, 30, 0));
+            var runs = Enumerable.Range(0, 3).Select(i => { schedule.MoveNext(); return schedule.NextPeriodStartTime; }).ToArray();
+            CollectionAssert.AreEqual(new[] { new DateTime(year, 1, 30, 23, 30, 0), new DateTime(year, 1, 31, 23, 30, 0), new DateTime(year, 2, 1, 23, 30, 0) }, runs);
+            schedule = Daily(new DateTime(year, 12, 31, 23, 59, 0));
+            schedule.MoveNext();
+            schedule.MoveNext();
+            Assert.AreEqual(new DateTime(year + 1, 1, 1, 23, 59, 0), schedule.NextPeriodStartTime);
+        }
+
+        [Test]
+        public void EachPredicateKeepsTheMatchingItems()
+        {
+            var numbers = new PredicateTemplate<int>((expect, actual) => actual >= expect, 3);
+            CollectionAssert.AreEqual(new[] { 3, 5 }, new List<int> { 1, 3, 5 }.FindAll(numbers.Predicate));
+            Assert.IsTrue(new PredicateTemplate<string>(null, "a").Predicate("a"));
+
+            var text = new PredicateString("abc") { IgnoreCase = true };
+            CollectionAssert.AreEqual(new[] { "ABC", "abc" }, new List<string> { "ABC", "abd", "abc" }.FindAll(text.Predicate));
+            text = new PredicateString("abc") { Precompiler = s => s.Trim() };
+            CollectionAssert.AreEqual(new[] { " abc " }, new List<string> { " abc ", "ABC" }.FindAll(text.Predicate));
+
+            var pairs = new List<KeyValuePair<string, int>> { new KeyValuePair<string, int>("a", 1), new KeyValuePair<string, int>("a", 2), new KeyValuePair<string, int>("b", 1) };
+            Assert.AreEqual(2, pairs.FindAll(new PredicateKeyValuePair<string, int>(new KeyValuePair<string, int>("a", 1)).Predicate).Count);
+            Assert.AreEqual(1, pairs.FindAll(new PredicateKeyValuePair<string, int>(new KeyValuePair<string, int>("a", 1), true).Predicate).Count);
+            var anyValue = new PredicateKeyValuePair<string, int>(new KeyValuePair<string, int>("A", 0), true) { CompareKeyFunction = (e, a) => string.Equals(e, a, StringComparison.OrdinalIgnoreCase), CompareValueFunction = (e, a) => true };
+            Assert.AreEqual(2, pairs.FindAll(anyValue.Predicate).Count);
+        }
+
+        [Test]
+        public void DateConditionGivesTheOperatorChosenForEach()
+        {
+            using (var condition = new DateCondition())
+            {
+                foreach (CompareOperator op in Enum.GetValues(typeof(CompareOperator)))
+                {
+                    condition.Operator = op;
+                    Assert.AreEqual(op, condition.Operator);
+                    Assert.AreEqual(op == CompareOperator.Between, condition.dtEnd.Enabled);
+                }
+            }
+        }
+
+        [Test]
+        public void Ucs4DecodersReadBothByteOrdersAndAttributesTheirDefault()
+        {
+            string text = "A中😀";
+            byte[] big = new UTF32Encoding(true, false).GetBytes(text), little = new UTF32Encoding(false, false).GetBytes(text);
+            foreach (var pair in new[] { Tuple.Create((Decoder)new Ucs4DecoderBigEngian(), big), Tuple.Create((Decoder)new Ucs4DecoderLittleEndian(), little) })
+            {
+                var chars = new char[8];
+                int n = pair.Item1.GetChars(pair.Item2, 0, 6, chars, 0);
+                n += pair.Item1.GetChars(pair.Item2, 6, pair.Item2.Length - 6, chars, n);
+                Assert.AreEqual(text, new string(chars, 0, n));
+            }
+
+            var attribute = new SelbeDor.Web.Sgml.Attribute();
+            attribute.Reset("align", null, '"');
+            attribute.DtdType = new AttDef("align") { Default = "left" };
+            Assert.AreEqual("left", attribute.Value);
+            Assert.IsTrue(attribute.IsDefault);
+            attribute.Reset("align", "right", '\'');
+            Assert.AreEqual("right", attribute.Value);
+            Assert.IsFalse(attribute.IsDefault);
+        }
+
+        [Test]
+        public void SettingsComeFromTheRegistryAndHistoryFiles()
+        {
+            Registry.SetValue(@"HKEY_CURRENT_USER\software\microsoft\windows\currentversion\explorer\shell folders", "Personal", "/home/docs");
+            Assert.AreEqual("/home/docs", new SystemPaths().MyDocuments());
+            using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\SelbeDor\Test"))
+                key.SetValue("Count", "7");
+            Assert.AreEqual(7, RegistTable.GetIntValue(@"SOFTWARE\SelbeDor\Test", "Count", 0));
+            Assert.AreEqual(3, RegistTable.GetIntValue(@"SOFTWARE\SelbeDor\Test", "None", 3));
+
+            var history = new AutoCompleteStringCollection { "关键词", "b2b" };
+            AutoComplete.SaveHistoryToFile(history, File("history.txt"));
+            CollectionAssert.AreEqual(history, AutoComplete.LoadHistoryFromFile(File("history.txt")));
+            Assert.AreEqual(0, AutoComplete.LoadHistoryFromFile(File("none.txt")).Count);
+        }
+
+        [Test]
+        public void NamesPhonesAndTextHelpersWork()
+        {
+            Assert.AreEqual(3, ChineseName.RandomName().Length);
+            var phone = PhoneNumber.Parse("+086-0571-88886666");
+            Assert.AreEqual("0571", phone.CityCode);
+            Assert.AreEqual("88886666", phone.LocalCode);
+            Assert.AreEqual("营销助手", WinApi.DecodeBase64(WinApi.EncodeBase64("营销助手")));
+
+            var items = new[] { "10", "9", "x" }.Select(n => new ListViewItem(n)).ToArray();
+            Array.Sort(items, new ListViewItemComparerByInt { SortInfo = new ListViewColumnSortInfo(SortOrder.Ascending, 0) });
+            CollectionAssert.AreEqual(new[] { "x", "9", "10" }, items.Select(i => i.Text).ToArray());
+        }
+    }
+}
