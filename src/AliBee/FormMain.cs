@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Threading;
 using AliBee.MarketingWay;
 using AliBee.SmsSender;
+using SelbeDor.Im.WangWang;
 using AliBee.Update;
 using SelbeDor;
 using SelbeDor.MarketingPlatform.SMS;
@@ -53,6 +54,7 @@ namespace AliBee
         private TextBox tbSmsContent;
         private Button iSendTaskSms;
         private Button iStopTaskSms;
+        private Button iSendTaskWangWang;
         private Label lbTaskSms;
         private volatile bool _taskSmsStopping;
         private ListView lvTask;
@@ -242,51 +244,53 @@ namespace AliBee
         }
 
         /// <summary>
-        /// Sends the content by SMS to each company of the task's mission table, from the task's
-        /// SMS resume index, in the background: each result goes to the company's SMS record, each
-        /// SMS sent to the usage records, the index and done count to the task.
+        /// One company's marketing: the text kept in its record (null passes it over), whether it
+        /// went out, and otherwise why not.
         /// </summary>
-        internal Thread SendTaskSms(MarkingTask task, ISmsSenderFactory sender, string content)
+        private delegate string MarketCompany(CompanyInfo info, out bool sent, out string note);
+
+        /// <summary>
+        /// Markets to each company of the task's mission table from the channel's resume index, in
+        /// the background: each result goes to the company's record of the channel, the index and
+        /// done count to the task. What the way throws ends the run and is shown.
+        /// </summary>
+        private Thread RunTaskMarketing(MarkingTask task, Func<int> index, Action next, Func<CompanyInfo, MarkingProcessCollection> records, MarketCompany market)
         {
-            var usage = new MarketingProcessRecord();
             _taskSmsStopping = false;
-            iSendTaskSms.Enabled = false;
+            iSendTaskSms.Enabled = iSendTaskWangWang.Enabled = false;
             var thread = new Thread(() =>
             {
                 int total = (int)Invoke(new Func<int>(() => _db.GetTotalMissionCount(task.MissionTableName, null)));
-                while (task.LastIndexMassSMS < total && !_taskSmsStopping)
+                try
                 {
-                    CompanyInfo info = null;
-                    bool ready = (bool)Invoke(new Func<bool>(() =>
+                    while (index() < total && !_taskSmsStopping)
                     {
-                        info = _db.GetMissionListFormPage(task.MissionTableName, null, task.LastIndexMassSMS + 1, 1)[0];
-                        return sender.SetSendData(info.Mobile, content);
-                    }));
-                    string message = null;
-                    if (ready)
-                    {
-                        sender.SendSmsOpration();
-                        message = sender.Success() ? content : sender.GetResultMsg();
-                        if (sender.Success())
-                            usage.AddRecord(MarketingWayType.SMS, DateTime.Now, (int)Math.Ceiling(content.Length / 67.0), info.Mobile, content);
-                    }
-                    Invoke(new MethodInvoker(() =>
-                    {
-                        if (message != null)
+                        var info = (CompanyInfo)Invoke(new Func<CompanyInfo>(() => _db.GetMissionListFormPage(task.MissionTableName, null, index() + 1, 1)[0]));
+                        bool sent;
+                        string note;
+                        string message = market(info, out sent, out note);
+                        Invoke(new MethodInvoker(() =>
                         {
-                            info.SmsMarkingProcesses.Add(new MarkingProcess { Time = DateTime.Now, Content = message });
-                            _db.UpdateMarkingMissionData(info, task.MissionTableName);
-                            if (sender.Success())
-                                task.DoneCount++;
-                        }
-                        task.LastIndexMassSMS++;
-                        _db.UpdateMarkingTask(task);
-                        lbTaskSms.Text = string.Format("{0}/{1} {2}", task.LastIndexMassSMS, total, message ?? sender.ContentErrorMessage());
-                    }));
+                            if (message != null)
+                            {
+                                records(info).Add(new MarkingProcess { Time = DateTime.Now, Content = message });
+                                _db.UpdateMarkingMissionData(info, task.MissionTableName);
+                                if (sent)
+                                    task.DoneCount++;
+                            }
+                            next();
+                            _db.UpdateMarkingTask(task);
+                            lbTaskSms.Text = string.Format("{0}/{1} {2}", index(), total, message ?? note);
+                        }));
+                    }
+                }
+                catch (Exception e)
+                {
+                    OnUiThread(() => lbTaskSms.Text = e.Message);
                 }
                 OnUiThread(() =>
                 {
-                    iSendTaskSms.Enabled = true;
+                    iSendTaskSms.Enabled = iSendTaskWangWang.Enabled = true;
                     LoadTasks();
                     if (_sourceTableName == task.MissionTableName)
                         ShowPage(_page);
@@ -297,10 +301,66 @@ namespace AliBee
             return thread;
         }
 
+        /// <summary>
+        /// Sends the content by SMS to the task's companies, each SMS sent a usage record.
+        /// </summary>
+        internal Thread SendTaskSms(MarkingTask task, ISmsSenderFactory sender, string content)
+        {
+            var usage = new MarketingProcessRecord();
+            return RunTaskMarketing(task, () => task.LastIndexMassSMS, () => task.LastIndexMassSMS++, info => info.SmsMarkingProcesses,
+                (CompanyInfo info, out bool sent, out string note) =>
+                {
+                    sent = false;
+                    note = null;
+                    if (!(bool)Invoke(new Func<bool>(() => sender.SetSendData(info.Mobile, content))))
+                    {
+                        note = sender.ContentErrorMessage();
+                        return null;
+                    }
+                    sender.SendSmsOpration();
+                    sent = sender.Success();
+                    if (sent)
+                        usage.AddRecord(MarketingWayType.SMS, DateTime.Now, (int)Math.Ceiling(content.Length / 67.0), info.Mobile, content);
+                    return sent ? content : sender.GetResultMsg();
+                });
+        }
+
+        /// <summary>
+        /// Sends the message by WangWang to each company's WangWang id (the company id), behind the
+        /// WangWang trial; each message sent a usage record.
+        /// </summary>
+        internal Thread SendTaskWangWang(MarkingTask task, WangWangClient client, string message)
+        {
+            if (!AccessContain.TryWangMarketing)
+            {
+                lbTaskSms.Text = "旺旺营销试用已结束，请购买正式版。";
+                return null;
+            }
+            var usage = new MarketingProcessRecord();
+            return RunTaskMarketing(task, () => task.LastIndexMassWW, () => task.LastIndexMassWW++, info => info.MarkingProcesses,
+                (CompanyInfo info, out bool sent, out string note) =>
+                {
+                    note = null;
+                    var dialog = client.PrepareMessageDialog(info.Id, null, null);
+                    if (dialog == null)
+                        throw new InvalidOperationException("没有找到旺旺程序，旺旺营销未能进行。");
+                    client.SendMessage(dialog, message);
+                    sent = true;
+                    usage.AddRecord(MarketingWayType.WangWang, DateTime.Now, 1, info.Id, message);
+                    return message;
+                });
+        }
+
         private void iSendTaskSms_Click(object sender, EventArgs e)
         {
             if (DbOpened() && SelectedTask != null)
                 SendTaskSms(SelectedTask, CreateSmsGateway((string)cbSmsGateway.SelectedItem), tbTaskSmsContent.Text);
+        }
+
+        private void iSendTaskWangWang_Click(object sender, EventArgs e)
+        {
+            if (DbOpened() && SelectedTask != null)
+                SendTaskWangWang(SelectedTask, WangWangClient.CreateInstalledClient(), tbTaskSmsContent.Text);
         }
 
         private void iStopTaskSms_Click(object sender, EventArgs e)
@@ -656,6 +716,7 @@ namespace AliBee
             this.tbSmsContent = new TextBox();
             this.iSendTaskSms = new Button();
             this.iStopTaskSms = new Button();
+            this.iSendTaskWangWang = new Button();
             this.lbTaskSms = new Label();
             this.ucSmsLicViewer = new UCSMSLicViewer();
             this.tpSms = new TabPage("短信");
@@ -717,12 +778,15 @@ namespace AliBee
             this.iSendTaskSms.Text = "短信营销";
             this.iSendTaskSms.SetBounds(392, 31, 80, 24);
             this.iSendTaskSms.Click += this.iSendTaskSms_Click;
+            this.iSendTaskWangWang.Text = "旺旺营销";
+            this.iSendTaskWangWang.SetBounds(476, 31, 80, 24);
+            this.iSendTaskWangWang.Click += this.iSendTaskWangWang_Click;
             this.iStopTaskSms.Text = "停止";
-            this.iStopTaskSms.SetBounds(476, 31, 60, 24);
+            this.iStopTaskSms.SetBounds(560, 31, 60, 24);
             this.iStopTaskSms.Click += this.iStopTaskSms_Click;
-            this.lbTaskSms.SetBounds(540, 35, 400, 20);
+            this.lbTaskSms.SetBounds(624, 35, 400, 20);
             this.pnTaskBar.Controls.AddRange(new Control[] { this.tbTaskName, this.iAddTask, this.iRemoveTask, this.iShowTask,
-                this.cbSmsGateway, this.tbTaskSmsContent, this.iSendTaskSms, this.iStopTaskSms, this.lbTaskSms });
+                this.cbSmsGateway, this.tbTaskSmsContent, this.iSendTaskSms, this.iSendTaskWangWang, this.iStopTaskSms, this.lbTaskSms });
             // lvTask
             this.lvTask.View = View.Details;
             this.lvTask.FullRowSelect = true;

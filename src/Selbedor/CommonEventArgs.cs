@@ -88,6 +88,8 @@ namespace SelbeDor
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExceptionEventArgs(string descritpion, Exception e) : this(descritpion, e, DateTime.Now) { }
 
+        public ExceptionEventArgs(Exception e) : this(e.Message, e) { }
+
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExceptionEventArgs(string descritpion, Exception e, DateTime whenHappen)
         {

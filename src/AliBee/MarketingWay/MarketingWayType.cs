@@ -15,5 +15,9 @@ namespace AliBee.MarketingWay
         /// 固定号码: SMS to a given number
         /// </summary>
         FixedNo,
+        /// <summary>
+        /// 旺旺: a WangWang chat message
+        /// </summary>
+        WangWang,
     }
 }

@@ -135,6 +135,28 @@ namespace SelbeDor.Win32
         [DllImport("user32.dll")]
         public static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, int dwExtraInfo);
 
+        [DllImport("user32.dll")]
+        public static extern bool IsWindowVisible(nint hWnd);
+
+        // Reading another process's memory, as reading its list views needs.
+        [DllImport("kernel32.dll")]
+        public static extern nint OpenProcess(uint dwDesiredAccess, bool bInheritHandle, uint dwProcessId);
+
+        [DllImport("kernel32.dll")]
+        public static extern nint VirtualAllocEx(nint hProcess, nint lpAddress, uint dwSize, uint flAllocationType, uint flProtect);
+
+        [DllImport("kernel32.dll")]
+        public static extern bool VirtualFreeEx(nint hProcess, nint lpAddress, uint dwSize, uint dwFreeType);
+
+        [DllImport("kernel32.dll")]
+        public static extern bool WriteProcessMemory(nint hProcess, nint lpBaseAddress, byte[] lpBuffer, uint nSize, out uint lpNumberOfBytesWritten);
+
+        [DllImport("kernel32.dll")]
+        public static extern bool ReadProcessMemory(nint hProcess, nint lpBaseAddress, byte[] lpBuffer, uint nSize, out uint lpNumberOfBytesRead);
+
+        [DllImport("kernel32.dll")]
+        public static extern bool CloseHandle(nint hObject);
+
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool SetSysTime(DateTime newdatetime)
         {
@@ -180,5 +202,7 @@ namespace SelbeDor.Win32
         WM_LBUTTONDOWN = 0x0201,
         WM_LBUTTONUP = 0x0202,
         BM_CLICK = 0x00F5,
+        LVM_GETITEMCOUNT = 0x1004,
+        LVM_GETITEMTEXTW = 0x1073,
     }
 }

@@ -48,15 +48,7 @@ namespace SelbeDor.Im.WangWang
 
             if (dialogHandle != IntPtr.Zero)
             {
-                AliWangWangUserInfoAnalyzer analyzer = new AliWangWangUserInfoAnalyzer();
-                analyzer.UserId = this.UserId;
-                analyzer.Analyze();
-                this.Caller = analyzer.RequestName;
-                this.OverTimeSpan = analyzer.OverTimeSpan;
-                this.CompanyName = analyzer.Corporation;
-                this.ActiveLevel = analyzer.ActiveLevel;
-                this.ActiveNumber = analyzer.ActiveValue;
-                this.ActiveUpgradeNumber = analyzer.ActiveUpgradeValue;
+                this.ReadProfile();
 
             }
 
@@ -128,15 +120,7 @@ namespace SelbeDor.Im.WangWang
                 // window.
                 SetCommunityInfo();
 
-                AliWangWangUserInfoAnalyzer analyzer = new AliWangWangUserInfoAnalyzer();
-                analyzer.UserId = this.UserId;
-                analyzer.Analyze();
-                this.Caller = analyzer.RequestName;
-                this.OverTimeSpan = analyzer.OverTimeSpan;
-                this.CompanyName = analyzer.Corporation;
-                this.ActiveLevel = analyzer.ActiveLevel;
-                this.ActiveNumber = analyzer.ActiveValue;
-                this.ActiveUpgradeNumber = analyzer.ActiveUpgradeValue;
+                this.ReadProfile();
 
                 if (this.communityInfoDialogHandle != IntPtr.Zero)
                 {
@@ -154,68 +138,15 @@ namespace SelbeDor.Im.WangWang
         /// <returns></returns>
         protected virtual bool SetCommunityInfo()
         {
-            string sendDate;
-            decimal rebateRate;
-
-            string memLevel;
-            string rebateLevel;
-            string level;
-            int evaluationCount;
-            int scoresNumber;
-
             bool result = false;
-            //获得聚星台
             this.communityInfoDialogHandle = SystemUtils.GetHandlesByPidAndClassName(this.mainWindowHandle, "<WindowsForms10.SysListView32.app.0.141b42a_r18_ad1>");//2012
             if ((this.communityInfoDialogHandle == null) || (this.communityInfoDialogHandle == IntPtr.Zero))
             {
                 this.communityInfoDialogHandle = SystemUtils.GetHandlesByPidAndClassName(this.dialogHandle, "<WindowsForms10.SysListView32.app.0.141b42a_r18_ad1>");
             }
-
             if (this.communityInfoDialogHandle != IntPtr.Zero)
             {
-                IList<string> result2 = WindowUtils.GetListViewItemNames(this.communityInfoDialogHandle);
-
-                // Items are matched by substring, in the order of these branches. The first
-                // matching branch handles each item.
-                for (int i = 0; i < result2.Count; i++)
-                {
-                    if (result2[i].Contains("送货"))
-                    {
-                        sendDate = result2[i];
-                        // The rate is read from the item five positions after the delivery item.
-                        // For example, "3.5%" parses to 3.5.
-                        if (i + 5 < result2.Count && !String.IsNullOrEmpty(result2[i + 5]))
-                        {
-                            // decimal.Parse and int.Parse throw FormatException when the text left
-                            // over is not a plain number, and the exception leaves this method.
-                            rebateRate = decimal.Parse(result2[i + 5].Replace("%", ""));
-                        }
-                        // The method returns true only when an item containing 送货 was found.
-                        result = true;
-                    }
-                    else if (result2[i].Contains("会员"))
-                    {
-                        memLevel = result2[i].Replace("会员等级：", "");
-                    }
-                    else if (result2[i].Contains("返点"))
-                    {
-                        rebateLevel = result2[i].Replace("返点：", "");
-                    }
-                    else if (result2[i].Contains("信用"))
-                    {
-                        level = result2[i].Replace("级", "");
-                    }
-                    else if (result2[i].Contains("评价"))
-                    {
-                        evaluationCount = int.Parse(result2[i].Replace("累计评价次数：", ""));
-                    }
-                    else if (result2[i].Contains("信用分"))
-                    {
-                        scoresNumber = int.Parse(result2[i].Replace("信用分：", ""));
-                    }
-                }
-
-                //商谈
+                result = ParseCommunityInfo(WindowUtils.GetListViewItemNames(this.communityInfoDialogHandle));
                 IntPtr titHandle = SystemUtils.GetHandlesByPidAndClassName(this.communityInfoDialogHandle, "_talkComButton");
 
                 if (titHandle != IntPtr.Zero)
@@ -252,6 +183,60 @@ namespace SelbeDor.Im.WangWang
                 }
             }
 
+            return result;
+        }
+
+        /// <summary>
+        /// 社区信息: what the community list shows of the contact.
+        /// </summary>
+        public string SendDate { get; private set; }
+        public decimal RebateRate { get; private set; }
+        public string MemberLevel { get; private set; }
+        public string RebateLevel { get; private set; }
+        public string CreditLevel { get; private set; }
+        public int EvaluationCount { get; private set; }
+        public int ScoresNumber { get; private set; }
+
+        /// <summary>
+        /// Keeps what the community list's texts say; true where it shows a delivery ("送货")
+        /// line, whose rebate rate stands five items on.
+        /// </summary>
+        public bool ParseCommunityInfo(IList<string> result2)
+        {
+            bool result = false;
+            for (int i = 0; i < result2.Count; i++)
+            {
+                if (result2[i].Contains("送货"))
+                {
+                    SendDate = result2[i];
+                    if (i + 5 < result2.Count && !String.IsNullOrEmpty(result2[i + 5]))
+                    {
+                        RebateRate = decimal.Parse(result2[i + 5].Replace("%", ""));
+                    }
+                    result = true;
+                }
+                else if (result2[i].Contains("会员"))
+                {
+                    MemberLevel = result2[i].Replace("会员等级：", "");
+                }
+                else if (result2[i].Contains("返点"))
+                {
+                    RebateLevel = result2[i].Replace("返点：", "");
+                }
+                // 信用分 before 信用, which it also contains.
+                else if (result2[i].Contains("信用分"))
+                {
+                    ScoresNumber = int.Parse(result2[i].Replace("信用分：", ""));
+                }
+                else if (result2[i].Contains("信用"))
+                {
+                    CreditLevel = result2[i].Replace("级", "");
+                }
+                else if (result2[i].Contains("评价"))
+                {
+                    EvaluationCount = int.Parse(result2[i].Replace("累计评价次数：", ""));
+                }
+            }
             return result;
         }
 

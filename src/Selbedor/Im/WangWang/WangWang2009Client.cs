@@ -326,11 +326,11 @@ namespace SelbeDor.Im.WangWang
                 {
                     foreach (IntPtr hand in hands)
                     {
-                        if (!result.Contains(imclient.ProcessName.Trim().ToLower()))
+                        // 同一账号只列一次
                         {
                             string uid = Get2009LoginUserId(hand);
 
-                            if (!string.IsNullOrEmpty(uid))
+                            if (!string.IsNullOrEmpty(uid) && !result.Contains(uid))
                             {
                                 result.Add(uid);
                             }
@@ -431,6 +431,11 @@ namespace SelbeDor.Im.WangWang
             {
                 programFileName = GetImProgramFileNameFromAliIm();
             }
+            // Without an installed IM program no chat can be opened.
+            if (string.IsNullOrEmpty(programFileName))
+            {
+                return null;
+            }
             startInfo.FileName = programFileName;
             // For uid "my shop" and target "buyer" this gives: /login "my shop" /callapp
             // chatwithsomeone buyer /memory_source WangWange_COM.
@@ -475,11 +480,21 @@ namespace SelbeDor.Im.WangWang
         }
 
         /// <summary>
-        /// Null here, so PrepareMessageDialog returns null unless a subclass overrides this.
+        /// The chat window of the started client, bound to mainProcess.
         /// </summary>
         protected virtual WangWangMessageDialog GetMessageDialog(string targetId, string groupName, string aliasName)
         {
-            return null;
+            WangWangMessageDialog dialog = new WangWangMessageDialog();
+            dialog.Initialize(this.mainProcess, targetId, groupName, aliasName);
+            return dialog;
+        }
+
+        /// <summary>
+        /// The 2009 captcha dialog shows the code, its input box and the send button.
+        /// </summary>
+        protected override bool IsAuthCodeDialog(IntPtr dlgHandle)
+        {
+            return HasIncludeControls(dlgHandle);
         }
 
         public override IntPtr ExistAuthWindow()

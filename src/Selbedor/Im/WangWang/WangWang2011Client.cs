@@ -45,11 +45,11 @@ namespace SelbeDor.Im.WangWang
                 {
                     foreach (IntPtr hand in hands)
                     {
-                        if (!result.Contains(imclient.ProcessName.Trim().ToLower()))
+                        // 同一账号只列一次
                         {
                             string uid = Get2011LoginUserId(hand);
 
-                            if (!string.IsNullOrEmpty(uid))
+                            if (!string.IsNullOrEmpty(uid) && !result.Contains(uid))
                             {
                                 result.Add(uid);
                             }

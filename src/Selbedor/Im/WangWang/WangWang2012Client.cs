@@ -111,10 +111,11 @@ namespace SelbeDor.Im.WangWang
                     {
                         foreach (IntPtr hand in hands)
                         {
-                            if (!result.Contains(imclient.ProcessName.Trim().ToLower()))
+                            // 同一账号只列一次
                             {
                                 string uid = Get2012Beta1LoginUserId(hand);
-                                result.Add(uid);
+                                if (!string.IsNullOrEmpty(uid) && !result.Contains(uid))
+                                    result.Add(uid);
                             }
                         }
                     }

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using SelbeDor.Core.Ctrl;
+using SelbeDor.Core.IM;
+using System.Threading;
 using System.Windows.Forms;
 
 
@@ -152,6 +154,20 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         protected IntPtr mainWindowHandle;
 
+        /// <summary>
+        /// The client of the version that is logged in here, else of the newest version.
+        /// </summary>
+        public static WangWangClient CreateInstalledClient()
+        {
+            if (WangWang2009Client.EnumAllLogin2009Client().Count > 0)
+                return new WangWang2009Client();
+            if (WangWang2010Client.EnumAllLogin2010Client().Count > 0)
+                return new WangWang2010Client();
+            if (WangWang2011Client.EnumAllLogin2011Client().Count > 0)
+                return new WangWang2011Client();
+            return new WangWang2012Client();
+        }
+
         #region 构造函数
 
         /// <summary>
@@ -169,6 +185,7 @@ namespace SelbeDor.Im.WangWang
         /// <param name="uid"></param>
         public virtual void Initialize(string uid)
         {
+            this.UserId = uid;
         }
         #endregion
         #region 事件处理方法
@@ -260,12 +277,23 @@ namespace SelbeDor.Im.WangWang
         /// <param name="password"></param>
         public virtual void Login(string uid, string password)
         {
+            this.UserId = uid;
+            this.Password = password;
+            Thread thread = new Thread(this.LoginThread);
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start(null);
         }
         /// <summary>
         /// Does nothing in this class.
         /// </summary>
         public virtual void Logout()
         {
+            if (this.mainProcess != null && !this.mainProcess.HasExited)
+            {
+                this.mainProcess.Kill();
+            }
+            this.LoginOn = false;
         }
         /// <summary>
         /// 实际的登录
@@ -273,7 +301,34 @@ namespace SelbeDor.Im.WangWang
         /// <param name="startInfo"></param>
         protected virtual void LoginThread(object startInfo)
         {
-            
+            // Start the client, fill its login dialog, then wait for the outcome; each failure is
+            // reported with its state.
+            this.OnBeginLogining();
+            try
+            {
+                if (!this.StartImExe() || !this.IsStartSuccess())
+                {
+                    this.OnLoginException("旺旺程序未能启动", WangWangLoginState.FailedToStartExe);
+                    return;
+                }
+                if (!this.InputLoginInformation())
+                {
+                    this.OnLoginException("未能输入登录信息", WangWangLoginState.FailedToInputLoginInfo);
+                    return;
+                }
+                WangWangLoginState state = this.IsLoginSuccess(this.MaxLoginWait);
+                if (state == WangWangLoginState.Success)
+                {
+                    this.LoginOn = true;
+                    this.OnLoginSuccess();
+                    return;
+                }
+                this.OnLoginException(GetLoginStateMessage(state), state);
+            }
+            catch (Exception e)
+            {
+                this.OnLoginException(e.Message, WangWangLoginState.Exception);
+            }
         }
         #endregion
 
@@ -294,8 +349,43 @@ namespace SelbeDor.Im.WangWang
         /// <returns></returns>
         protected bool StartImExe()
         {
-            // Not virtual, so subclasses cannot change it. It always returns false.
-            return false;
+            // Not virtual, so subclasses change it only through GetImProgramFileName.
+            string fileName = this.GetImProgramFileName();
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return false;
+            }
+            this.mainProcess = Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = false });
+            if (this.mainProcess == null)
+            {
+                return false;
+            }
+            try
+            {
+                this.mainProcess.WaitForInputIdle(10000);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            this.mainWindowHandle = this.mainProcess.MainWindowHandle;
+            return true;
+        }
+
+        /// <summary>
+        /// What the user is told of a login that did not succeed.
+        /// </summary>
+        public static string GetLoginStateMessage(WangWangLoginState state)
+        {
+            switch (state)
+            {
+                case WangWangLoginState.Success: return "登录成功";
+                case WangWangLoginState.NedAuthCode: return "登录需要输入验证码";
+                case WangWangLoginState.LoginFailWait: return "登录失败，请稍后再试";
+                case WangWangLoginState.WaitTimeOut: return "登录超时";
+                case WangWangLoginState.FailedToStartExe: return "旺旺程序未能启动";
+                case WangWangLoginState.FailedToInputLoginInfo: return "未能输入登录信息";
+                default: return "登录未成功";
+            }
         }
         /// <summary>
         /// 获取旺旺启动失败的对话框
@@ -369,10 +459,23 @@ namespace SelbeDor.Im.WangWang
 
         public virtual void SendMessage(WangWangMessageDialog messageDialog, string message)
         {
+            if (messageDialog == null || !messageDialog.Send(message))
+            {
+                throw new InvalidOperationException("没有可以发送消息的聊天窗口");
+            }
         }
 
         public virtual void AnalyzeUserInformation()
         {
+            try
+            {
+                this.UserInfoDialog.Show();
+                this.OnAnalyzeUserInfoSuccess();
+            }
+            catch (Exception e)
+            {
+                this.OnAnalyzeUserInfoException("解析用户资料失败", e);
+            }
         }
 
         /// <summary>
@@ -382,7 +485,8 @@ namespace SelbeDor.Im.WangWang
         public virtual WangWangInputAuthCodeDialog GetInputAuthCodeDialog()
         {
             // Null means no auth-code dialog is available.
-            return null;
+            IntPtr handle = this.ExistAuthWindow();
+            return handle == IntPtr.Zero ? null : WangWangInputAuthCodeDialog.CreateInstance(handle);
         }
 
         /// <summary>
@@ -392,7 +496,8 @@ namespace SelbeDor.Im.WangWang
         /// <returns></returns>
         protected virtual bool IsAuthCodeDialog(IntPtr dlgHandle)
         {
-            return false;
+            // A captcha dialog holds the code's input box.
+            return SystemUtils.GetHandlesByPidAndClassName(dlgHandle, "_alw_verifyCodeInput") != IntPtr.Zero;
         }
 
 

@@ -33,9 +33,9 @@ namespace SelbeDor.Im.WangWang
         /// <returns></returns>
         public static WangWangInputAuthCodeDialog CreateInstance(IntPtr hd)
         {
-            // Returns null for any handle, so callers must check the result before calling Input
-            // or Close.
-            return null;
+            WangWangInputAuthCodeDialog dialog = new WangWangInputAuthCodeDialog();
+            dialog._dialogHandle = hd;
+            return dialog;
         }
 
 
@@ -45,6 +45,9 @@ namespace SelbeDor.Im.WangWang
         /// <param name="code"></param>
         public virtual void Input(string code)
         {
+            IntPtr input = SystemUtils.GetHandlesByPidAndClassName(this.DialogHandle, "_alw_verifyCodeInput");
+            SelbeDor.Win32.WinApi.SendMessage(input, SelbeDor.Win32.WinMsg.WM_SETTEXT, IntPtr.Zero, code);
+            WindowUtils.ClickWindow(SystemUtils.GetHandlesByPidAndClassName(this.DialogHandle, "btnsend_Label"));
         }
 
         /// <summary>
@@ -52,8 +55,8 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual bool Sccuessed()
         {
-            // False here whether or not a code has been entered.
-            return false;
+            // The dialog goes away once the code is taken.
+            return !SelbeDor.Win32.WinApi.IsWindowVisible(this.DialogHandle);
         }
 
         /// <summary>
@@ -61,6 +64,7 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void Close()
         {
+            WindowUtils.CloseWindow(this.DialogHandle);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using SelbeDor.Core.Ctrl;
+using SelbeDor.Win32;
 
 namespace SelbeDor.Im.WangWang
 {
@@ -132,7 +134,14 @@ namespace SelbeDor.Im.WangWang
         /// <param name="mainProcess">主程序进程对象</param>
         public virtual void Initialize(Process mainProcess)
         {
-
+            this.MainProcess = mainProcess;
+            this.DialogHandle = SystemUtils.GetHandlesByPidAndClassName(mainProcess.Id, "DlgFrame");
+            this.userNameWindowHandle = GetInputWindowHandle(this.DialogHandle, "_alw_login_uid");
+            this.passwordWindowHandle = GetInputWindowHandle(this.DialogHandle, "_alw_login_pwd");
+            this.savePasswordWindowHandle = GetInputWindowHandle(this.DialogHandle, "_alw_login_savepwd");
+            this.hideLoginWindowHandle = GetInputWindowHandle(this.DialogHandle, "_alw_login_hide");
+            this.autoLoginWindowHandle = GetInputWindowHandle(this.DialogHandle, "_alw_login_auto");
+            this.IsPrepared = this.userNameWindowHandle != IntPtr.Zero && this.passwordWindowHandle != IntPtr.Zero;
         }
 
         /// <summary>
@@ -142,9 +151,8 @@ namespace SelbeDor.Im.WangWang
         /// <returns></returns>
         protected static IntPtr GetInputWindowHandle(IntPtr winHandle, string labelName)
         {
-            // Being static, this method cannot be overridden. It always returns IntPtr.Zero,
-            // whatever the label.
-            return IntPtr.Zero;
+            // Being static, this method cannot be overridden: the control of that class.
+            return SystemUtils.GetHandlesByPidAndClassName(winHandle, labelName);
         }
 
         /// <summary>
@@ -152,7 +160,7 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void BeginLogin()
         {
-
+            this.PressConfirmButton();
         }
 
         /// <summary>
@@ -160,7 +168,11 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void FillLoginParam()
         {
-
+            WinApi.SendMessage(this.userNameWindowHandle, WinMsg.WM_SETTEXT, IntPtr.Zero, this.UserName);
+            WinApi.SendMessage(this.passwordWindowHandle, WinMsg.WM_SETTEXT, IntPtr.Zero, this.Password);
+            SetCheck(this.savePasswordWindowHandle, this.SavePassword);
+            SetCheck(this.hideLoginWindowHandle, this.HideLogin);
+            SetCheck(this.autoLoginWindowHandle, this.AutoLogin);
         }
 
         /// <summary>
@@ -168,7 +180,18 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void PressConfirmButton()
         {
+            WindowUtils.ClickWindow(GetInputWindowHandle(this.DialogHandle, "_alw_login_btn"));
+        }
 
+        /// <summary>
+        /// Sets a check box the way it should be (BM_SETCHECK).
+        /// </summary>
+        private static void SetCheck(IntPtr checkBox, bool check)
+        {
+            if (checkBox != IntPtr.Zero)
+            {
+                WinApi.SendMessage(checkBox, 0x00F1, check ? 1 : 0, IntPtr.Zero);
+            }
         }
     }
 }

@@ -31,13 +31,32 @@ namespace SelbeDor.Im.WangWang
         /// <summary>
         /// 登陆过程超时
         /// </summary>
-        LoginProccessOverTime
+        LoginProccessOverTime,
+        NotSuccess,
+        NedAuthCode,
+        LoginFailWait,
+        WaitTimeOut,
         
     }
 
     /// <summary>
     /// 旺旺版本
     /// </summary>
+    public delegate void WangWangLoginEventHandle(object sender, WangWangLoginEventArgs e);
+
+    public class WangWangLoginEventArgs : EventArgs
+    {
+        public WangWangLoginEventArgs(string message, WangWangLoginState state)
+        {
+            Message = message;
+            State = state;
+        }
+
+        public string Message { get; private set; }
+
+        public WangWangLoginState State { get; private set; }
+    }
+
     public enum WangWangVersion
     {
         /// <summary>

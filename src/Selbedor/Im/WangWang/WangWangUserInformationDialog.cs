@@ -139,8 +139,7 @@ namespace SelbeDor.Im.WangWang
 			
 		}
         /// <summary>
-        /// Backing fields only. Show, Close and Initialize do nothing here, so without a subclass
-        /// nothing fills them.
+        /// Backing fields, filled by Show from the contact's profile.
         /// </summary>
         private int _activeLevel;
         private int _activeNumber;
@@ -151,10 +150,27 @@ namespace SelbeDor.Im.WangWang
         private string _userId;
 
         /// <summary>
-        /// 显示对话框
+        /// 显示对话框: reads the profile of UserId that the client shows
         /// </summary>
         public virtual void Show()
         {
+            this.ReadProfile();
+        }
+
+        /// <summary>
+        /// Takes the fields from the profile of UserId that the client shows.
+        /// </summary>
+        protected void ReadProfile()
+        {
+            AliWangWangUserInfoAnalyzer analyzer = new AliWangWangUserInfoAnalyzer();
+            analyzer.UserId = this.UserId;
+            analyzer.Analyze();
+            this.Caller = analyzer.RequestName;
+            this.OverTimeSpan = analyzer.OverTimeSpan;
+            this.CompanyName = analyzer.Corporation;
+            this.ActiveLevel = analyzer.ActiveLevel;
+            this.ActiveNumber = analyzer.ActiveValue;
+            this.ActiveUpgradeNumber = analyzer.ActiveUpgradeValue;
         }
 
         /// <summary>
@@ -162,7 +178,8 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void Close()
         {
-
+            SelbeDor.Core.Ctrl.WindowUtils.CloseWindow(this.dialogHandle);
+            this.dialogHandle = IntPtr.Zero;
         }
 
         /// <summary>
@@ -170,6 +187,7 @@ namespace SelbeDor.Im.WangWang
         /// </summary>
         public virtual void Initialize()
         {
+            this.dialogHandle = IntPtr.Zero;
         }
 
     }
