@@ -33,9 +33,9 @@ namespace AliBee.Tests
             var messages = new List<string>();
             var client = new AutoUpdateClient { Server = "localhost", Port = port, ServiceName = "AutoUpdate", ApplicationPath = _app, CachePath = _cache, ZipTransfer = true };
             var done = new ManualResetEvent(false);
-            client.ProcessMessage += (s, e) => { lock (messages) messages.Add(e.Text); };
+            // The run's last message follows its end.
+            client.ProcessMessage += (s, e) => { lock (messages) messages.Add(e.Text); if (e.Text.Contains("自动更新功能结束")) done.Set(); };
             client.UpdateException += (s, e) => { lock (messages) messages.Add("Exception: " + e.Exception.Message); done.Set(); };
-            client.UpdateDone += (s, e) => done.Set();
             // NUnit's own call context stays out of the Remoting calls, as in the client program.
             using (ExecutionContext.SuppressFlow())
                 client.Start();

@@ -1,3 +1,5 @@
+using System;
+using System.Text.RegularExpressions;
 using log4net;
 
 
@@ -13,32 +15,57 @@ namespace AliBee
     {
         public override void InitializeFromHtml(string htmlText)
         {
-
+            Id = GetContactorId(htmlText);
+            GetContactorName(htmlText);
+            Telphone = GetContactorDetail(htmlText, "电话：");
+            Mobile = GetContactorDetail(htmlText, "移动电话：");
+            Fax = GetContactorDetail(htmlText, "传真：");
+            if (IsMobilePhoneNumber(Fax) && string.IsNullOrEmpty(Mobile))
+            {
+                Mobile = Fax;
+            }
+            Address = GetContactorAddress(htmlText);
+            PostCode = GetContactorDetail(htmlText, "邮编：");
+            Emails = GetContactorDetail(htmlText, "电子邮箱：");
+            Websites = GetWebsiteFromSection(GetContactorDetailSpecial(htmlText, "公司主页："));
+            Type = GetTrustType(htmlText);
+            AnalyzeTrustNumberAndYear(htmlText);
         }
 
         private string GetContactorId(string htmlText)
         {
-            return null;
+            Match id = Regex.Match(htmlText, "memberId=([\\w\\-]+)");
+            return id.Success ? id.Groups[1].Value : string.Empty;
         }
 
         private string GetContactorAddress(string htmlText)
         {
-            return null;
+            return GetContactorDetail(htmlText, "地址：");
         }
 
         private void GetContactorName(string htmlText)
         {
-
+            // The name stands in the member link, or as plain text before the title, or (newer
+            // pages) in its own span; then come the salutation and, in brackets, the position.
+            GetContactorName1(htmlText);
+            if (string.IsNullOrEmpty(Name))
+                GetContactorName2(htmlText);
+            if (string.IsNullOrEmpty(Name))
+                GetContactorNameV2(htmlText);
+            string line = GetContactorDetail(htmlText, "联系人：");
+            Sexual = line.Contains("女士") ? "女士" : line.Contains("先生") ? "先生" : string.Empty;
+            Match position = Regex.Match(line, "（(.*?)）");
+            Position = position.Success ? position.Groups[1].Value : string.Empty;
         }
 
         private void GetContactorName1(string htmlText)
         {
-
+            Name = GetContactorName1_Inner(htmlText);
         }
 
         private void GetContactorName2(string htmlText)
         {
-
+            Name = GetContactorName2_Inner(htmlText);
         }
 
         /// <summary>
@@ -46,57 +73,70 @@ namespace AliBee
         /// </summary>
         private static string GetContactorName2_Inner(string htmlText)
         {
-            return null;
+            string line = GetContactorDetail(htmlText, "联系人：");
+            return Regex.Replace(line, "(先生|女士|（.*?）)", string.Empty).Trim();
         }
 
         private static string GetContactorName1_Inner(string htmlText)
         {
-            return null;
+            Match name = Regex.Match(htmlText, "<a[^>]*class=\"membername\"[^>]*>([\\s\\S]*?)</a>");
+            return name.Success ? CleanText(name.Groups[1].Value) : string.Empty;
         }
 
         private void GetContactorNameV2(string htmlText)
         {
-
+            Name = GetContactorNameV2_Inner(htmlText);
         }
 
         private static string GetContactorNameV2_Inner(string htmlText)
         {
-            return null;
+            Match name = Regex.Match(htmlText, "<span class=\"contact-name\">([\\s\\S]*?)</span>");
+            return name.Success ? CleanText(name.Groups[1].Value) : string.Empty;
         }
 
         private static string GetContactorDetail(string htmlText, string key)
         {
-            return null;
+            return CleanText(GetContactorDetailSpecial(htmlText, key));
         }
 
         private static string GetContactorDetailSpecial(string htmlText, string key)
         {
-            return null;
+            // The section of the label: <dt>label</dt><dd>section</dd>.
+            Match detail = Regex.Match(htmlText, "<dt>" + Regex.Escape(key) + "</dt>\\s*<dd>([\\s\\S]*?)</dd>");
+            return detail.Success ? detail.Groups[1].Value : string.Empty;
         }
 
         private static string GetWebsiteFromSection(string sec)
         {
-            return null;
+            Match href = Regex.Match(sec, "href=\"([^\"]*)\"");
+            return href.Success ? href.Groups[1].Value : CleanText(sec);
         }
 
         private static ClubNumberType GetTrustType(string htmlText)
         {
-            return default(ClubNumberType);
+            // The club box names the member's type: <div class="club" title="VerifiedGold">.
+            Match club = Regex.Match(htmlText, "<div class=\"club\" title=\"(\\w+)\"");
+            ClubNumberType type;
+            return club.Success && Enum.TryParse(club.Groups[1].Value, out type) ? type : ClubNumberType.Silver;
         }
 
         private void AnalyzeTrustNumberAndYear(string htmlText)
         {
-
+            TrustNumber = GetTrustNumberFromHtmlText(htmlText);
+            TrustYear = GetTrustYearFromHtmlText(htmlText);
+            CheckTrustNumber = TrustNumber > 0;
         }
 
         private static int GetTrustNumberFromHtmlText(string htmlText)
         {
-            return 0;
+            Match number = Regex.Match(htmlText, "诚信指数<em>(\\d+)</em>");
+            return number.Success ? int.Parse(number.Groups[1].Value) : 0;
         }
 
         private static int GetTrustYearFromHtmlText(string htmlText)
         {
-            return default(int);
+            Match year = Regex.Match(htmlText, "诚信通第<em>(\\d+)</em>年");
+            return year.Success ? int.Parse(year.Groups[1].Value) : 0;
         }
     }
     #endregion
@@ -109,7 +149,12 @@ namespace AliBee
     {
         public override void InitializeFromHtml(string htmlText)
         {
-
+            // A 旺铺 page is a trust page whose mobile may stand only in its title.
+            base.InitializeFromHtml(htmlText);
+            if (string.IsNullOrEmpty(Mobile))
+            {
+                Mobile = GetMobilePhoneFromTitle(htmlText, Name);
+            }
         }
     }
 
@@ -123,42 +168,65 @@ namespace AliBee
     {
         public override void InitializeFromHtml(string htmlText)
         {
-
+            // A free member's page lists its details; the name may come only through the site's
+            // contact query (JSON) for the member.
+            Id = GetContactorId(htmlText);
+            GetContactorName(htmlText);
+            Telphone = GetContactorDetail(htmlText, "电话：");
+            Mobile = GetContactorDetail(htmlText, "移动电话：");
+            Fax = GetContactorDetail(htmlText, "传真：");
+            if (IsMobilePhoneNumber(Fax) && string.IsNullOrEmpty(Mobile))
+            {
+                Mobile = Fax;
+            }
+            Address = GetContactorDetail(htmlText, "地址：");
+            Emails = GetContactorDetail(htmlText, "电子邮箱：");
+            Type = ClubNumberType.Normal;
+            if (string.IsNullOrEmpty(Name))
+            {
+                GetDetailInfoFromAjax(htmlText);
+            }
         }
 
         private string GetContactorId(string htmlText)
         {
-            return null;
+            Match id = Regex.Match(htmlText, "memberId=([\\w\\-]+)");
+            return id.Success ? id.Groups[1].Value : GetContactLoginId(htmlText);
         }
 
         private void GetContactorName(string htmlText)
         {
-
+            Name = GetContactorDetail(htmlText, "联系人：");
         }
 
         private static string GetContactorDetail(string htmlText, string key)
         {
-            return null;
+            // <li><span>label</span>value</li>
+            Match detail = Regex.Match(htmlText, "<span>" + Regex.Escape(key) + "</span>([\\s\\S]*?)</li>");
+            return detail.Success ? CleanText(detail.Groups[1].Value) : string.Empty;
         }
 
         private void GetDetailInfoFromAjax(string htmlText)
         {
-
+            string id = string.IsNullOrEmpty(Id) ? GetContactLoginId(htmlText) : Id;
+            GetContactorNameFromJson(SelbeDor.Web.HttpBrowser.GetResponseFromUrl(SearchEngines.AlibabaChina.AlibabaUrlCreator.FreeContactorUrlCreator(id)));
         }
 
         private static string GetContactLoginId(string htmlText)
         {
-            return null;
+            Match login = Regex.Match(htmlText, "name=\"loginId\" value=\"([^\"]*)\"");
+            return login.Success ? login.Groups[1].Value : string.Empty;
         }
 
         private void GetContactorNameFromJson(string htmlText)
         {
-
+            Name = GetValueFromJson(htmlText, "contact_name");
         }
 
         private static string GetValueFromJson(string jsonData, string key)
         {
-            return null;
+            Match value = Regex.Match(jsonData ?? string.Empty, "\"" + Regex.Escape(key) + "\"\\s*:\\s*\"([^\"]*)\"");
+            return value.Success ? Regex.Unescape(value.Groups[1].Value) : string.Empty;
         }
     }
 

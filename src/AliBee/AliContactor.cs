@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 
 namespace AliBee
@@ -107,17 +108,38 @@ namespace AliBee
           
         }
         /// <summary>
-        /// Decides whether a fax value may stand in for a missing mobile; this version returns true
-        /// for every input.
+        /// Whether the number is a mainland mobile one (11 digits from 1, +86 and separators
+        /// aside), so that a fax value may stand in for a missing mobile.
         /// </summary>
         protected virtual bool IsMobilePhoneNumber(string input)
         {
-            return true;
+            if (string.IsNullOrEmpty(input))
+                return false;
+            string digits = Regex.Replace(input, @"[\s\-]", "");
+            if (digits.StartsWith("+86"))
+                digits = digits.Substring(3);
+            return Regex.IsMatch(digits, "^1[0-9]{10}$");
         }
 
+        /// <summary>
+        /// A mobile number that the page's title gives beside the contact's name.
+        /// </summary>
         protected virtual string GetMobilePhoneFromTitle(string htmlText, string contactName)
         {
-            return null;
+            Match title = Regex.Match(htmlText, "<title>([\\s\\S]*?)</title>", RegexOptions.IgnoreCase);
+            if (!title.Success || (!string.IsNullOrEmpty(contactName) && !title.Groups[1].Value.Contains(contactName)))
+                return null;
+            Match mobile = Regex.Match(title.Groups[1].Value, "1[0-9]{10}");
+            return mobile.Success ? mobile.Value : null;
+        }
+
+        /// <summary>
+        /// The text of a piece of a page: no tags, entities decoded, trimmed; "暂无" (none) as empty.
+        /// </summary>
+        internal static string CleanText(string html)
+        {
+            string text = HttpUtility.HtmlDecode(Regex.Replace(html ?? string.Empty, "<[^>]*>", string.Empty)).Trim();
+            return text == "暂无" ? string.Empty : text;
         }
     }
 
@@ -186,7 +208,9 @@ namespace AliBee
         /// 处理联系人姓名解析为空问题
         /// </summary>
         private void GetContactorName(string htmlText)
-        {         
+        {
+            // Without a strong element the name stands as plain text on the 联系人 line.
+            Name = GetContactorDetail(htmlText, "联系人:");
         }
 
         /// <summary>
@@ -194,7 +218,21 @@ namespace AliBee
         /// </summary>
         private string GetContactorDetail(string htmlText,string key)
         {
-            return null;
+            if (key == "strong")
+            {
+                Match strong = Regex.Match(htmlText, "<strong>([\\s\\S]*?)</strong>");
+                return strong.Success ? CleanText(strong.Groups[1].Value) : GetContactorDetail(htmlText, "联系人:");
+            }
+            // The value runs from the label to the end of its line (its div or a line break).
+            int start = htmlText.IndexOf(key, StringComparison.Ordinal);
+            if (start < 0)
+                return string.Empty;
+            start += key.Length;
+            int end = htmlText.IndexOf("</div>", start, StringComparison.Ordinal);
+            int br = htmlText.IndexOf("<br", start, StringComparison.Ordinal);
+            if (br >= 0 && (end < 0 || br < end))
+                end = br;
+            return CleanText(end < 0 ? htmlText.Substring(start) : htmlText.Substring(start, end - start));
         }
     }
 }

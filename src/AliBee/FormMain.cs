@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Text;
 using System.Threading;
+using System.Web;
+using AliBee.Notices;
+using SearchEngines.AlibabaChina;
+using SelbeDor.Web;
 using AliBee.MarketingWay;
 using AliBee.SmsSender;
 using SelbeDor.Im.WangWang;
@@ -30,6 +35,8 @@ namespace AliBee
         private ToolStripMenuItem miMergeDb;
         private ToolStripMenuItem miExport;
         private ToolStripMenuItem miTools;
+        private ToolStripMenuItem miQuery;
+        private ToolStripMenuItem miNewQuery;
         private ToolStripMenuItem miBlackUser;
         private TabControl tabScreens;
         private TabPage tpCompany;
@@ -368,6 +375,94 @@ namespace AliBee
             _taskSmsStopping = true;
         }
 
+        /// <summary>
+        /// Runs the query in the background: its result pages are read through the site, each
+        /// company's profile parsed by the contactor kind that fits its page and the company put
+        /// into the open database (a company it holds already is flagged as a duplicate); the
+        /// notice tells how it goes, and the list shows the companies at the end.
+        /// </summary>
+        internal Thread RunQuery(AlibabaChinaSearchParams query)
+        {
+            var notice = new FormQueryStateNotice { State = "正在查询..." };
+            notice.Show(this);
+            var thread = new Thread(() =>
+            {
+                int found = 0, added = 0;
+                try
+                {
+                    var browser = new HttpBrowser { BrowserCoding = Encoding.UTF8 };
+                    for (string url = AlibabaUrlCreator.FirstUrlByCompanyCreator(query); !string.IsNullOrEmpty(url); )
+                    {
+                        browser.ReadResponseFromUrl(url);
+                        string page = browser.DocumentSource;
+                        foreach (HttpElement company in HttpElement.GetElementFromHtmlText(page, "a", e => e.GetAttribute("class") == "company"))
+                        {
+                            CompanyInfo info = ReadCompany(company);
+                            bool exists = false;
+                            Invoke(new MethodInvoker(() => _db.Insert(info, out exists)));
+                            found++;
+                            if (!exists)
+                                added++;
+                            OnUiThread(() => notice.State = string.Format("已找到 {0} 家公司...", found));
+                        }
+                        HttpElementCollection next = HttpElement.GetElementFromHtmlText(page, "a", e => e.GetAttribute("class") == "next");
+                        url = next.Count > 0 ? HttpUtility.HtmlDecode(next[0].GetAttribute("href")) : null;
+                    }
+                    OnUiThread(() => notice.State = found == 0 ? "没有找到符合条件的公司。"
+                        : string.Format("查询完成：找到 {0} 家公司，新增 {1} 家，重复 {2} 家。", found, added, found - added));
+                }
+                catch (Exception e)
+                {
+                    OnUiThread(() => notice.State = "查询出错：" + e.Message);
+                }
+                OnUiThread(() => ShowPage(_page));
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
+        /// <summary>
+        /// A company of a result page with the contact of its profile page.
+        /// </summary>
+        private static CompanyInfo ReadCompany(HttpElement company)
+        {
+            string id = company.GetAttribute("data-member");
+            bool trust = company.GetAttribute("data-trust") == "1";
+            string page = HttpBrowser.GetResponseFromUrl(trust ? AlibabaUrlCreator.TrustConstructionUrlCreator(id) : AlibabaUrlCreator.FreeConstructionUrlCreator(id));
+            AliContactor contactor = page.Contains("旺铺") ? new AliWangPuContactor()
+                : trust ? new AliTrustContactor()
+                : page.Contains("<div style=\"margin:3px 0;\">联系人:") ? new AliOutsideContactor()
+                : (AliContactor)new AliNormalContactor();
+            contactor.InitializeFromHtml(page);
+            return new CompanyInfo
+            {
+                Id = id,
+                CompanyName = HttpUtility.HtmlDecode(company.InnerText.Trim()),
+                AlibabaUrl = company.GetAttribute("href"),
+                Contactor = contactor.Name,
+                Gender = contactor.Sexual,
+                Position = contactor.Position,
+                Telephone = contactor.Telphone,
+                Mobile = contactor.Mobile,
+                Fax = contactor.Fax,
+                Email = contactor.Emails,
+                CompanyAddress = contactor.Address,
+                TargetType = contactor.Type,
+            };
+        }
+
+        private void miNewQuery_Click(object sender, EventArgs e)
+        {
+            if (!DbOpened())
+                return;
+            using (var wizard = new FormQueryWizard())
+            {
+                if (wizard.ShowDialog(this) == DialogResult.OK)
+                    RunQuery(wizard.Query);
+            }
+        }
+
         private void LoadTasks()
         {
             lvTask.Items.Clear();
@@ -691,6 +786,8 @@ namespace AliBee
             this.miMergeDb = new ToolStripMenuItem("合并数据库...", null, this.miMergeDb_Click);
             this.miExport = new ToolStripMenuItem("导出数据...", null, this.miExport_Click);
             this.miTools = new ToolStripMenuItem("工具");
+            this.miQuery = new ToolStripMenuItem("查询");
+            this.miNewQuery = new ToolStripMenuItem("新建查询...", null, this.miNewQuery_Click);
             this.miBlackUser = new ToolStripMenuItem("黑名单管理...", null, this.miBlackUser_Click);
             this.tabScreens = new TabControl();
             this.tpCompany = new TabPage("公司");
@@ -735,7 +832,8 @@ namespace AliBee
             // menuMain
             this.miFile.DropDownItems.AddRange(new ToolStripItem[] { this.miNewDb, this.miOpenDb, this.miMergeDb, this.miExport });
             this.miTools.DropDownItems.Add(this.miBlackUser);
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.miFile, this.miTools });
+            this.miQuery.DropDownItems.Add(this.miNewQuery);
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.miFile, this.miQuery, this.miTools });
             // pnCompanyBar
             this.pnCompanyBar.Dock = DockStyle.Top;
             this.pnCompanyBar.Height = 30;

@@ -101,5 +101,7 @@ namespace SelbeDor
 
     public delegate void EventStringHandle(object sender, StringEventArgs e);
 
+    public delegate void MethodInvokerIntHandle(int index);
+
     public delegate void ExceptionEventHandle(object sender, ExceptionEventArgs e);
 }

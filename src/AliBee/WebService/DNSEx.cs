@@ -75,29 +75,60 @@ namespace AliBee.WebService
             DNS_TYPE_MX = 15
         }
 
+        /// <summary>
+        /// The domain's mail hosts, the most preferred first, from the DNS server of the
+        /// program's settings (DnsServer, host:port).
+        /// </summary>
         public static string[] GetMxRecords(string domain)
         {
-            return null;
-        }
-
-        public static string GetWhoisInfo(string strDomain)
-        {
-            return null;
-        }
-
-        public static string GetWhoisInfo(string server, string strDomain)
-        {
-            return null;
+            var client = new DnsClient.LookupClient(new DnsClient.LookupClientOptions(ServerSetting("DnsServer", 53)) { UseCache = false, Timeout = TimeSpan.FromSeconds(5) });
+            var result = client.Query(domain, DnsClient.QueryType.MX);
+            var records = new System.Collections.Generic.List<DnsClient.Protocol.MxRecord>(System.Linq.Enumerable.OfType<DnsClient.Protocol.MxRecord>(result.Answers));
+            records.Sort((a, b) => a.Preference.CompareTo(b.Preference));
+            return records.ConvertAll(r => r.Exchange.Value.TrimEnd('.')).ToArray();
         }
 
         /// <summary>
-        /// 获取域名
+        /// The whois text of the domain, from the whois server of the program's settings
+        /// (WhoisServer, host:port).
+        /// </summary>
+        public static string GetWhoisInfo(string strDomain)
+        {
+            return GetWhoisInfo(X.CommLib.Configs.ConfigExtends.AppSetting("WhoisServer"), strDomain);
+        }
+
+        /// <summary>
+        /// Asks the whois server (host, or host:port; port 43 where none is given) of the domain.
+        /// </summary>
+        public static string GetWhoisInfo(string server, string strDomain)
+        {
+            string[] parts = server.Split(':');
+            using (var tcp = new System.Net.Sockets.TcpClient(parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 43))
+            using (var stream = tcp.GetStream())
+            {
+                byte[] query = System.Text.Encoding.ASCII.GetBytes(strDomain + "\r\n");
+                stream.Write(query, 0, query.Length);
+                using (var reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8))
+                    return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>
+        /// 获取域名: the host of the address without its www, e.g. http://www.a.com/x gives a.com.
         /// </summary>
         public static string GetDomain(string url)
         {
-            return null;
+            Uri uri;
+            if (!Uri.TryCreate(url.Contains("://") ? url : "http://" + url, UriKind.Absolute, out uri))
+                return null;
+            string host = uri.Host;
+            return host.StartsWith("www.", StringComparison.OrdinalIgnoreCase) ? host.Substring(4) : host;
         }
 
-
+        private static System.Net.IPEndPoint ServerSetting(string key, int defaultPort)
+        {
+            string[] parts = X.CommLib.Configs.ConfigExtends.AppSetting(key).Split(':');
+            return new System.Net.IPEndPoint(System.Net.IPAddress.Parse(parts[0]), parts.Length > 1 ? int.Parse(parts[1]) : defaultPort);
+        }
     }
 }

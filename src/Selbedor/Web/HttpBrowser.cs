@@ -8,6 +8,11 @@ namespace SelbeDor.Web
     /// <summary>
     /// Simulate HTTP Client (powered by HttpWebRequest（HttpClient）).
     /// </summary>
+    /// <summary>
+    /// A page (or the error text in its place) has been read.
+    /// </summary>
+    public delegate void HttpResponseEventHandle(object sender, string document);
+
     public class HttpBrowser
     {
         /// <summary>
@@ -299,6 +304,12 @@ namespace SelbeDor.Web
                     oWebReq.Abort();
                 if (oResp != null)
                     oResp.Close();
+            }
+
+            OnDocumentComplete(url);
+            if (callBackMethod != null)
+            {
+                callBackMethod(null);
             }
         }
 

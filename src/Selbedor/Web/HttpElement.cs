@@ -4,6 +4,19 @@ using System.Text.RegularExpressions;
 
 namespace SelbeDor.Web
 {
+	public delegate bool HttpElementDecideHandle(HttpElement element);
+
+	/// <summary>
+	/// Elements in the order the page holds them.
+	/// </summary>
+	public class HttpElementCollection : List<HttpElement>
+	{
+		public void Add(string tagName, HttpElement element)
+		{
+			this.Add(element);
+		}
+	}
+
 	public class HttpElement
 	{
 		private string _tagName;

@@ -15,11 +15,10 @@ namespace SelbeDor.Web
         {
         }
 
-        /// <summary>
-        /// Both arguments are ignored; Name and Href still read as null.
-        /// </summary>
         public Url(string name, string href)
         {
+            _name = name;
+            _href = href;
         }
 
         #endregion Constructors
@@ -30,11 +29,11 @@ namespace SelbeDor.Web
         {
             get
             {
-                // Reads as null even after a value is set.
-                return null;
+                return _href;
             }
             set
             {
+                _href = value;
             }
         }
 
@@ -42,10 +41,11 @@ namespace SelbeDor.Web
         {
             get
             {
-                return null;
+                return _name;
             }
             set
             {
+                _name = value;
             }
         }
 
@@ -55,15 +55,27 @@ namespace SelbeDor.Web
 
         // Public Methods (3) 
 
+        /// <summary>
+        /// The link of an anchor, e.g. &lt;a href="http://a.cn"&gt;甲&lt;/a&gt; gives 甲 at
+        /// http://a.cn; null where the text holds none.
+        /// </summary>
         public static Url Parse(string text)
         {
-            // Returns null for any text.
-            return null;
+            var m = System.Text.RegularExpressions.Regex.Match(text, @"<a\b([^>]*)>([\s\S]*?)</a\s*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (!m.Success)
+            {
+                return null;
+            }
+            return new Url(HttpElement.GetInnerText(m.Groups[2].Value).Trim(), GetUrlAttribute(m.Groups[1].Value, "href"));
         }
 
+        /// <summary>
+        /// The address an anchor links to; empty where it has none.
+        /// </summary>
         public static string GetHrefText(string text)
         {
-            return null;
+            Url url = Parse(text);
+            return url == null ? string.Empty : url.Href;
         }
 
         /// <summary>
@@ -74,8 +86,9 @@ namespace SelbeDor.Web
         /// <returns>属性的值,如果不存在返回空</returns>
         public static string GetUrlAttribute(string input, string attrName)
         {
-            // Returns null whether the attribute is present or not.
-            return null;
+            HttpElement element = new HttpElement();
+            element.InsertAttributeRange(input);
+            return element.GetAttribute(attrName);
         }
 
         #endregion Methods
