@@ -13,7 +13,7 @@ namespace AliBee.Tests
     [TestFixture, RequiresSTA]
     public class QueryTest
     {
-        private static string Stubs(string file)
+        internal static string Stubs(string file)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "stubs", file)))

@@ -11,5 +11,14 @@ namespace SelbeDor.Util
         {
             return Path.GetFileName(filePath);
         }
+
+        /// <summary>
+        /// Writes the text to the file, making its folder when missing.
+        /// </summary>
+        public static void SaveFile(string filePath, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+            File.WriteAllText(filePath, text);
+        }
     }
 }

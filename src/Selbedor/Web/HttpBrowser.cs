@@ -253,6 +253,7 @@ namespace SelbeDor.Web
                 // Failures are not rethrown. Callers see the message text in DocumentSource and
                 // cannot tell it apart from a page body by type.
                 _documentSource = e.Message;
+                if (!_silence) throw;
             }
             finally
             {

@@ -142,3 +142,19 @@ namespace X.CommLib.Functions
         }
     }
 }
+
+namespace X.CommLib.Function
+{
+}
+
+namespace X.CommLib.Guard.Exception
+{
+}
+
+namespace X.CommLib.Net.Date
+{
+}
+
+namespace X.CommLib.Net.IeManagement
+{
+}

@@ -87,9 +87,8 @@ namespace X.CommLib.AliBaBa.Spiders
         /// </summary>
         private void WriteCatalogToXmlWrite(XmlWriter xmlWriter)
         {
-            // The element name is the runtime type name. For example, a Hc360Catalog instance
-            // writes a Hc360Catalog element, not Catalog.
-            xmlWriter.WriteStartElement(GetType().Name);
+            // Every node, a Hc360Catalog too, is a Catalog element, the name Load reads.
+            xmlWriter.WriteStartElement("Catalog");
 
             xmlWriter.WriteElementString("Title", Title);
             xmlWriter.WriteElementString("Url", Url);

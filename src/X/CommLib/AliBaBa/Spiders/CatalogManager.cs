@@ -17,7 +17,7 @@ namespace X.CommLib.AliBaBa.Spiders
         protected void SendLogingEvent(LoggingType type, string message, System.Exception error = null)
         {
             if (_loggingEvent != null)
-                _loggingEvent(new LoggingEventArgs{ Error = error, LogType = type, Message = message});
+                _loggingEvent(this, new LoggingEventArgs(type, message, error));
         }
 
         protected void SendLogingEvent(string message)

@@ -10,6 +10,11 @@ namespace X.CommLib.AliBaBa.Spiders
     public class Customer : ValuesCore
     {
         /// <summary>
+        /// What parts a label from its value: "电话：0571-1" gives 电话 and 0571-1.
+        /// </summary>
+        private static readonly char[] _seps = { '：', ':' };
+
+        /// <summary>
         /// 公司名称
         /// </summary>
         public string CompanyName { get; set; }

@@ -2,10 +2,9 @@ using System.Collections.Generic;
 using X.CommLib.Function;
 using X.CommLib.Guard.Exception;
 using X.CommLib.Net.Page;
-using X.CommLib.String;
-using X.CommLib.String.HTMLHelper;
 using X.CommLib.Calculator;
-using X.CommLib.FileSaver;
+using SelbeDor.Util;
+using X.CommLib.Ctrl;
 
 namespace X.CommLib.AliBaBa.Spiders
 {
@@ -37,6 +36,8 @@ namespace X.CommLib.AliBaBa.Spiders
         public string CurrentUrl
         {
             get { return _currentUrl; }
+            // Setting it starts the list again from that page.
+            protected set { _currentUrl = value; _webContent = null; }
         }
 
         /// <summary>
@@ -46,8 +47,8 @@ namespace X.CommLib.AliBaBa.Spiders
         {
             // Removes tabs and runs of exactly eight spaces. Shorter runs of spaces are kept.
             webContent = webContent.Replace("	", "").Replace("        ", "");
-            // Side effect: every processed page is also written to a fixed local file.
-            FileHelper.SaveFile("d:/mynokia/webcontent.txt", webContent);
+            // Side effect: every processed page is also written to a file in the data folder.
+            FileHelper.SaveFile(System.IO.Path.Combine(Context.DataDirectory, "webcontent.txt"), webContent);
 
             return webContent;
         }
@@ -125,6 +126,18 @@ namespace X.CommLib.AliBaBa.Spiders
         /// <returns>下一列表页存在返回True,否则返回False</returns>
         public bool MoveNextPage()
         {
+            var url = _webContent == null ? _currentUrl : NextUrl;
+            if (string.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+
+            var webContent = GetWebContent(url, ref _cookies);
+            _currentUrl = url;
+            _webContent = ParseWebContent(webContent);
+            CurrnetPage = ParseCurrentPage(_webContent);
+            PageAmount = ParsePageAmount(_webContent);
+            NextUrl = ParseNextPageUrl(_webContent);
             return true;
         }
 

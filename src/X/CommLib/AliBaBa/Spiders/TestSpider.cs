@@ -53,7 +53,7 @@ namespace X.CommLib.AliBaBa.Spiders
             Assert.AreEqual(0, cats.Length);
         }
 
-        private static void TestSpider_LoggingEvent(LoggingEventArgs eventArgs)
+        private static void TestSpider_LoggingEvent(object sender, LoggingEventArgs eventArgs)
         {
             // Adds the exception text only when an error is attached.
             Debug.WriteLine(eventArgs.Message + ((eventArgs.Error == null) ? "" : eventArgs.Error.Message));

@@ -4,12 +4,10 @@ using System.Text;
 using X.CommLib.Net.Page;
 using System.Web;
 using System.IO;
-using X.CommLib.String;
 using X.CommLib.Net.Date;
 using X.CommLib.Calculator;
 using X.CommLib.AliBaBa.Spiders;
 using X.CommLib.Guard.Exception;
-using X.CommLib.String.HTMLHelper;
 
 namespace X.CommLib.AliBaBa.AliBaBaCn.CompanySearcher
 {
@@ -273,7 +271,7 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.CompanySearcher
             if (gatterList.Count > 0)
             {
                 gatters = new ICustomerGatter[gatterList.Count];
-                gatterList.CopyTo(gatters);
+                gatters = gatterList.ToArray();
             }
 
             return gatters;

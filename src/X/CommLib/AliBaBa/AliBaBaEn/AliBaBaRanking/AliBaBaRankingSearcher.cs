@@ -116,35 +116,42 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaRanking
         /// </summary>
         public void BeginSearch()
         {
-            // GET with a 5000 ms timeout for page 1 at 48 results per page. On success the whole
-            // page HTML is sent as the message together with the parsed rankings.
-            var op = new WebOperation()
+            // GET with a 5000 ms timeout for each page up to maxPage at 48 results per page, until
+            // a page has no result. On success the last page HTML is sent as the message together
+            // with the rankings of every page read.
+            var rankings = new List<AliBaBaRanking>();
+            var webContent = string.Empty;
+            for (var page = 1; page <= _maxPage; page++)
             {
-                Url = GetFirstSearchUrl(_keyWord),
-                IsOutErrorText = true,
-                Name = "SearchKeywork:" + _keyWord,
-                Method = WebOperation.GET,
-                Timeout = 5000,
-                KeepAliveTime = 0
-            };
-            //Do first search 
-            Console.WriteLine("Do first search..");
-            Console.WriteLine("url:"+op.Url);
-            var operationResult = op.DoWebOperation();
-            Console.WriteLine("msg:"+operationResult.Success);
-            if (operationResult.Success)
-            {
-                var webContent = operationResult.Data;
+                var op = new WebOperation()
+                {
+                    Url = GetFirstSearchUrl(_keyWord).Replace("pageNumber=1", "pageNumber=" + page),
+                    IsOutErrorText = true,
+                    Name = "SearchKeywork:" + _keyWord,
+                    Method = WebOperation.GET,
+                    Timeout = 5000,
+                    KeepAliveTime = 0
+                };
+                Console.WriteLine("Do search page " + page + "..");
+                Console.WriteLine("url:"+op.Url);
+                var operationResult = op.DoWebOperation();
+                Console.WriteLine("msg:"+operationResult.Success);
+                if (!operationResult.Success)
+                {
+                    // On failure the rankings array is null.
+                    SendAliBaBaRankingSearchEvent("关键字:" + _keyWord + "搜索失败," + operationResult.Message, null);
+                    return;
+                }
+                webContent = operationResult.Data;
                 Console.WriteLine("wb ok!");
                 var productRankings = ParseAliBaBaRankings(webContent);
-                SendAliBaBaRankingSearchEvent(webContent, productRankings);
+                if (productRankings.Length == 0)
+                {
+                    break;
+                }
+                rankings.AddRange(productRankings);
             }
-            else
-            {
-                // On failure the rankings array is null.
-                SendAliBaBaRankingSearchEvent("关键字:" + _keyWord + "搜索失败," + operationResult.Message, null);
-
-            }
+            SendAliBaBaRankingSearchEvent(webContent, rankings.ToArray());
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
         public static Catalog[] LoadDefaultCatalogs()
         {
             // Resolved from the current working directory, not from the executable's folder.
-            return Catalog.LoadFromFile(System.Environment.CurrentDirectory + @"\Config\Hc360_Catalogs.xml");
+            return Catalog.LoadFromFile(System.IO.Path.Combine(System.Environment.CurrentDirectory, "Config", "Hc360_Catalogs.xml"));
         }
 
         public Hc360Catalog(string title, string url) : base(title, url, true) { }

@@ -63,6 +63,9 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
         private static string GetWebContent(string url)
         {
             var httpdown = new ChilkatHttpClientWrapper();
+            // A sub-category is known by its digits alone; its page is cp{digits}/ on the category site.
+            if (Regex.IsMatch(url, @"^\d+$"))
+                url = "http://cp.hc360.com/cp" + url + "/";
             return httpdown.DownloadString(url);
         }
 

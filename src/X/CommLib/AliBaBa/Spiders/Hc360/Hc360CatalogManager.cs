@@ -53,18 +53,37 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
             // The start list holds one entry per main category found on the home page.
             // TaskThreadFunc then grows it with sub-category paths.
             var infos       = GetHomeCatalogInfos(GetHomePageContent());
-            var taskThrear  = new TaskThreader<List<CatalogUrlInfo>>(5, TaskThreadFunc) {Name = "Get All Catalogs"};
+            var mainCount   = infos.Count;
+            var taskThrear  = new TaskThreader<List<CatalogUrlInfo>>(TaskThreadFunc) {ThreadName = "Get All Catalogs"};
 
-            taskThrear.AddTask(infos);
             foreach (var item in infos)
             {
                 Debug.Assert(item.Catalog == null, "首页已经解析成内容? " + item.Url);
             }
-            taskThrear.Start();
+            taskThrear.StartThreads(infos, 5);
 
             while (taskThrear.IsRunning) System.Threading.Thread.Sleep(100);
 
-            return ParseHomePageCatalogs(GetHomePageContent());
+            // The main categories as crawled, each sub-category given the sub-categories found on its own page.
+            var catalogs = infos.GetRange(0, mainCount).FindAll(info => info.Catalog != null).ConvertAll(info => info.Catalog);
+            AddCrawledSubcatalogs(catalogs.ToArray(), infos, new HashSet<string>());
+            return catalogs.ToArray();
+        }
+
+        /// <summary>
+        /// Each category is visited once, so categories that list each other end the walk.
+        /// </summary>
+        private static void AddCrawledSubcatalogs(Catalog[] catalogs, List<CatalogUrlInfo> infos, HashSet<string> visited)
+        {
+            foreach (var catalog in catalogs)
+            {
+                if (!visited.Add(catalog.Url))
+                    continue;
+                var info = infos.Find(urlInfo => urlInfo.Url == catalog.Url && urlInfo.Catalog != null);
+                if (catalog.SubCatalogs.Length == 0 && info != null)
+                    catalog.AddSubcatalogs(info.Catalog.SubCatalogs);
+                AddCrawledSubcatalogs(catalog.SubCatalogs, infos, visited);
+            }
         }
 
         /// <summary>
@@ -73,7 +92,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
         /// </summary>
         private void TaskThreadFunc(TaskThreaderWorkParameter<List<CatalogUrlInfo>> parameter)
         {
-            var list = parameter.Task;
+            var list = parameter.WorkTarget;
             for (var index = 0; index < list.Count; index++)
             {
                 var item = list[index];

@@ -11,6 +11,10 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
     /// </summary>
     public partial class B2BCertifiedCustomerGatter : B2BCustomerGatterBase
     {
+        public B2BCertifiedCustomerGatter(string url = null, string name = "") : base(url, name)
+        {
+        }
+
         /// <summary>
         /// 海词网客户信息收集器测试
         /// </summary>
@@ -135,7 +139,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
         {
             var contactPage
                 = CtrlUtils.HtmlDocument.ParseHtmlDocument(webContent,
-                HtmlAgilityPack.HtmlDocument.ParseEncodingName.GB2312).DocumentNode;
+                CtrlUtils.HtmlDocument.ParseEncodingName.GB2312).DocumentNode;
             var customer = new B2BCustomer();
             // This absolute path depends on the page layout. When it finds nothing, the customer
             // comes back with no fields filled.

@@ -11,6 +11,10 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
     /// </summary>
     public partial class B2BCustomerGatter : B2BCustomerGatterBase
     {
+        public B2BCustomerGatter(string url = null, string name = "") : base(url, name)
+        {
+        }
+
         /// <summary>
         /// 海词网客户信息收集器测试
         /// </summary>

@@ -10,6 +10,10 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
     /// </summary>
     public abstract partial class B2BCustomerGatterBase : CustomerGatter
     {
+        protected B2BCustomerGatterBase(string url, string name) : base(url, name)
+        {
+        }
+
         /// <summary>
         /// 海词网客户信息收集器测试
         /// </summary>

@@ -27,7 +27,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
                 Assert.AreEqual(16139, customerList.PageAmount);
                 Assert.AreEqual(120, customerList.Customers.Length);
                 Debug.WriteLine(customerList.NextPageUrl);
-                customerList.CustomerListGatter.Url = "http://203.0.113.15/?m=AliBaBa&obj=b2bcomm191&fun=morelistnew&sortType=&mc=&kwtype=0&threeclassrid=1006027&keyWord=&sortOrder=&page=1&v_shuxing=0#Range=Percent=%700?1005266121&v_shuxing=0&skchl=b2bclintad24577&mc=&keyWord=&sortType=&kwtype=1&threeclassrid=1006027";
+                customerList.CustomerListGatter.CurrentUrl = "http://203.0.113.15/?m=AliBaBa&obj=b2bcomm191&fun=morelistnew&sortType=&mc=&kwtype=0&threeclassrid=1006027&keyWord=&sortOrder=&page=1&v_shuxing=0#Range=Percent=%700?1005266121&v_shuxing=0&skchl=b2bclintad24577&mc=&keyWord=&sortType=&kwtype=1&threeclassrid=1006027";
                 var page2 = customerList.CustomerListGatter.GetCustomerList();
                 Assert.AreEqual(1, page2.CurrentPage);
                 Assert.AreEqual(9532, page2.PageAmount);
@@ -43,7 +43,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
                 Assert.AreEqual(10,customerList.CurrentPage);
                 Assert.AreEqual(16283,customerList.PageAmount);
                 Assert.AreEqual(120,customerList.Customers.Length);
-                customerList.CustomerListGatter.Url = "http://203.0.113.15/?m=AliBaBa&obj=b2bcomm191&fun=morelistnew&sortType=&mc=&kwtype=0&threeclassrid=1006030&keyWord=&sortOrder=&page=1&v_shuxing=0#Range=Percent=%700?1759793436&v_shuxing=0&skchl=b2bclintad30027&mc=&keyWord=&sortType=&kwtype=1&threeclassrid=1006030&v=1759793436";
+                customerList.CustomerListGatter.CurrentUrl = "http://203.0.113.15/?m=AliBaBa&obj=b2bcomm191&fun=morelistnew&sortType=&mc=&kwtype=0&threeclassrid=1006030&keyWord=&sortOrder=&page=1&v_shuxing=0#Range=Percent=%700?1759793436&v_shuxing=0&skchl=b2bclintad30027&mc=&keyWord=&sortType=&kwtype=1&threeclassrid=1006030&v=1759793436";
                 var page2 = customerList.CustomerListGatter.GetCustomerList();
                 Assert.AreEqual(1, page2.CurrentPage);
                 Assert.AreEqual(507, page2.PageAmount);
@@ -155,7 +155,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
         /// <returns></returns>
         private HtmlNodeCollection GetCustomerNodes(string webContent)
         {
-            var htmlDocument = CtrlUtils.HtmlDocument.ParseHtmlDocument(webContent, HtmlAgilityPack.HtmlDocument.ParseEncodingName.GBK);
+            var htmlDocument = CtrlUtils.HtmlDocument.ParseHtmlDocument(webContent, CtrlUtils.HtmlDocument.ParseEncodingName.GBK);
             var allCustomerList = htmlDocument.DocumentNode.SelectSingleNode(@"//*[@id=""cse_search_result""]/div[@class=""fl-l wp100 cse_search_ul""]");
             // Null when the result list container is missing, and CreateCustomerGatter passes that
             // on as null.
@@ -184,7 +184,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
             var factory = new B2BCustomerGatterFactory();
             foreach (var node in customers)
             {
-                var gatterResult = node.SelectSingleNode(@"//*[@id=""cse""]/div/div/div[2]/div[1]/ul[1]/li[1]/a");
+                var gatterResult = node.SelectSingleNode(@"./li[1]/a");
                 // Rows without a company link are skipped.
                 if (null == gatterResult)
                 {
@@ -210,7 +210,7 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
                 return null;
             }
             // Each call parses the document again, so ParseNextPageUrl parses it at least twice.
-            var htmlDocument = CtrlUtils.HtmlDocument.ParseHtmlDocument(webContent, HtmlAgilityPack.HtmlDocument.ParseEncodingName.GBK);
+            var htmlDocument = CtrlUtils.HtmlDocument.ParseHtmlDocument(webContent, CtrlUtils.HtmlDocument.ParseEncodingName.GBK);
             return htmlDocument.DocumentNode.SelectSingleNode(@"//div[@id=""cse_search_pager""]");
         }
         /// <summary>

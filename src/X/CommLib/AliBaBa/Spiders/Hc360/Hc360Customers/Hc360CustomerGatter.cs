@@ -128,6 +128,16 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
         private string _cookie;
 
         /// <summary>
+        /// url is the company's address on the list, http://vip.b2b.hc360.com:6001/{account}.
+        /// </summary>
+        public Hc360CustomerGatter(string url) : base(url)
+        {
+            _hc360Customer = new Hc360Customer { Url = url };
+            _account = ParseAccount(url);
+            _hc360Customer.Account = _account;
+        }
+
+        /// <summary>
         /// Takes the leading word characters of the path that follows the fixed host and port. Any
         /// other URL throws NotSupportedPageFormatException.
         /// </summary>
@@ -167,7 +177,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
             if (string.IsNullOrEmpty(_cookie))
             {
                 const string pattern = @"cookies=(?<cookie>\w+)";
-                Match match = Regex.Match(SrcUrl, pattern);
+                Match match = Regex.Match(Url, pattern);
                 _cookie = match.Success ? match.Groups["cookie"].Value : string.Empty;
             }
 

@@ -19,6 +19,10 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
         }
         #endregion
 
+        public Hc360CustomerListGatter(string url = null) : base(url)
+        {
+        }
+
         /// <summary>
         /// Uses the first pages paragraph. When there is none, SelectNodes returns null and
         /// indexing it throws.
@@ -55,7 +59,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
         private int TryParsePageFromUrl()
         {
             const string pattern = @"_p_(?<page>\d+)";
-            Match match = Regex.Match(Url, pattern);
+            Match match = Regex.Match(CurrentUrl, pattern);
 
             return (match.Success) ? int.Parse(match.Groups["page"].Value) : 0;
         }
@@ -75,7 +79,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
 
             var nextNode = doc.DocumentNode.SelectSingleNode(xpath);
             var relativeUrl = nextNode.Attributes["href"].Value;
-            var hosturl = new Uri(Url);
+            var hosturl = new Uri(CurrentUrl);
             return string.Format("http://{0}{1}", hosturl.Host, relativeUrl);
         }
 
@@ -138,7 +142,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
             const string pattern = @"_p_(?<page>\d+)";
             // Taken from the Url, not from webContent. It is 0 on a first page without the _p_
             // marker.
-            Match match = Regex.Match(Url, pattern);
+            Match match = Regex.Match(CurrentUrl, pattern);
 
             return (match.Success) ? int.Parse(match.Groups["page"].Value) : 0;
         }
@@ -154,7 +158,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
                 var customer = ParseCustomerNode(item);
                 // Keeps the first gatherer for each SrcUrl, so the same company listed twice on a
                 // page is fetched once. Page order is preserved.
-                if(lstCustomerGatter.Find(cust => cust.SrcUrl == customer.SrcUrl) == null)
+                if(lstCustomerGatter.Find(cust => cust.Url == customer.Url) == null)
                 {
                     lstCustomerGatter.Add(customer);
                 }
