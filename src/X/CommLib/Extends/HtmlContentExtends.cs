@@ -7,6 +7,15 @@ namespace X.CommLib
 {
     public static class HtmlContentExtends
     {
+        /// <summary>
+        /// Writes each item on a line of its own.
+        /// </summary>
+        public static void ShowStrCollection<T>(this IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                System.Console.WriteLine(item);
+        }
+
         public static string RemovalHtmlContent(this string text)
         {
             return Regex.Replace(text, "<[^>]*>", string.Empty);

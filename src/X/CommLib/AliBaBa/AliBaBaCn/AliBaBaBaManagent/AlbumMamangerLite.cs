@@ -21,7 +21,8 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             var contexts = HttpRequestHelper.GetResponseString(delAlbumUrl,
                 BaeesConfig.Instance.CharSet, Cookies);
             HGCore.showContexts(contexts);
-            return 0;
+            // 1 when the site answers that the album is deleted.
+            return contexts != null && contexts.Contains("\"success\":true") ? 1 : 0;
         }
 
         internal void Test()

@@ -24,7 +24,8 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             var blogUsr = new BlogUser(account);
             var url = string.Format(BaeesConfig.Instance.ShowBlogAlbum, blogUsr.BlogAddress);
             var contexts = HttpRequestHelper.GetResponseString(url, baesconfig.CharSet);
-            return null;
+            // The blog users whose links the visited page shows.
+            return CollectBlogUsers(contexts);
         }
 
         public string[] GetHotBlogUsers()

@@ -180,7 +180,22 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                     webContexts = webContexts + "<Time>" + t.ToString("f3") + ":" + time.ToString("f3") + "</Time>";
                     HGCore.show(" 时间校对：" + webContexts);
                 }
-                return null;
+
+                // The reply form of the thread page: its address and its fields, named as posted.
+                var action = Regex.Match(webContexts, "<form[^>]*action=\"([^\"]+)\"");
+                if (!action.Success)
+                    return null;
+                var inputs = new Dictionary<string, string>();
+                foreach (Match input in Regex.Matches(webContexts, "<input[^>]*>"))
+                {
+                    var value = InputValue.ParseInputValue(input.Value);
+                    if (!inputs.ContainsKey(value.NameOrId))
+                        inputs.Add(value.NameOrId, value.Value);
+                }
+                Func<string, string> field = name => inputs.ContainsKey(name) ? inputs[name] : string.Empty;
+                return new PostFormParam(action.Groups[1].Value, field("action"), field("forumId"), field("threadId"),
+                    field("threadType"), field("parentId"), field("tracelog"), field("atSubmit"), field("token"),
+                    subject ?? field("noteSubject"), note);
             }
 
             protected class InputValue

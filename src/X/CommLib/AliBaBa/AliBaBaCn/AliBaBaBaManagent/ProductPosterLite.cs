@@ -108,9 +108,9 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             if (string.IsNullOrEmpty(webContent))
                 return "获取网页上下文失败";
 
-			// Quotes are stripped so the message is plain text. If the pattern finds nothing the
-			// result is empty, and Repost reads that as success.
-			string resp = ParsePostResponse(ParseWebContent(webContent)).Replace("\"", "");
+			// Quotes are stripped so the message is plain text. If the pattern finds nothing (no
+			// message in the answer) the result is empty, and Repost reads that as success.
+			string resp = ParsePostResponse(webContent).Replace("\"", "");
 			return resp;
 		}
 

@@ -30,16 +30,18 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             private uint _star;
 
             /// <summary>
-            /// Constructing this fetches page 1 over the network to size the page queue.
+            /// Constructing this fetches page 1 over the network, with the seller's cookies, to size
+            /// the page queue.
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            public GetProductThreadParam(uint maxPath, uint star, uint maxError = 0)
+            public GetProductThreadParam(string cookies, uint maxPath, uint star, uint maxError = 0)
             {
                 _errorList = new List<Exception>();
                 _maxError = maxError;
                 Star = star;
 
-                ProductsManagerLite pm = new ProductsManagerLite();
+                // The count is read as the signed-in seller whose products are listed.
+                ProductsManagerLite pm = new ProductsManagerLite(cookies);
                 // Ceiling division by the page size of 40 used in the listing URL. 81 products
                 // give (81+39)/40 = 3 pages, and 0 products give an empty queue.
                 uint pc = (uint)((pm.GetProductsCount(star) + 39) / 40);
@@ -195,7 +197,7 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductInfo[] GetProductInfosMultithreading(uint star, uint maxThread = 2, uint maxErrors = 10)
         {
-            var param = new GetProductThreadParam(maxThread, star, maxErrors);
+            var param = new GetProductThreadParam(_cookies, maxThread, star, maxErrors);
 
             ThreadledTaskFactory.ActionListBuilder aFactory = new ThreadledTaskFactory.ActionListBuilder(GetProductInfosThreading);
             for (uint i = 0; i < maxThread; i++)
@@ -419,8 +421,8 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                     dates = m5s.Split(new char[] { '>', '<' });
                     try
                     {
-                        overDate = DateTime.Parse(dates[2]);
-                        postDate = DateTime.Parse(dates[6]);
+                        overDate = DateTime.Parse(dates[4]);
+                        postDate = DateTime.Parse(dates[8]);
                     }
                     catch (Exception err)
                     {

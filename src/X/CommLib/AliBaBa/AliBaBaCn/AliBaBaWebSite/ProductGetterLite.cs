@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using X.CommLib.Net.Page;
 using System.IO;
-using X.CommLib.String;
 using System.Xml.XPath;
-using X.CommLib.String.HTMLHelper;
 using System.Web;
 using X.CommLib.Calculator;
 
@@ -84,11 +82,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaWebSite
         #region 获取商品
 
         /// <summary>
-        /// The page number is inserted as is, so page 3 gives "...offerid-p3.html".
+        /// The offer list page of aliName's shop. The page number is inserted as is, so page 3 gives
+        /// "...offerid-p3.html".
         /// </summary>
         public static string GetProductPageUrl(string aliName, int page)
         {
-            return @"g1234567890/offerlist-pname--offerid-p" + page.ToString() + ".html";
+            return @"http://" + aliName + @".1688.com/page/offerlist-pname--offerid-p" + page.ToString() + ".html";
         }
 
         /// <summary>
@@ -175,7 +174,21 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaWebSite
         /// </summary>
         public static ProductInfo[] ParseOldStyleProduct(XPathNavigator navigator)
         {
-            return null;
+            // The old layout keeps each offer in a plain li: a link to /offer/ID.html titled with the
+            // offer, its picture, and the price in a span; Alipay shown as an em.
+            var products = new System.Collections.Generic.List<ProductInfo>();
+            XPathNodeIterator nodeIterator = navigator.Select(@"//li[a[contains(@href, 'offer/')]]");
+            while (nodeIterator.MoveNext())
+            {
+                var node = nodeIterator.Current;
+                var link = node.SelectSingleNode("a");
+                var img = node.SelectSingleNode(".//img");
+                var price = node.SelectSingleNode(".//span");
+                var url = link.GetAttribute("href", "");
+                products.Add(new ProductInfo(ParseProductIdFromUrl(url), link.GetAttribute("title", "").Trim(), url,
+                    img == null ? null : img.GetAttribute("src", ""), price == null ? null : price.Value, node.SelectSingleNode(".//em") != null));
+            }
+            return products.ToArray();
         }
 
         /// <summary>
