@@ -10,9 +10,3 @@ namespace org.ZennoTo.Common.Util
         }
     }
 }
-
-// Stands in for the ManagedWinapi library, which no registry serves: ProductPosterLite imports it
-// and calls none of its members.
-namespace ManagedWinapi
-{
-}

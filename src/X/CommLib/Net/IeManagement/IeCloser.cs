@@ -18,7 +18,7 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         static object _closePupupDlogLocker = new object();
 
-        private static IEnumerable<SystemWindow> EnumAllPopUpIeDialogs()
+        internal static IEnumerable<SystemWindow> EnumAllPopUpIeDialogs()
         {
             return Array.FindAll(
                 SystemWindow.AllToplevelWindows,

@@ -58,8 +58,13 @@ namespace X.CommLib.Net.csExWBHelper
             if (handler != null) handler(this, new NavigateFinishedEventArgs(success, message, _browser, err));
         }
 
-        private static void Browser_NavigateError(object sender, csExWB.NavigateErrorEventArgs e)
+        /// <summary>
+        /// The watcher is stopped and the failure reported at once, with the address and its status.
+        /// </summary>
+        private void Browser_NavigateError(object sender, csExWB.NavigateErrorEventArgs e)
         {
+            StopTimeOutCheck();
+            OnNavigateFinished(false, "NavigateError " + e.statuscode + " " + e.url);
         }
 
         /// <summary>
