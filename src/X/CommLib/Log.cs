@@ -154,7 +154,3 @@ namespace X.CommLib.Guard.Exception
 namespace X.CommLib.Net.Date
 {
 }
-
-namespace X.CommLib.Net.IeManagement
-{
-}
