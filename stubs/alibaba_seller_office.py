@@ -19,6 +19,8 @@ blog pages are open.
   form), /mpc/post_note.htm?threadId= (POST, the form's token): the club.
 - blog.china.alibaba.com/ (hot blog users), {account}.blog.alibaba.com/album.htm (its visitors).
 - changyan.taobao.com/pc_server/count?key=: the sign-on counter, which sets the cna cookies.
+- hz.productposting.alibaba.com/product/products_manage.htm (its form token), ajax_group_list.do and
+  ajax_product_list.do?page=&size=&ownerMemberId=&groupId=: the English site's products, as JSON.
 
     python3 stubs/alibaba_seller_office.py --port 8268 --data stubs/alibaba_seller_office.json
 """
@@ -118,6 +120,13 @@ def post_note(thread, form):
     return thread_page(thread)
 
 
+def en_products(query):
+    owner, group = query.get("ownerMemberId", [""])[0], query.get("groupId", [""])[0]
+    size, page = int(query.get("size", ["20"])[0]), int(query.get("page", ["1"])[0])
+    found = [p for p in DATA["en_products"] if p["ownerMemberId"] == owner and group in ("", p["groupId"])]
+    return {"totalPage": (len(found) + size - 1) // size, "products": found[(page - 1) * size:page * size]}
+
+
 def blog_links(accounts):
     return "".join('<a href="http://%s.blog.alibaba.com/">%s</a>\n' % (a, a) for a in accounts)
 
@@ -155,6 +164,12 @@ class Handler(BaseHTTPRequestHandler):
             return self.send("<html><body>%s</body></html>" % blog_links(DATA["blog_visitors"].get(host.split(".")[0], [])))
         if not signed_in:
             return self.json({"result": -1}) if path.endswith(".json") else self.send("<html><body>请登录</body></html>")
+        if host == "hz.productposting.alibaba.com" and path == "/product/products_manage.htm":
+            return self.send('<html><body><form><input type="hidden" name="_csrf_token" value="%s"/></form></body></html>' % DATA["token"])
+        if path == "/product/ajax_group_list.do" and query.get("_csrf_token", [""])[0] == DATA["token"]:
+            return self.json({"groups": DATA["en_groups"]})
+        if path == "/product/ajax_product_list.do" and query.get("_csrf_token", [""])[0] == DATA["token"]:
+            return self.json(en_products(query))
         if path == "/asks/view/products_list.atm":
             return self.send(product_list(query))
         if path == "/recomm/getMyOfferList.json":

@@ -10,11 +10,19 @@ namespace mshtml
         object Script { get; }
 
         IHTMLWindow2 parentWindow { get; }
+
+        IHTMLElement body { get; }
     }
 
     public interface IHTMLDocument3
     {
         IHTMLElement getElementById(string v);
+
+        IHTMLElementCollection getElementsByName(string v);
+
+        IHTMLElementCollection getElementsByTagName(string v);
+
+        IHTMLElement documentElement { get; }
     }
 
     public interface IHTMLWindow2
@@ -38,9 +46,37 @@ namespace mshtml
         object children { get; }
 
         string className { get; }
+
+        string outerHTML { get; }
+
+        string innerHTML { get; set; }
+
+        object getAttribute(string strAttributeName, int lFlags);
+
+        void click();
+    }
+
+    public interface IHTMLElement3
+    {
+        bool FireEvent(string bstrEventName);
     }
 
     public interface IHTMLElementCollection : IEnumerable
     {
+        int length { get; }
+
+        object item(object name, object index);
+    }
+
+    public interface IHTMLInputElement
+    {
+        string value { get; set; }
+
+        IHTMLFormElement form { get; }
+    }
+
+    public interface IHTMLFormElement
+    {
+        void submit();
     }
 }

@@ -1,7 +1,14 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Net;
+using System.Reflection;
+using AliBee.Update;
+using mshtml;
 using NUnit.Framework;
+using X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement;
 using X.CommLib.Net.csExWBHelper;
 using X.CommLib.Net.IeManagement;
 
@@ -52,6 +59,122 @@ namespace AliBee.Tests
                 WebRequest.DefaultWebProxy = null;
                 site.Kill();
             }
+        }
+
+        [Test]
+        public void TheEnglishSiteJobsGiveTheLicenceRefusalWhenUnlicensed()
+        {
+            var licence = AccessContain.License;
+            AccessContain.License = new AliBeeLicense();
+            try
+            {
+                const string refusal = "没有授权,请重新启动程序进行授权激活";
+                Assert.AreEqual(refusal, AliBaBaProductGetter.GetProducts(1, 2, "demo_user", "").Message);
+                var repost = AliBaBaProductReposter.RepostProduct(5);
+                Assert.AreEqual(refusal, repost.Message);
+                Assert.IsFalse(repost.Succeed);
+            }
+            finally
+            {
+                AccessContain.License = licence;
+            }
+        }
+
+        [Test]
+        public void SigningInEndsWithAFailureWhenTheSignInPageCannotBeRead()
+        {
+            var site = TestSetup.StartStub("b2b_spider_sites.py", "--port 18372 --data \"" + QueryTest.Stubs("b2b_spider_sites.json") + "\"");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18372");
+            try
+            {
+                var login = AliBaBaLoginer.Login("demo_user", "secret");
+                Assert.IsFalse(login.LoginSuccess);
+                StringAssert.StartsWith("登录失败,主窗口某文档导航错误:" + AliBaBaEnWebPage.LoginUrl, login.Message);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = null;
+                site.Kill();
+            }
+        }
+
+        private static object Call(string method, params object[] args)
+        {
+            return typeof(AliBaBaProductGetter).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
+        [Test]
+        public void TheProductListParsersReadRowsPageCountAndMembers()
+        {
+            const string row = "<TR class=\"row\"><TD><INPUT class=\"transparent-input\" type=\"text\" readOnly value=\"1\"></TD>"
+                + "<TD><img class=\"pic\" src=\"http://img.example.com/{0}.jpg\"><A class=\"title-link\" href=\"#\">Gloves {0}</A></TD>"
+                + "<TD>最新修改 <script>bBegin = new Date(\"2026-12-0{0}/10:00:00\")</script></TD></TR>\n";
+            var table = string.Format(row, 1) + "<TR><TD>更改上传时间 最新修改</TD></TR>\n" + string.Format(row, 2)
+                + "<TH class=\"cell-handle tleft\">处理</TH>\n" + string.Format(row, 3);
+            var products = ((IEnumerable<AliBaBaProduct>)Call("ParseProducts", table)).ToArray();
+            Assert.AreEqual("1 Gloves 1 http://img.example.com/1.jpg 2026-12-01/10:00:00|3 Gloves 2 http://img.example.com/2.jpg 2026-12-02/10:00:00",
+                string.Join("|", products.Select(p => p.Id + " " + p.Tilte + " " + p.ImgSrc + " " + p.Update)),
+                "the upload-time row is skipped but counted, rows after the 处理 header are cut off");
+
+            var args = new object[] { "<span>第3页/共12页</span>", 0 };
+            Assert.AreEqual(3, Call("GetCurrnetPage", args));
+            Assert.AreEqual(12, args[1]);
+
+            var ie = new SHDocVw.InternetExplorer();
+            typeof(SHDocVw.InternetExplorer).GetProperty("Document").SetValue(ie, new Page(
+                "<ul class=\"group-list\" id=\"memberLoginId\"><li><a href=\"javascript:product.commonhandler.filterWord(this);\">demo_user</a></li>"
+                + "<li><a href=\"javascript:product.commonhandler.filterWord(this);\">seller02</a></li></ul>"));
+            Assert.AreEqual(new[] { "demo_user", "seller02" }, Call("GetUserList", new IeControl(ie)));
+        }
+
+        [Test]
+        public void TheLiteProductListReadsThePrincipalsProductsPageByPage()
+        {
+            var office = TestSetup.StartStub("alibaba_seller_office.py", "--port 18373 --data \"" + QueryTest.Stubs("alibaba_seller_office.json") + "\"");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18373");
+            try
+            {
+                const string session = "cookie2=SELLER_SESSION_7f3a";
+                var firstPage = AliBaBaProductLiteGatter.GetProducts(session, 1, 1, "demo_user", "");
+                Assert.AreEqual(20, firstPage.Products.Length, firstPage.Message);
+                Assert.AreEqual("700 Nitrile Gloves 0 NG-0 Gloves 2026-12-01", string.Join(" ", firstPage.Products[0].Id, firstPage.Products[0].Tilte,
+                    firstPage.Products[0].Model, firstPage.Products[0].Group, firstPage.Products[0].Update));
+                Assert.AreEqual(25, AliBaBaProductLiteGatter.GetProducts(session, 1, 9, "demo_user", "").Products.Length, "two pages");
+                Assert.AreEqual(2, AliBaBaProductLiteGatter.GetProducts(session, 1, 9, "demo_user", "Cups").Products.Length);
+                StringAssert.StartsWith("产品浏览失败,", AliBaBaProductLiteGatter.GetProducts("", 1, 9, "demo_user", "").Message);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = null;
+                office.Kill();
+            }
+        }
+
+        /// <summary>
+        /// A page's HTML as the browser's document model gives it.
+        /// </summary>
+        private class Page : IHTMLDocument2, IHTMLDocument3, IHTMLElement
+        {
+            private readonly string _html;
+
+            public Page(string html)
+            {
+                _html = html;
+            }
+
+            public object Script { get { return null; } }
+            public IHTMLWindow2 parentWindow { get { return null; } }
+            public IHTMLElement body { get { return this; } }
+            public IHTMLElement getElementById(string v) { return null; }
+            public IHTMLElementCollection getElementsByName(string v) { return null; }
+            public IHTMLElementCollection getElementsByTagName(string v) { return null; }
+            public IHTMLElement documentElement { get { return this; } }
+            public object children { get { return null; } }
+            public string className { get { return null; } }
+            public string outerHTML { get { return _html; } }
+            public string innerHTML { get { return _html; } set { } }
+            public object getAttribute(string strAttributeName, int lFlags) { return null; }
+            public void click() { }
         }
     }
 }

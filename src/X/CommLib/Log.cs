@@ -154,3 +154,11 @@ namespace X.CommLib.Guard.Exception
 namespace X.CommLib.Net.Date
 {
 }
+
+namespace X.CommLib.Net.Product
+{
+}
+
+namespace X.CommLib.FileSaver.Net
+{
+}

@@ -17,6 +17,19 @@ namespace X.CommLib.Ctrl
         public static string AliBaBaLoginUserName { get; set; }
 
         public static string AliBaBaLoginPassword { get; set; }
+
+        /// <summary>
+        /// How long (ms) a page's Flash parts take to show; the waits between page checks add it.
+        /// </summary>
+        public static int FlashDelay { get; set; } = 500;
+
+        public static class Net
+        {
+            /// <summary>
+            /// How long (s) a site step may take before it counts as failed.
+            /// </summary>
+            public static int TimeOut { get; set; } = 60;
+        }
     }
 
     public class TimeCounter

@@ -13,9 +13,10 @@ namespace X.CommLib.Net.IeManagement
     public partial class IeControl
     {
         /// <summary>
-        /// Called on each window of a frame walk (EnumFrames), the window first and then its frames.
+        /// Called on each window of a frame walk (EnumFrames), the window first and then its frames,
+        /// with the walk's tag; true when the window is the one looked for, result what was found in it.
         /// </summary>
-        public delegate bool EnumFramesFunc(IHTMLWindow2 window, EnumFramesResult result);
+        public delegate bool EnumFramesFunc(IHTMLWindow2 frame, object tag, out object result);
 
         [DllImport("user32.dll", EntryPoint = "IsWindow")]
         private static extern bool NativeIsWindow(IntPtr hWnd);

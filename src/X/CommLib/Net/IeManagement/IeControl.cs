@@ -529,7 +529,12 @@ namespace X.CommLib.Net.IeManagement
             {
                 try
                 {
-                    func(iWindow, result);
+                    object found;
+                    if (func(iWindow, result.Tag, out found))
+                    {
+                        result.Window2 = iWindow;
+                        result.Result = found;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -579,6 +584,11 @@ namespace X.CommLib.Net.IeManagement
                 // other senders.
                 handler(this, e);
             }
+            // The lasting subscribers hear every outcome too, with the page it ended on.
+            e.WebBrowser = this;
+            if (e.Url == null && InternetExplorer != null) e.Url = Url;
+            var completed = DocumentCompleted;
+            if (completed != null) completed(this, e);
         }
         /// <summary>
         /// DocumentComplete and NavigateError also fire for frames, passing the frame's own object.
@@ -698,6 +708,25 @@ namespace X.CommLib.Net.IeManagement
             this.Message = message;
             this.Error = error;
         }
+
+        /// <summary>
+        /// The control's page at url.
+        /// </summary>
+        public IeControlEventArgs(IeControl ieControl, string url) : this(url)
+        {
+            this.WebBrowser = ieControl;
+            this.Url = url;
+        }
+
+        /// <summary>
+        /// The page the navigation ended on.
+        /// </summary>
+        public string Url { get; set; }
+
+        /// <summary>
+        /// The control that raised the event.
+        /// </summary>
+        public IeControl WebBrowser { get; set; }
     }
 
     public class IeNavigationTimeOutEventArgs : IeControlEventArgs

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Web;
 using mshtml;
@@ -7,10 +8,8 @@ using NUnit.Framework;
 using X.CommLib.Calculator;
 using X.CommLib.Net.IeManagement;
 using X.CommLib.Net.Page;
-using X.CommLib.String.HTMLHelper;
 using X.CommLib.Function;
 using X.CommLib.Net.Product;
-using X.CommLib.String;
 using X.CommLib.Guard.Exception;
 using System.Diagnostics;
 using X.CommLib.FileSaver.Net;
@@ -54,6 +53,26 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             _ieControl = ieControl;
             _error = error;
         }
+
+        public AliBaBaProcessEventArgs(IeControl ieControl) : this(null, ieControl)
+        {
+        }
+
+        /// <summary>
+        /// The step ended on a page, without an error.
+        /// </summary>
+        public bool Succeed
+        {
+            get { return _error == null && _ieControl != null; }
+        }
+
+        /// <summary>
+        /// Raises the handler with these args, the control as sender.
+        /// </summary>
+        public void Send<T>(EventHandler<T> handler) where T : AliBaBaProcessEventArgs
+        {
+            if (handler != null) handler(_ieControl, (T)this);
+        }
     }
 
     public partial class AliBaBaLoginEventArgs : AliBaBaProcessEventArgs
@@ -81,7 +100,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
         public AliBaBaProduct[] Products
         {
             get { return _products; }
-            private set { _products = value; }
+            internal set { _products = value; }
         }
     }
 
@@ -183,12 +202,12 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             {
                 // The handlers are added on every call, so calling twice on the same control runs
                 // each handler twice.
-                ieControl.PageLoaded +=
+                ieControl.DocumentCompleted +=
                     new EventHandler<IeControlEventArgs>(AliBaBaPageLoaded);
-                ieControl.PageLoaded +=
+                ieControl.DocumentCompleted +=
                     new EventHandler<IeControlEventArgs>(AliBaBaLoginedPageLoaded);
 
-                ieControl.BeginShowWebPage(AliBaBaEnWebPage.LoginUrl);
+                ieControl.Naviagte(AliBaBaEnWebPage.LoginUrl);
             }
             else
             {
@@ -203,19 +222,57 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
 
         private static IHTMLInputElement GetInputElement(IeControl ieControl, string elementName)
         {
-            return null;
+            return IeControl.GetElementByName(ieControl.IWindows2, elementName) as IHTMLInputElement;
         }
 
+        /// <summary>
+        /// Types the name and password into the sign-in form and sends it; param is the control.
+        /// </summary>
         private void FillLoginInfo(object param)
         {
+            var ieControl = (IeControl)param;
+            var userName = GetUserNameInputElement(ieControl);
+            var password = GetInputElement(ieControl, AliBaBaEnWebPage.LoginForm_PasswordElementName);
+            if (userName == null || password == null)
+            {
+                LoginCompleted(false, "登录失败,找不到登录框:" + ieControl.Url, ieControl);
+                return;
+            }
+            userName.value = _name;
+            password.value = _pass;
+            userName.form.submit();
         }
 
+        /// <summary>
+        /// The sign-in page: fills it; a page that could not be read ends the sign-in.
+        /// </summary>
         private void AliBaBaPageLoaded(object sender, IeControlEventArgs e)
         {
+            var ieControl = (IeControl)sender;
+            if (e is IeNavigationErrorEventArgs || e is IeNavigationTimeOutEventArgs || e.Message == "超时")
+            {
+                ieControl.DocumentCompleted -= AliBaBaPageLoaded;
+                ieControl.DocumentCompleted -= AliBaBaLoginedPageLoaded;
+                LoginCompleted(false, "登录失败," + e.Message + ":" + e.Url, ieControl);
+            }
+            else if (e.Url != null && e.Url.StartsWith(AliBaBaEnWebPage.LoginUrl))
+            {
+                ieControl.DocumentCompleted -= AliBaBaPageLoaded;
+                FillLoginInfo(ieControl);
+            }
         }
 
+        /// <summary>
+        /// The page after signing in ends the sign-in with success.
+        /// </summary>
         private void AliBaBaLoginedPageLoaded(object sender, IeControlEventArgs e)
         {
+            var ieControl = (IeControl)sender;
+            if (e.Url != null && e.Url.StartsWith(AliBaBaEnWebPage.LoginEndUrl))
+            {
+                ieControl.DocumentCompleted -= AliBaBaLoginedPageLoaded;
+                LoginCompleted(true, "登录成功", ieControl);
+            }
         }
     }
 
@@ -368,72 +425,120 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
         #endregion
 
         #region 构造函数
+        /// <summary>
+        /// Reads the back office's token (and the group's id) with the signed-in cookies.
+        /// </summary>
         public AliBaBaProductLiteGatter(string cookies, int lowPage, int maxPage, string principal,
             string productGroup)
         {
+            _cookies = cookies;
+            _lowPage = lowPage < 1 ? 1 : lowPage;
+            _maxPage = maxPage;
+            _currntPage = _lowPage - 1;
+            _principal = principal;
+            _productGroup = productGroup;
+            _token = GetProductToken(ref _cookies);
+            _productGroupId = string.IsNullOrEmpty(productGroup) ? "" : GetProductGroupId(productGroup, _token, ref _cookies);
         }
         #endregion
 
         #region 获取商品组中的商品
+        /// <summary>
+        /// The principal's products (of the group, when one is named) on pages lowPage to maxPage.
+        /// </summary>
         public static AliBaBaEnumProductEventArgs GetProducts(string cookies, int lowPage, int maxPage,
             string principal, string productGroup)
         {
-            return null;
+            var products = new List<AliBaBaProduct>();
+            try
+            {
+                var gatter = new AliBaBaProductLiteGatter(cookies, lowPage, maxPage, principal, productGroup);
+                AliBaBaProduct[] page;
+                while ((page = gatter.EnumNextProducts()) != null)
+                {
+                    products.AddRange(page);
+                }
+                return new AliBaBaEnumProductEventArgs(null) { Message = "产品浏览完成!", Products = products.ToArray() };
+            }
+            catch (Exception ex)
+            {
+                return new AliBaBaEnumProductEventArgs(null) { Message = "产品浏览失败," + ex.Message, Products = products.ToArray(), Error = ex };
+            }
         }
         #endregion
 
         #region 测试是进行辅助操作,在获取商品时,如果商品ID不存在,那么便会重新发布商品的
 
         /// <summary>
-        /// 获取产品ID的唯一标志-Token
+        /// The form token of the product list page; the page needs the signed-in cookies.
         /// </summary>
         private static string GetProductToken(ref string cookies)
         {
-            return null;
+            var page = NetPage.Get(AliBaBaPost.ProductListHost, ref cookies);
+            var match = System.Text.RegularExpressions.Regex.Match(page ?? "", "name=\"_csrf_token\" value=\"(?<token>[^\"]+)\"");
+            if (!match.Success) throw new ApplicationException("没有登录,找不到产品列表");
+            return match.Groups["token"].Value;
         }
 
-        /// <summary>
-        /// 获取提交的信息
-        /// </summary>
         private static string GetPostString(int page, string token, string ownerId,
             string groupId)
         {
-            return null;
+            return "page=" + page + "&size=20&_csrf_token=" + HttpUtility.UrlEncode(token)
+                + "&ownerMemberId=" + HttpUtility.UrlEncode(ownerId) + "&groupId=" + HttpUtility.UrlEncode(groupId);
         }
 
         private static string GetProductJosnData(int page, string token, string ownerId,
             string groupId, ref string cookies)
         {
-            return null;
+            return NetPage.Get("http://hz.productposting.alibaba.com/product/ajax_product_list.do?" + GetPostString(page, token, ownerId, groupId), ref cookies);
         }
         #endregion
 
         #region 解析
+        /// <summary>
+        /// The products of the list's JSON: {"totalPage":N,"products":[{"id","subject","model",
+        /// "imageUrl","ownerMemberId","groupName","type","gmtModified"}]}.
+        /// </summary>
         private static AliBaBaProduct[] ParseAliBaBaProducts(string jsonData)
         {
-            return null;
+            var products = Newtonsoft.Json.Linq.JObject.Parse(jsonData)["products"];
+            return products == null ? new AliBaBaProduct[0] : products.Select(ParseAliBaBaProduct).ToArray();
         }
 
         private static AliBaBaProduct ParseAliBaBaProduct(Newtonsoft.Json.Linq.JToken jToken)
         {
-            return null;
+            return new AliBaBaProduct((long)jToken["id"], (string)jToken["subject"], (string)jToken["model"],
+                (string)jToken["imageUrl"], (string)jToken["ownerMemberId"], (string)jToken["groupName"],
+                (string)jToken["type"], (string)jToken["gmtModified"]);
         }
 
         private static int ParseMaxPage(string jsonData)
         {
-            return 0;
+            return (int)Newtonsoft.Json.Linq.JObject.Parse(jsonData)["totalPage"];
         }
 
+        /// <summary>
+        /// The id of the seller's group so named: {"groups":[{"id","name"}]}.
+        /// </summary>
         private string GetProductGroupId(string groupName, string token, ref string cookies)
         {
-            return null;
+            var json = NetPage.Get("http://hz.productposting.alibaba.com/product/ajax_group_list.do?_csrf_token=" + HttpUtility.UrlEncode(token), ref cookies);
+            var group = Newtonsoft.Json.Linq.JObject.Parse(json)["groups"].FirstOrDefault(g => (string)g["name"] == groupName);
+            if (group == null) throw new ApplicationException("没有找到分组:" + groupName);
+            return (string)group["id"];
         }
         #endregion
 
         #region 获取下一组产品
+        /// <summary>
+        /// The next page's products, or null past maxPage or the list's last page.
+        /// </summary>
         private AliBaBaProduct[] EnumNextProducts()
         {
-            return null;
+            if (++_currntPage > _maxPage) return null;
+            var json = GetProductJosnData(_currntPage, _token, _principal, _productGroupId, ref _cookies);
+            _maxPage = Math.Min(_maxPage, ParseMaxPage(json));
+            return ParseAliBaBaProducts(json);
         }
         #endregion
     }

@@ -185,7 +185,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             // When already on the list host, the page is checked in place instead of navigating.
             if (currentPageHost != AliBaBaPost.ProductListHost)
             {
-                ieControl.Navigate(AliBaBaPost.ProductListUrl);
+                ieControl.Naviagte(AliBaBaPost.ProductListUrl);
             }
             else
             {

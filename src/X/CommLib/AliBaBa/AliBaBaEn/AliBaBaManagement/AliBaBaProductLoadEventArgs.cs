@@ -10,6 +10,10 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
         /// <summary>
         /// 产品Id
         /// </summary>
+        public AliBaBaProductLoadEventArgs(IeControl ieControl) : base(ieControl)
+        {
+        }
+
         public long ProductId { get; set; }
     }
 }

@@ -90,7 +90,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 // exists, before the template page is requested.
                 if (currentPageHost != AliBaBaPost.PostProductHost)
                 {
-                    ieControl.Navigate(AliBaBaPost.PostProductListUrl);
+                    ieControl.Naviagte(AliBaBaPost.PostProductListUrl);
                     WaitPageComponetLoaded(ieControl, ie => GetProductDescriptionEditFarme(ie));
                 }
                 else
@@ -102,7 +102,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 ieControl.Tag = _productId;
                 // Assigning a relative path to location.href resolves it against the host of the
                 // page currently shown.
-                ieControl.Navigate("javascript:window.document.location.href=" + "'/product/publishTemplate.htm?groupIds='");
+                ieControl.Naviagte("javascript:window.document.location.href=" + "'/product/publishTemplate.htm?groupIds='");
                 ieControl.DocumentCompleted += OnEditPageLoadCompleted;
             }
             catch (Exception error)

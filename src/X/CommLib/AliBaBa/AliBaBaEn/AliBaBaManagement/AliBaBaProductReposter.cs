@@ -108,7 +108,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 var loader = new AliBaBaProductLoader(ProductId);
                 // Subscribed before BeginLoad, because it can report failures before returning.
                 loader.OnAliBaBaPostCompletedEvent += OnAliBaBaPostCompleted;
-                ieControl.Navigate(AliBaBaPost.AliBaBaProductListPageUrl);
+                ieControl.Naviagte(AliBaBaPost.AliBaBaProductListPageUrl);
                 loader.BeginLoad(ieControl);
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
         {
             // Forwards the submit outcome's message and error unchanged, stamped with this
             // ProductId.
-            var args = new AliBaBaProductRepostEentArgs(e.Sender) { Message = e.Message, Error = e.Error,ProductId = ProductId };
+            var args = new AliBaBaProductRepostEentArgs(e.IeControl) { Message = e.Message, Error = e.Error,ProductId = ProductId };
             args.Send(OnAliBaBaProductRepostEvent);
         }
     }
