@@ -35,12 +35,6 @@ namespace csExWB
 
     public class DocumentCompleteEventArgs : EventArgs
     {
-        public DocumentCompleteEventArgs(string url)
-        {
-            this.url = url;
-        }
-
-        public string url { get; private set; }
     }
 
     public delegate void NavigateErrorEventHandler(object sender, NavigateErrorEventArgs e);
@@ -77,7 +71,7 @@ namespace csExWB
             if (status != null)
                 NavigateError?.Invoke(this, new NavigateErrorEventArgs(url, (int)status));
             else
-                DocumentComplete?.Invoke(this, new DocumentCompleteEventArgs(url));
+                DocumentComplete?.Invoke(this, new DocumentCompleteEventArgs());
         }
 
         public void BeginInit()
