@@ -62,22 +62,15 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void TheEnglishSiteJobsGiveTheLicenceRefusalWhenUnlicensed()
+        public void TheEnglishSiteJobsGiveTheLicenceRefusalWithNoLicenceFile()
         {
-            var licence = AccessContain.License;
-            AccessContain.License = new AliBeeLicense();
-            try
-            {
-                const string refusal = "没有授权,请重新启动程序进行授权激活";
-                Assert.AreEqual(refusal, AliBaBaProductGetter.GetProducts(1, 2, "demo_user", "").Message);
-                var repost = AliBaBaProductReposter.RepostProduct(5);
-                Assert.AreEqual(refusal, repost.Message);
-                Assert.IsFalse(repost.Succeed);
-            }
-            finally
-            {
-                AccessContain.License = licence;
-            }
+            Program.CreateMainWindow().Dispose();
+            Assert.IsFalse(System.IO.File.Exists(AccessContain.StoreDiskFileName));
+            const string refusal = "没有授权,请重新启动程序进行授权激活";
+            Assert.AreEqual(refusal, AliBaBaProductGetter.GetProducts(1, 2, "demo_user", "").Message);
+            var repost = AliBaBaProductReposter.RepostProduct(5);
+            Assert.AreEqual(refusal, repost.Message);
+            Assert.IsFalse(repost.Succeed);
         }
 
         [Test]

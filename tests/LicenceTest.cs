@@ -38,48 +38,61 @@ namespace AliBee.Tests
             _toucan.Kill();
         }
 
-        [Test]
-        public void ALicenceReadsBackAsSavedAndADamagedOrExpiredOneOpensNoWindow()
+        /// <summary>
+        /// A licence file as the program reads it at its start, saved by the test's own call.
+        /// </summary>
+        internal static void SaveLicence(DateTime expireTime)
         {
-            var trial = AliBeeLicense.NewTrial();
-            AccessContain.License = trial;
+            AccessContain.License = new AliBeeLicense
+            {
+                ActivateType = AliBeeActivateType.TryVersion | AliBeeActivateType.TryWangwangTalk | AliBeeActivateType.TryPMMarketing,
+                ExpireTime = expireTime,
+            };
             AccessContain.SaveToDisk();
             AccessContain.License = new AliBeeLicense();
-            Assert.IsTrue(AccessContain.LoadFromDisk());
-            Assert.AreEqual(trial.ActivateType, AccessContain.License.ActivateType);
-            Assert.AreEqual(trial.ExpireTime, AccessContain.License.ExpireTime);
-            Assert.IsTrue(AccessContain.TryVersion && AccessContain.TryWangMarketing && AccessContain.TryPMMarketing);
-            Assert.IsFalse(AccessContain.TryWebImWW);
-
-            AccessContain.License = new AliBeeLicense { ActivateType = trial.ActivateType, ExpireTime = DateTime.Now.AddMinutes(-1) };
-            AccessContain.SaveToDisk();
-            Assert.IsNull(CreateMainWindowClosingItsMessage());
-
-            byte[] content = File.ReadAllBytes(AccessContain.StoreDiskFileName);
-            File.WriteAllBytes(AccessContain.StoreDiskFileName, content.Take(content.Length - 3).ToArray());
-            AccessContain.License = new AliBeeLicense();
-            Assert.IsFalse(AccessContain.LoadFromDisk());
-            Assert.IsNull(CreateMainWindowClosingItsMessage(), "a damaged licence begins no new trial");
-            File.Delete(AccessContain.StoreDiskFileName);
         }
 
-        private static FormMain CreateMainWindowClosingItsMessage()
+        /// <summary>
+        /// The licence in use after a start of the program on the licence file there is.
+        /// </summary>
+        private static AliBeeLicense Start()
         {
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
+            AccessContain.License = new AliBeeLicense();
+            Program.CreateMainWindow().Dispose();
+            return AccessContain.License;
+        }
+
+        [Test]
+        public void ASavedLicenceLetsTheChecksThroughAndAnExpiredOrDamagedOneRefuses()
+        {
+            try
             {
-                timer.Stop();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    form.Close();
-            };
-            timer.Start();
-            return Program.CreateMainWindow();
+                SaveLicence(DateTime.Now.AddDays(15));
+                Assert.AreEqual(AliBeeActivateType.TryVersion | AliBeeActivateType.TryWangwangTalk | AliBeeActivateType.TryPMMarketing, Start().ActivateType);
+                Assert.IsTrue(AccessContain.TryVersion && AccessContain.TryWangMarketing && AccessContain.TryPMMarketing);
+                Assert.IsFalse(AccessContain.TryWebImWW);
+
+                SaveLicence(DateTime.Now.AddMinutes(-1));
+                Start();
+                Assert.IsFalse(AccessContain.TryVersion || AccessContain.TryWangMarketing, "expired");
+
+                SaveLicence(DateTime.Now.AddDays(15));
+                byte[] content = File.ReadAllBytes(AccessContain.StoreDiskFileName);
+                File.WriteAllBytes(AccessContain.StoreDiskFileName, content.Take(content.Length - 3).ToArray());
+                Start();
+                Assert.IsFalse(AccessContain.TryVersion || AccessContain.TryWangMarketing, "damaged");
+            }
+            finally
+            {
+                File.Delete(AccessContain.StoreDiskFileName);
+                AccessContain.License = new AliBeeLicense();
+            }
         }
 
         [Test]
         public void SerializerWritesPlainAndEncryptedFilesThatReadBack()
         {
-            var lic = AliBeeLicense.NewTrial();
+            var lic = new AliBeeLicense { ExpireTime = DateTime.Now };
             string plain = Path.Combine(TestSetup.Dir, "sub", "plain.xml"), secret = Path.Combine(TestSetup.Dir, "secret.bin");
             SelbeDor.Serializer.ToFile<AliBeeLicense>(plain, lic);
             Assert.AreEqual(lic.ExpireTime, ((AliBeeLicense)SelbeDor.Serializer.FromFile<AliBeeLicense>(plain)).ExpireTime);
@@ -159,6 +172,17 @@ namespace AliBee.Tests
             return File.Exists(log) ? File.ReadAllLines(log).Count(l => l.Contains("营销记录:{") && l.Contains(text)) : 0;
         }
 
+        /// <summary>
+        /// The record threads work under the lock of the rights they share: once the dump holds
+        /// the last right, taking that lock waits for the last of them to end.
+        /// </summary>
+        private static void WaitForTheRecordThreads()
+        {
+            lock (BasePieceRightCollection.Instance)
+            {
+            }
+        }
+
         [Test]
         public void EachLicensedSmsIsLoggedAndDumpedUntilTheServerTakesIt()
         {
@@ -182,6 +206,7 @@ namespace AliBee.Tests
                 send.PerformClick();
                 SendingTest.WaitFor(() => done.Items.Count == 2);
                 SendingTest.WaitFor(() => DumpEntries(dump) == 2);
+                WaitForTheRecordThreads();
                 Assert.AreEqual(logged + 1, LogLines("13900000002"));
                 form.StopSending();
                 SendingTest.WaitFor(() => send.Enabled);
@@ -193,6 +218,8 @@ namespace AliBee.Tests
                 form.SmsTaskPanel.AddTaskRange(form.WaitTasks.GetAll().ToList());
                 send.PerformClick();
                 SendingTest.WaitFor(() => DumpEntries(dump) == 3);
+                WaitForTheRecordThreads();
+                Assert.AreEqual(3, DumpEntries(dump));
                 form.StopSending();
                 SendingTest.WaitFor(() => send.Enabled);
             }

@@ -10,11 +10,13 @@ namespace AliBee.Tests
     public class StartTest
     {
         [Test]
-        public void MainBeginsTheTrialAndOpensTheMainWindowWithItsScreens()
+        public void MainOpensTheMainWindowWithItsScreensAndMakesNoLicence()
         {
+            var toucan = TestSetup.StartStub("toucan_server.py", "--port 18267 --admin-token secret");
+            Properties.Settings.Default["AliBee_Toucan_TenantSystem_UserService"] = "http://127.0.0.1:18267/usersrv/UserService.asmx";
             FormMain shown = null;
             int screens = 0;
-            string title = null;
+            string title = null, pieces = null;
             bool notice = false;
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
@@ -24,16 +26,27 @@ namespace AliBee.Tests
                 screens = shown.Screens.TabCount;
                 title = shown.Text;
                 notice = Application.OpenForms.OfType<LicenseChangeNoticeForm>().Any();
+                shown.Screens.SelectedTab = TestSetup.Field<TabPage>(shown, "tpSmsLicence");
+                pieces = TestSetup.Field<Label>(TestSetup.Field<UCSMSLicViewer>(shown, "ucSmsLicViewer"), "lbCount").Text;
                 shown.Close();
             };
             timer.Start();
-            Program.Main();
+            try
+            {
+                Program.Main();
+            }
+            finally
+            {
+                toucan.Kill();
+            }
             Assert.IsNotNull(shown);
             Assert.IsTrue(screens > 0, "tabs");
             Assert.IsTrue(shown.IsDisposed, "disposed");
-            Assert.AreEqual("营销助手 (试用版，剩余 15 天)", title);
-            Assert.IsTrue(notice, "the new licence is told");
-            Assert.IsTrue(File.Exists(AccessContain.StoreDiskFileName));
+            Assert.AreEqual("营销助手", title);
+            Assert.IsFalse(notice);
+            Assert.IsFalse(File.Exists(AccessContain.StoreDiskFileName), "the start makes no licence");
+            Assert.IsFalse(AccessContain.TryVersion || AccessContain.TryWangMarketing, "without a licence the checks refuse");
+            Assert.AreEqual("剩余短信：0 条", pieces, "the licence tab opened first");
         }
     }
 }

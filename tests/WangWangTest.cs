@@ -19,7 +19,6 @@ namespace AliBee.Tests
         {
             var form = Program.CreateMainWindow();
             form.Show();
-            var licence = AccessContain.License;
             try
             {
                 form.OpenDatabase(Path.Combine(TestSetup.Dir, "ww.db"));
@@ -28,11 +27,11 @@ namespace AliBee.Tests
                 var task = form.AddMarkingTask("旺旺");
                 var status = TestSetup.Field<Label>(form, "lbTaskSms");
 
-                AccessContain.License = new AliBeeLicense();
-                Assert.IsNull(form.SendTaskWangWang(task, WangWangClient.CreateInstalledClient(), "你好"));
+                Assert.IsNull(form.SendTaskWangWang(task, WangWangClient.CreateInstalledClient(), "你好"), "no licence file");
                 StringAssert.Contains("试用已结束", status.Text);
-                AccessContain.License = licence;
 
+                LicenceTest.SaveLicence(DateTime.Now.AddDays(1));
+                AccessContain.LoadFromDisk();
                 var thread = form.SendTaskWangWang(task, WangWangClient.CreateInstalledClient(), "你好");
                 SendingTest.WaitFor(() => !thread.IsAlive);
                 Application.DoEvents();
@@ -42,7 +41,8 @@ namespace AliBee.Tests
             }
             finally
             {
-                AccessContain.License = licence;
+                File.Delete(AccessContain.StoreDiskFileName);
+                AccessContain.License = new AliBeeLicense();
                 form.Close();
             }
         }

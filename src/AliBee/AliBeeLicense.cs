@@ -22,25 +22,8 @@ namespace AliBee
     [Serializable]
     public class AliBeeLicense
     {
-        /// <summary>
-        /// How long the trial that a first run begins lasts.
-        /// </summary>
-        public const int TrialDays = 15;
-
         public AliBeeActivateType ActivateType { get; set; }
 
         public DateTime ExpireTime { get; set; }
-
-        /// <summary>
-        /// The trial of a first run: the program and its WangWang and PM marketing, from now on.
-        /// </summary>
-        public static AliBeeLicense NewTrial()
-        {
-            return new AliBeeLicense
-            {
-                ActivateType = AliBeeActivateType.TryVersion | AliBeeActivateType.TryWangwangTalk | AliBeeActivateType.TryPMMarketing,
-                ExpireTime = DateTime.Now.AddDays(TrialDays),
-            };
-        }
     }
 }

@@ -97,18 +97,9 @@ namespace AliBee
             OpenSmsStore();
         }
 
-        /// <summary>
-        /// The window's title, before the open database's file.
-        /// </summary>
-        internal string Title
-        {
-            get { return _title; }
-            set { Text = _title = value; }
-        }
-
         private void tabScreens_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabScreens.SelectedTab == tpSms)
+            if (tabScreens.SelectedTab == tpSms || tabScreens.SelectedTab == tpSmsLicence)
                 ucSmsLicViewer.Reset();
         }
 

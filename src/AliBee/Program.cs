@@ -19,38 +19,19 @@ namespace AliBee
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            FormMain form = CreateMainWindow();
-            if (form != null)
-                Application.Run(form);
+            Application.Run(CreateMainWindow());
         }
 
         /// <summary>
-        /// The main window, behind the licence: a first run begins the trial, and a trial that is
-        /// over (or a licence file that cannot be read) opens no window.
+        /// The main window, with the licence in the program's folder loaded: without one (or with
+        /// one that cannot be read) the licence in use activates nothing, and the checks refuse.
         /// </summary>
         public static FormMain CreateMainWindow()
         {
             if (!log4net.LogManager.GetRepository().Configured)
                 log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
-            bool changed = false;
-            if (!AccessContain.LoadFromDisk() && AccessContain.IsFirstRun)
-            {
-                AccessContain.License = AliBeeLicense.NewTrial();
-                AccessContain.SaveToDisk();
-                changed = true;
-            }
-            if (!AccessContain.TryVersion)
-            {
-                MessageBox.Show("试用期已结束，请购买正式版。", "营销助手");
-                return null;
-            }
-            int days;
-            GlobalContain.SharedData.CheckActivateCount(AliBeeActivateType.TryVersion, out days);
-            var form = new FormMain();
-            form.Title = string.Format("营销助手 (试用版，剩余 {0} 天)", days);
-            if (changed)
-                form.Shown += (s, e) => new LicenseChangeNoticeForm().Show(form);
-            return form;
+            AccessContain.LoadFromDisk();
+            return new FormMain();
         }
     }
 }

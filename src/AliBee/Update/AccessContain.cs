@@ -57,14 +57,6 @@ namespace AliBee.Update
             }
         }
 
-        /// <summary>
-        /// No licence file has been written yet.
-        /// </summary>
-        public static bool IsFirstRun
-        {
-            get { return !System.IO.File.Exists(StoreDiskFileName); }
-        }
-
         public static bool LoadFromDisk()
         {
             try
