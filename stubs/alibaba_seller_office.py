@@ -18,7 +18,8 @@ blog pages are open.
 - mypublicclub.alibaba.com/ (hot posts), /mpc/notelist.htm?clubNoteId= (a thread and its reply
   form), /mpc/post_note.htm?threadId= (POST, the form's token): the club.
 - blog.china.alibaba.com/ (hot blog users), {account}.blog.alibaba.com/album.htm (its visitors).
-- changyan.taobao.com/pc_server/count?key=: the sign-on counter, which sets the cna cookies.
+- changyan.taobao.com/pc_server/count?key=: the sign-on counter, which counts the requests of each
+  key and sets the cna cookies.
 - hz.productposting.alibaba.com/product/products_manage.htm (its form token), ajax_group_list.do and
   ajax_product_list.do?page=&size=&ownerMemberId=&groupId=: the English site's products, as JSON.
 
@@ -34,6 +35,7 @@ from urllib.parse import parse_qs, urlsplit
 
 DATA = {}
 LOCK = threading.Lock()
+COUNTS = {}
 REPOSTED = {}
 
 
@@ -192,7 +194,9 @@ class Handler(BaseHTTPRequestHandler):
             return self.send(page if page else "<html><body>提交失败</body></html>")
         if host == "changyan.taobao.com" and path == "/pc_server/count":
             key = query.get("key", [""])[0]
-            return self.json({"count": 1}, [("Set-Cookie", "cna=%s-%s; Path=/" % (DATA["cna"], key)), ("Set-Cookie", "sso_count=1; Path=/")])
+            with LOCK:
+                COUNTS[key] = count = COUNTS.get(key, 0) + 1
+            return self.json({"count": count}, [("Set-Cookie", "cna=%s-%s; Path=/" % (DATA["cna"], key)), ("Set-Cookie", "sso_count=%d; Path=/" % count)])
         self.send_error(404)
 
     def do_GET(self):

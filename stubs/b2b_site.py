@@ -4,8 +4,9 @@ pages and their contact query), which is not reachable here; the program reaches
 http_proxy. Every page is built from the data file of companies given at its start.
 
 - .../offer_search.htm, .../company_search.htm, .../category_search.htm: companies whose keywords
-  or name hold the query's keywords (and trust=1: trust members only; province=), pageSize a page
-  from beginPage, with a next-page link while more follow.
+  or name hold the query's keywords (and trust=1: trust members only; province=, city= and
+  industry= as the data file's fields), pageSize a page from beginPage, with a next-page link
+  while more follow; a result row stands on one line.
 - dzt.../showTrustworthyCertified.htm?memberId=: a trust member's profile (a 旺铺 one for kind
   wangpu); dzt.../showRealNameCertified.htm?memberId=: a free member's (kind normal, whose name
   comes only from the contact query) or a shared trend report (kind outside).
@@ -27,15 +28,15 @@ def search(query):
     found = [c for c in COMPANIES.values()
              if (words in c["keywords"] or words in c["name"])
              and (query.get("trust", ["0"])[0] != "1" or c["trust"])
-             and query.get("province", [c["province"]])[0] == c["province"]]
+             and all(query.get(field, [c[field]])[0] == c[field] for field in ("province", "city", "industry"))]
     return sorted(found, key=lambda c: c["id"])
 
 
 def result_page(url, query):
     size, page = int(query.get("pageSize", ["20"])[0]), int(query.get("beginPage", ["1"])[0])
     found = search(query)
-    rows = "".join('<li>\n<a class="company" href="%s" data-member="%s" data-trust="%d">\n%s\n</a>\n</li>\n'
-                   % (c["website"], c["id"], c["trust"], html.escape(c["name"]))
+    rows = "".join('<li><a class="company" href="%s" data-member="%s" data-trust="%d">%s</a> <a href="%s">联系方式</a></li>\n'
+                   % (c["website"], c["id"], c["trust"], html.escape(c["name"]), c["website"])
                    for c in found[(page - 1) * size:page * size])
     more = ""
     if page * size < len(found):

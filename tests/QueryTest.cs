@@ -23,10 +23,15 @@ namespace AliBee.Tests
 
         private static string Run(FormMain form, string keywords)
         {
+            return Run(form, wizard => wizard.Keywords.Text = keywords);
+        }
+
+        private static string Run(FormMain form, Action<FormQueryWizard> fill)
+        {
             using (var wizard = new FormQueryWizard())
             {
                 wizard.Show();
-                wizard.Keywords.Text = keywords;
+                fill(wizard);
                 wizard.OnButtonClick(FormQueryWizard.NextButton);
                 wizard.OnButtonClick(FormQueryWizard.FinishButton);
                 var thread = form.RunQuery(wizard.Query);
@@ -60,10 +65,20 @@ namespace AliBee.Tests
                 Assert.AreEqual("吴娜", companies["b2b008"].Contactor, "a free member's name comes from the contact query");
                 Assert.AreEqual("马涛", companies["b2b012"].Contactor);
                 Assert.AreEqual("0571-88000012", companies["b2b012"].Telephone, "the shared report layout");
+                Assert.AreEqual(ClubNumberType.Outside, companies["b2b012"].TargetType, "a shared report's member");
                 Assert.AreEqual(8, form.CompanyList.Items.Count);
 
                 Assert.AreEqual("查询完成：找到 8 家公司，新增 0 家，重复 8 家。", Run(form, "服装"));
                 Assert.AreEqual("没有找到符合条件的公司。", Run(form, "不存在的商品"));
+
+                form.OpenDatabase(Path.Combine(TestSetup.Dir, "industry.db"));
+                Assert.AreEqual("查询完成：找到 2 家公司，新增 2 家，重复 0 家。", Run(form, wizard =>
+                {
+                    wizard.ByIndustry.Checked = true;
+                    wizard.Province.Text = "江苏";
+                    wizard.IndustryList.SelectedIndex = 1;
+                }), "江苏 五金 only");
+                Assert.AreEqual("b2b021,b2b029", string.Join(",", form.DbConn.GetAllList().Select(c => c.Id).OrderBy(id => id)));
             }
             finally
             {

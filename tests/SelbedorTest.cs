@@ -51,6 +51,47 @@ namespace AliBee.Tests
         }
 
         [Test]
+        public void OneLineElementsReadApartAndAPostSendsItsReferer()
+        {
+            var div = HttpElement.GetElementFromHtmlText("<div id=main>甲<b>乙</b>丙</div>", "div")[0];
+            Assert.AreEqual("main 甲乙丙", div.GetAttribute("id") + " " + div.InnerText);
+            var links = HttpElement.GetElementFromHtmlText("<li><a href=\"/1\">一</a> <a href=\"/2\">二</a></li>", "a", a => true);
+            Assert.AreEqual("/1 一,/2 二", string.Join(",", links.Select(a => a.GetAttribute("href") + " " + a.InnerText)));
+
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18374/");
+            listener.Start();
+            string referer = null, posted = null;
+            var server = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var context = listener.GetContext();
+                    referer = context.Request.Headers["Referer"];
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                        posted = reader.ReadToEnd();
+                    byte[] answer = Encoding.UTF8.GetBytes("ok");
+                    context.Response.OutputStream.Write(answer, 0, answer.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                    // The listener closed with no request.
+                }
+            });
+            server.Start();
+            WebRequest.DefaultWebProxy = new WebProxy();
+            var browser = new HttpBrowser();
+            browser.PostDataToUrl("http://127.0.0.1:18374/post", "Referer:http://www.example.com/search?q=1", "a=1");
+            bool answered = server.Join(30000);
+            listener.Close();
+            server.Join();
+            WebRequest.DefaultWebProxy = null;
+            Assert.IsTrue(answered, browser.DocumentSource);
+            Assert.AreEqual("ok http://www.example.com/search?q=1 a=1", string.Join(" ", browser.DocumentSource, referer, posted));
+        }
+
+        [Test]
         public void ConfigurationReadsThroughIndirectionAndSavesSetValues()
         {
             string config = File("tc.config");

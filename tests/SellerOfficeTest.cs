@@ -107,6 +107,8 @@ namespace AliBee.Tests
             Assert.AreEqual("13419062 1000", note.ThreadId + " " + note.NoteId);
             StringAssert.StartsWith("报价hello world [", note.Subject);
             StringAssert.Contains("noteId=1000&threadId=13419062", note.NoteUrl);
+            var second = club.PostNote("13419062", "second", "回复");
+            Assert.AreEqual("13419062 1001", second.ThreadId + " " + second.NoteId, "the note just posted, not the thread's first");
 
             var blog = new BlogVisitorLite(Session);
             Assert.AreEqual("shirtmaker flowerhouse toolsmith", string.Join(" ", blog.GetHotBlogUsers()));
@@ -118,6 +120,8 @@ namespace AliBee.Tests
         {
             var headers = new AliBaBaHelper().GetCnaCookies(Session);
             StringAssert.Contains("Set-Cookie: cna=Xr7Q2c-aliintl-sso-1", headers);
+            StringAssert.Contains("sso_count=1", headers);
+            StringAssert.Contains("sso_count=2", new AliBaBaHelper().GetCnaCookies(Session), "the counter counts");
         }
     }
 }

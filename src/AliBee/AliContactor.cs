@@ -201,6 +201,7 @@ namespace AliBee
             Country =  GetContactorDetail(htmlText,"国家/地区:");
             Province = GetContactorDetail(htmlText, "省份:");
             City =  GetContactorDetail(htmlText,"城市:");
+            Type = ClubNumberType.Outside;
 
         }
 

@@ -373,7 +373,11 @@ namespace SelbeDor.Web
                             // colons. An entry with no colon makes temp[1] throw, and that message
                             // ends up in DocumentSource.
                             string[] temp = s.Split(new char[] { ':' }, 2);
-                            oWebReq.Headers.Add(temp[0], temp[1]);
+                            // Referer is a restricted header: the request takes it as a property.
+                            if (string.Equals(temp[0].Trim(), "Referer", StringComparison.OrdinalIgnoreCase))
+                                oWebReq.Referer = temp[1];
+                            else
+                                oWebReq.Headers.Add(temp[0], temp[1]);
                         }
                     }
                 }

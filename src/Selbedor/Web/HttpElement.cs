@@ -151,7 +151,7 @@ namespace SelbeDor.Web
 
 		public static HttpElementCollection GetElementFromHtmlText(string htmlText)
 		{
-			string value = "<\\s*(?<TagName>.[^ |>]*)(?<AttributeLine>.*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
+			string value = "<\\s*(?<TagName>.[^ |>]*)(?<AttributeLine>[^>]*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
 			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			HttpElementCollection httpElementCollection = new HttpElementCollection();
 			for (Match match = regex.Match(htmlText); match.Success; match = match.NextMatch())
@@ -167,7 +167,7 @@ namespace SelbeDor.Web
 			{
 				return HttpElement.GetElementFromHtmlText(htmlText);
 			}
-			string value = "<\\s*(?<TagName>" + tagName + ")(?<AttributeLine>.*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
+			string value = "<\\s*(?<TagName>" + tagName + ")(?<AttributeLine>[^>]*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
 			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			HttpElementCollection result = new HttpElementCollection();
 			for (Match match = regex.Match(htmlText); match.Success; match = match.NextMatch())
@@ -183,7 +183,7 @@ namespace SelbeDor.Web
 			{
 				return HttpElement.GetElementFromHtmlText(htmlText);
 			}
-			string value = "<\\s*(?<TagName>" + tagName + ")(?<AttributeLine>.*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
+			string value = "<\\s*(?<TagName>" + tagName + ")(?<AttributeLine>[^>]*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
 			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			HttpElementCollection result = new HttpElementCollection();
 			for (Match match = regex.Match(htmlText); match.Success; match = match.NextMatch())

@@ -36,9 +36,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             
             // InputValue: InsertedPostResult is a pattern template with the thread id as {0}. It
             // must define the groups TId, NoteId, Subject and Note. A group that did not match
-            // gives an empty string, not null.
+            // gives an empty string, not null. The page lists the replies oldest first, so the
+            // note just posted is the last match.
             var regex =  new Regex(string.Format(BaeesConfig.Instance.InsertedPostResult, id));
             var m = regex.Match(noteResp);
+            for (var next = m.NextMatch(); next.Success; next = next.NextMatch())
+                m = next;
             return new PostNoteResphones(m.Groups["TId"].Value, m.Groups["NoteId"].Value,m.Groups["Subject"].Value, m.Groups["Note"].Value);
         }
 
