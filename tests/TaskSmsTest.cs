@@ -48,6 +48,11 @@ namespace AliBee.Tests
                 foreach (string gateway in new[] { "大掌柜", "JXu", "微娜多" })
                 {
                     var task = form.AddMarkingTask(gateway);
+                    if (gateway == "大掌柜")
+                    {
+                        Assert.IsNull(form.SendTaskSms(task, FormMain.CreateSmsGateway(gateway), ""), "an empty text starts nothing");
+                        Assert.AreEqual("0 短信内容为空", task.LastIndexMassSMS + " " + TestSetup.Field<Label>(form, "lbTaskSms").Text);
+                    }
                     Send(form, task, gateway, gateway == "大掌柜");
                     if (gateway == "大掌柜")
                         Send(form, task, gateway);

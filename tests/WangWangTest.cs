@@ -106,7 +106,8 @@ namespace AliBee.Tests
                 command.SetValue(null, "\"" + script + "\"\"-a\" \"%1\"");
             try
             {
-                var client = new WangWang2011Client { UserId = "my shop" };
+                // As CreateInstalledClient joins it to the account logged in (no aliimcmd process here).
+                var client = new WangWang2011Client().JoinLogin("my shop");
                 Assert.IsNotNull(client.PrepareMessageDialog("buyer\"1", null, null));
                 for (int i = 0; i < 50 && !File.Exists(recorded); i++)
                     Thread.Sleep(100);

@@ -300,10 +300,16 @@ namespace AliBee
         }
 
         /// <summary>
-        /// Sends the content by SMS to the task's companies, each SMS sent a usage record.
+        /// Sends the content by SMS to the task's companies, each SMS sent a usage record; content
+        /// that the sender refuses starts nothing.
         /// </summary>
         internal Thread SendTaskSms(MarkingTask task, ISmsSenderFactory sender, string content)
         {
+            if (!sender.CheckContent(content))
+            {
+                lbTaskSms.Text = sender.ContentErrorMessage();
+                return null;
+            }
             var usage = new MarketingProcessRecord();
             return RunTaskMarketing(task, () => task.LastIndexMassSMS, () => task.LastIndexMassSMS++, info => info.SmsMarkingProcesses,
                 (CompanyInfo info, out bool sent, out string note) =>

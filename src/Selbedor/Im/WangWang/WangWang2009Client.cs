@@ -40,6 +40,21 @@ namespace SelbeDor.Im.WangWang
             this.UserInfoDialog.Initialize();
         }
         /// <summary>
+        /// Joins this client to the account uid that is logged in here: the account, and the
+        /// version's main process that its chat windows belong to.
+        /// </summary>
+        internal WangWangClient JoinLogin(string uid)
+        {
+            this.Initialize(uid);
+            Process[] imPros = SystemUtils.GetProcessesByName(this.GetMainProcessName(uid));
+            if (imPros.Length > 0)
+            {
+                this.mainProcess = imPros[0];
+            }
+            return this;
+        }
+
+        /// <summary>
         /// 获取主进程对象的名称
         /// </summary>
         /// <param name="uid"></param>

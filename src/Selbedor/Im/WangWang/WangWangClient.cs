@@ -155,17 +155,22 @@ namespace SelbeDor.Im.WangWang
         protected IntPtr mainWindowHandle;
 
         /// <summary>
-        /// The client of the version that is logged in here, else of the newest version.
+        /// The client of the version that is logged in here, joined to its first account and the
+        /// version's process; else a client of the newest version, logged in nowhere.
         /// </summary>
         public static WangWangClient CreateInstalledClient()
         {
-            if (WangWang2009Client.EnumAllLogin2009Client().Count > 0)
-                return new WangWang2009Client();
-            if (WangWang2010Client.EnumAllLogin2010Client().Count > 0)
-                return new WangWang2010Client();
-            if (WangWang2011Client.EnumAllLogin2011Client().Count > 0)
-                return new WangWang2011Client();
-            return new WangWang2012Client();
+            var logins = WangWang2009Client.EnumAllLogin2009Client();
+            if (logins.Count > 0)
+                return new WangWang2009Client().JoinLogin(logins[0]);
+            logins = WangWang2010Client.EnumAllLogin2010Client();
+            if (logins.Count > 0)
+                return new WangWang2010Client().JoinLogin(logins[0]);
+            logins = WangWang2011Client.EnumAllLogin2011Client();
+            if (logins.Count > 0)
+                return new WangWang2011Client().JoinLogin(logins[0]);
+            logins = WangWang2012Client.EnumAllLogin2012Client();
+            return logins.Count > 0 ? new WangWang2012Client().JoinLogin(logins[0]) : new WangWang2012Client();
         }
 
         #region 构造函数
