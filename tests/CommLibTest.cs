@@ -68,7 +68,11 @@ namespace AliBee.Tests
             foreach (var t in threads) t.Start();
             foreach (var t in threads) t.Join();
             CollectionAssert.IsEmpty(errors);
-            long count = factory.RunSql((conn, tran) => (long)new SQLiteCommand("SELECT COUNT(*) FROM Item", conn, tran).ExecuteScalar());
+            long count = DataBaseTools.RunSqlCommand<long, SQLiteConnection, SQLiteTransaction, SQLiteCommand>(factory, cmd =>
+            {
+                cmd.CommandText = "SELECT COUNT(*) FROM Item";
+                return (long)cmd.ExecuteScalar();
+            });
             Assert.AreEqual(40, count);
         }
 
@@ -157,15 +161,17 @@ namespace AliBee.Tests
         public void TaskThreaderRunsTheTaskOnEachThreadAndReportsItsStates()
         {
             int runs = 0;
-            var states = new List<TaskThreaderState>();
+            var states = new List<TaskThreaderStateChangedEventArgs>();
             var threader = new TaskThreader<string>(p => { Assert.AreEqual("target", p.WorkTarget); Interlocked.Increment(ref runs); });
-            threader.OnTaskThreaderStateChangedEvent += (s, e) => { lock (states) states.Add(e.ThreadState); };
-            threader.StartThreads("target", 3);
+            threader.OnTaskThreaderStateChangedEvent += (s, e) => { lock (states) states.Add(e); };
+            threader.StartThreads("target", 4);
             threader.Join();
-            Assert.AreEqual(3, runs);
-            Assert.AreEqual(3, states.Count(s => s == TaskThreaderState.Running));
-            Assert.AreEqual(3, states.Count(s => s == TaskThreaderState.Quited));
-            CollectionAssert.Contains(states, TaskThreaderState.Ready);
+            Assert.AreEqual(4, runs);
+            Assert.AreEqual(4, states.Count(s => s.ThreadState == TaskThreaderState.Running));
+            Assert.AreEqual(5, states.Count(s => s.ThreadState == TaskThreaderState.Quited), "each thread, then all of them");
+            Assert.AreEqual(1, states.Count(s => s.Message == "所有工作緒已停止結束."));
+            Assert.IsFalse(threader.IsRunning);
+            Assert.IsTrue(states.Any(s => s.ThreadState == TaskThreaderState.Ready));
         }
 
         [Test]
@@ -181,7 +187,8 @@ namespace AliBee.Tests
             threader.Join();
             Assert.AreEqual(3, runs);
             Assert.AreEqual(3, states.Count(s => s == TaskThreaderState.Errors));
-            Assert.AreEqual(TaskThreaderState.Stoped, states.Last());
+            var run = states.Where(s => s != TaskThreaderState.Ready).ToList();
+            CollectionAssert.AreEqual(new[] { TaskThreaderState.Stoped, TaskThreaderState.Quited }, run.Skip(run.Count - 2), "the error stop, then all stopped");
             Assert.IsTrue(logs.All(l => l.Type == LoggingType.ErrorHandling && l.Error != null));
             StringAssert.Contains("坏了", logs[0].Message);
         }

@@ -74,6 +74,39 @@ namespace AliBee.Tests
         }
 
         [Test]
+        public void WithALicenceAFailedLoadEndsTheRepostAndTheGetterWaitsForItsList()
+        {
+            var office = TestSetup.StartStub("alibaba_seller_office.py", "--port 18375 --data \"" + QueryTest.Stubs("alibaba_seller_office.json") + "\"");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18375");
+            int flashDelay = X.CommLib.Ctrl.Context.FlashDelay;
+            X.CommLib.Ctrl.Context.FlashDelay = 0;
+            LicenceTest.SaveLicence(DateTime.Now.AddDays(1));
+            Program.CreateMainWindow().Dispose();
+            try
+            {
+                AliBaBaEnumProductEventArgs listed = null;
+                var getter = new AliBaBaProductGetter(1, 2, "demo_user", "");
+                getter.OnEnumProductsEvent += (sender, e) => listed = e;
+                Assert.AreEqual("DefaultIeControl", IeControl.DefaultIeControl.Tag, "the shared control's tag");
+                getter.BeginEnumProducts();
+                Assert.AreEqual(AliBaBaPost.ProductListUrl, IeControl.DefaultIeControl.Url);
+                Assert.IsNull(listed, "the shared control shows no list yet: the getter waits for it");
+
+                var repost = AliBaBaProductReposter.RepostProduct(5);
+                Assert.IsFalse(repost.Succeed);
+                StringAssert.StartsWith("加载失败当前页面：", repost.Message, "the load's failure");
+            }
+            finally
+            {
+                System.IO.File.Delete(AccessContain.StoreDiskFileName);
+                AccessContain.License = new AliBeeLicense();
+                X.CommLib.Ctrl.Context.FlashDelay = flashDelay;
+                WebRequest.DefaultWebProxy = null;
+                office.Kill();
+            }
+        }
+
+        [Test]
         public void SigningInEndsWithAFailureWhenTheSignInPageCannotBeRead()
         {
             var site = TestSetup.StartStub("b2b_spider_sites.py", "--port 18372 --data \"" + QueryTest.Stubs("b2b_spider_sites.json") + "\"");
@@ -121,6 +154,16 @@ namespace AliBee.Tests
         }
 
         [Test]
+        public void TheLoadersClickOnTheCategoryMenuLinkIsFiredAsOnclick()
+        {
+            var link = new Link();
+            var ie = new SHDocVw.InternetExplorer();
+            typeof(SHDocVw.InternetExplorer).GetProperty("Document").SetValue(ie, new Page("") { Links = new Elements { link } });
+            new IeControl(ie).OnlyExecuteCommand("LINK", "text", AliBaBaPost.lnkShowPostProductMenu, "onclick");
+            Assert.AreEqual(new[] { "onclick" }, link.Fired);
+        }
+
+        [Test]
         public void TheLiteProductListReadsThePrincipalsProductsPageByPage()
         {
             var office = TestSetup.StartStub("alibaba_seller_office.py", "--port 18373 --data \"" + QueryTest.Stubs("alibaba_seller_office.json") + "\"");
@@ -149,6 +192,7 @@ namespace AliBee.Tests
         private class Page : IHTMLDocument2, IHTMLDocument3, IHTMLElement
         {
             private readonly string _html;
+            internal IHTMLElementCollection Links;
 
             public Page(string html)
             {
@@ -160,7 +204,7 @@ namespace AliBee.Tests
             public IHTMLElement body { get { return this; } }
             public IHTMLElement getElementById(string v) { return null; }
             public IHTMLElementCollection getElementsByName(string v) { return null; }
-            public IHTMLElementCollection getElementsByTagName(string v) { return null; }
+            public IHTMLElementCollection getElementsByTagName(string v) { return Links; }
             public IHTMLElement documentElement { get { return this; } }
             public object children { get { return null; } }
             public string className { get { return null; } }
@@ -168,6 +212,25 @@ namespace AliBee.Tests
             public string innerHTML { get { return _html; } set { } }
             public object getAttribute(string strAttributeName, int lFlags) { return null; }
             public void click() { }
+        }
+
+        private class Link : IHTMLElement, IHTMLElement3
+        {
+            internal readonly List<string> Fired = new List<string>();
+
+            public object children { get { return null; } }
+            public string className { get { return null; } }
+            public string outerHTML { get { return null; } }
+            public string innerHTML { get { return null; } set { } }
+            public object getAttribute(string strAttributeName, int lFlags) { return strAttributeName == "text" ? AliBaBaPost.lnkShowPostProductMenu : null; }
+            public void click() { Fired.Add("click()"); }
+            public bool FireEvent(string bstrEventName) { Fired.Add(bstrEventName); return true; }
+        }
+
+        private class Elements : List<object>, IHTMLElementCollection
+        {
+            public int length { get { return Count; } }
+            public object item(object name, object index) { return this[(int)index]; }
         }
     }
 }

@@ -317,8 +317,9 @@ namespace X.CommLib.DataBase
         {
             using (var conn = connection.GetConnection(readOnly))
             {
-                // Resolves to the bool overload below, which never opens the connection. The
-                // factory's connection has to be open already.
+                // Resolves to the bool overload below, which never opens the connection: the
+                // factory's connection comes closed, so it is opened here (the using closes it).
+                if (NeedOpenConnection(conn)) { conn.Open(); }
                 return
                     RunSqlCommand(conn, func, needTranscation);
             }

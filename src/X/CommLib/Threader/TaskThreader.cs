@@ -80,7 +80,8 @@ namespace X.CommLib.Threader
 
         public bool IsRunning
         {
-            get { return _threaders.Exists(q => q.IsAlive); }
+            // The threads take themselves off the list as they end, under its lock.
+            get { lock (_threaders) return _threaders.Exists(q => q.IsAlive); }
         }
 
         public TaskThreaderState ThreadState
@@ -166,6 +167,8 @@ namespace X.CommLib.Threader
             {
                 SendErrorStopMessage(threadName, lastError, errCount);
             }
+
+            param.DoneFunc(Thread.CurrentThread);
         }
 
         /// <summary>
@@ -203,7 +206,9 @@ namespace X.CommLib.Threader
 
         private bool ThreadNeedStop(int errCount, int maxError)
         {
-            if (!_threaders.Exists(q => q == Thread.CurrentThread))
+            bool listed;
+            lock (_threaders) listed = _threaders.Exists(q => q == Thread.CurrentThread);
+            if (!listed)
             {
                 SendQuiteMessage(
                     GetThreadName(Thread.CurrentThread.ManagedThreadId),
@@ -274,6 +279,7 @@ namespace X.CommLib.Threader
             _workParameter.WorkTarget = parameter;
             SendTaskThreaderStateChangeEvent(TaskThreaderState.Ready, "準備執行開始工作");
 
+            var newThreads = new Thread[Math.Max(maxThreader, 0)];
             for (var i = 0; i < maxThreader; i++)
             {
                 SendTaskThreaderStateChangeEvent(TaskThreaderState.Ready, $"準備執行開始第 {i} 個工作緒");
@@ -281,10 +287,15 @@ namespace X.CommLib.Threader
                 // The apartment state must be set before Start. Passing null leaves the runtime
                 // default.
                 if (state.HasValue) newThread.SetApartmentState(state.Value);
-                // The thread is added before Start so that it is already in the list when its own
-                // loop first calls ThreadNeedStop.
-                _threaders.Add(newThread);
-                newThread.Start(
+                // Every thread is added before any starts, so that each is in the list when its
+                // own loop first calls ThreadNeedStop, and the list empties only when the last
+                // one ends.
+                lock (_threaders) _threaders.Add(newThread);
+                newThreads[i] = newThread;
+            }
+            for (var i = 0; i < maxThreader; i++)
+            {
+                newThreads[i].Start(
                     new ThreaderParameter<T>
                     {
                         CoreFunc = _threadFunc,
@@ -299,29 +310,33 @@ namespace X.CommLib.Threader
 
         private void ThreadIsStoped(Thread thread)
         {
-            if (_threaders.Contains(thread))
-                _threaders.Remove(thread);
+            int left;
+            lock (_threaders)
+            {
+                if (_threaders.Contains(thread))
+                    _threaders.Remove(thread);
+                left = _threaders.Count;
+            }
 
-            if (_threaders.Count.Equals(0) && OnTaskThreaderStateChangedEvent != null)
+            if (left.Equals(0) && OnTaskThreaderStateChangedEvent != null)
             {
                 SendTaskThreaderStateChangeEvent(TaskThreaderState.Quited, "所有工作緒已停止結束.");
             }
         }
 
         /// <summary>
-        /// Returns at once when no thread is alive. The _threaders lock is held for the whole wait,
-        /// so StopThreads blocks until every thread ends.
+        /// Returns at once when no thread is alive. It waits for the threads listed when it is
+        /// called, outside the list's lock, which each ending thread takes to leave the list.
         /// </summary>
         public void Join()
         {
             if (!IsRunning) return;
 
-            lock (_threaders)
+            Thread[] threads;
+            lock (_threaders) threads = _threaders.ToArray();
+            foreach (var taskThread in threads)
             {
-                foreach (var taskThread in _threaders)
-                {
-                    taskThread.Join();
-                }
+                taskThread.Join();
             }
         }
 

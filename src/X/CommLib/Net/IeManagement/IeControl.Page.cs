@@ -233,6 +233,9 @@ namespace X.CommLib.Net.IeManagement
     {
         public static void FireEvent(this IHTMLElement element, string eventName)
         {
+            // Callers name the event with or without its "on" (click, onclick).
+            if (eventName.StartsWith("on"))
+                eventName = eventName.Substring(2);
             var element3 = element as IHTMLElement3;
             if (element3 != null)
                 element3.FireEvent("on" + eventName);

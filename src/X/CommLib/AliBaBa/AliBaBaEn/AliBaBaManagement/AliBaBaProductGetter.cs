@@ -152,10 +152,9 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 {
                     ieControl = IeControl.DefaultIeControl;
                 }
-                else
-                {
-                    ieControl.Tag = null;
-                }
+                // The list check reads any tag as the list showing, so the tag of the shared
+                // control ("DefaultIeControl") or of an earlier operation is cleared.
+                ieControl.Tag = null;
 
                 if (ieControl.IsDisposed)
                 {

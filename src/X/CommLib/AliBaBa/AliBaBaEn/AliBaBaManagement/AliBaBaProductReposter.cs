@@ -138,11 +138,16 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
         {
             AliBaBaManagement.AliBaBaLog(string.Format("阿里巴巴产品重新发布:{0},OnAliBaBaPostCompleted,判断是否为发布页面÷÷÷:{1}", ProductId, e.Message));
 
+            // A load that failed ends the repost with the load's message.
+            if (!e.Succeed)
+            {
+                SendAliBaBaProductRepostEvent(e.Message, e.IeControl, e.Error);
+            }
             //验证是否为产品发布页面
-            if (e.Succeed && e.Message.Contains(AliBaBaPost.PostProductPageUrl))
+            else if (e.Message.Contains(AliBaBaPost.PostProductPageUrl))
             {
                 // Reached only when the load succeeded and its message contains the posting page
-                // URL. Other load outcomes are only logged and raise no repost event.
+                // URL. A successful load elsewhere is only logged and raises no repost event.
                 AliBaBaManagement.AliBaBaLog(string.Format("阿里巴巴产品重新发布:{0},开始AliBaBaProductSubmitter", ProductId));
                 // Item1 decides whether to submit; Item2 is the control handed to the submitter.
                 var poster = AliBaBaManagement.TraceTransform(false);
