@@ -51,12 +51,15 @@ namespace AliBee.Tests
             File.WriteAllText(Path.Combine(_server, "missing.zip"), "missing");
             File.WriteAllText(Path.Combine(_app, "same.zip"), "same");
             File.WriteAllText(Path.Combine(_app, "changed.zip"), "old content");
+            Directory.CreateDirectory(Path.Combine(_server, "sub"));
+            File.WriteAllText(Path.Combine(_server, "sub", "d.zip"), "in a subfolder");
             IChannel channel = AutoUpdateServer.Serve(18301, _server, "AutoUpdate");
             try
             {
                 var first = Run(18301);
                 CollectionAssert.AreEquivalent(new[] { "changed.zip", "missing.zip" }, Directory.GetFiles(_cache).Select(Path.GetFileName).ToArray());
                 Assert.AreEqual("new content", File.ReadAllText(Path.Combine(_cache, "changed.zip")));
+                Assert.AreEqual("in a subfolder", File.ReadAllText(Path.Combine(_cache, "sub", "d.zip")));
                 CollectionAssert.IsSubsetOf(new[] { "出现如下文件的更新:", "    changed.zip", "    missing.zip" }, first);
                 string flag = new ComparingClient().FlagName;
                 var stores = IsolatedStorageFile.GetEnumerator(IsolatedStorageScope.Machine);
@@ -67,8 +70,9 @@ namespace AliBee.Tests
 
                 var second = Run(18301);
                 Assert.IsFalse(second.Any(m => m.StartsWith("开始更新文件到")), "the cache already holds them");
-                foreach (string file in Directory.GetFiles(_cache))
-                    File.Copy(file, Path.Combine(_app, Path.GetFileName(file)), true);
+                Directory.CreateDirectory(Path.Combine(_app, "sub"));
+                foreach (string file in Directory.GetFiles(_cache, "*", SearchOption.AllDirectories))
+                    File.Copy(file, Path.Combine(_app, file.Substring(_cache.Length + 1)), true);
                 CollectionAssert.Contains(Run(18301), "没有出现文件更新.");
             }
             finally

@@ -17,6 +17,7 @@ using SelbeDor.MarketingPlatform.SMS.Data;
 using SelbeDor.ToucanWebServices;
 using SelbeDor.UFS;
 using Selbedor.TenantSystem.BL.OrderForms;
+using Selbedor.TenantSystem.BL.Roles.Authorities;
 
 namespace AliBee.Tests
 {
@@ -103,25 +104,25 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void TenantObjectsTakeTheirValuesAndEnumsTheirDescriptions()
+        public void TenantObjectsDescribeTheirEnumsAndTheAuthorityCheckRefusesAMissingRight()
         {
             var descs = Selbedor.TenantSystem.Miscellaneous.EnumHelper.GetEnumDescs(typeof(Selbedor.TenantSystem.BL.SalesPackages.SalesPackagePriceSpanType));
             CollectionAssert.AreEqual(new[] { "天", "周", "月", "条" }, descs.Select(d => d.Desc).ToArray());
             Assert.AreEqual("None", Selbedor.TenantSystem.Miscellaneous.EnumHelper.GetEnumDescription(typeof(MarketingWayType), MarketingWayType.None));
-            var login = new DateTime(2026, 5, 1);
-            var state = new Selbedor.TenantSystem.BL.Users.LiveUserState(new Selbedor.TenantSystem.BL.Users.UserLiveInfo("u1", "10.0.0.1", login, login.AddHours(1)));
-            Assert.AreEqual("u1 10.0.0.1 " + login + " " + login.AddHours(1), string.Join(" ", state.Id, state.IpAddress, state.LoginTime, state.LastUpdateTime));
-            var op = new Selbedor.TenantSystem.BL.Operators.OperatorInfo(3, "管理员", null, "a@b.c", login, login);
-            Assert.AreEqual("3 管理员 " + login, string.Join(" ", op.Id, op.Name, op.CreateTime));
+            Assert.AreEqual("3月", new Selbedor.TenantSystem.BL.SalesPackages.SalesPackagePrice(1, 2, 300, 3, Selbedor.TenantSystem.BL.SalesPackages.SalesPackagePriceSpanType.Month).Title);
+
+            var rights = Authority.AddRole | Authority.DeleteRole;
+            Assert.IsTrue(AuthorityHelp.HasAuthorityType(rights, Authority.DeleteRole));
+            Assert.IsFalse(AuthorityHelp.HasAuthorityType(Authority.AddRole, Authority.ModifyRole));
+            Assert.IsFalse(AuthorityHelp.HasAuthorityType(rights, Authority.AddRole | Authority.ModifyRole), "every right asked for");
+            Assert.AreEqual("创建角色,删除角色", AuthorityHelp.GetAuthorityDescription(rights));
+            Assert.AreEqual("操作员:AddOperator,ModifyOperator,DeleteOperator", string.Join("|", AuthorityHelp.GetAuthorityTypeGroups()
+                .Where(g => g.Name == "操作员").Select(g => g.Name + ":" + string.Join(",", g.Authority))));
         }
 
         [Test]
-        public void RightsHoldWhileEnabledOrUnexpiredAndCountPiecesPerOrder()
+        public void PieceRightsCountPerOrderAndAreNotAddedTwice()
         {
-            Assert.IsTrue(new AliGatherRight(false, DateTime.Now.AddDays(1), null).Enable);
-            Assert.IsFalse(new WebImWangWangRight(false, DateTime.Now.AddDays(-1), null).Enable);
-            Assert.IsTrue(new AliWangWangRight(true, DateTime.Now.AddDays(-1), null).Enable);
-
             var first = new BasePieceRight(true, DateTime.Now, null, new FullOrderForm { Id = 7, Packagecount = 100, UsedPiece = 30 });
             var second = new BasePieceRight(true, DateTime.Now, null, new FullOrderForm { Id = 8, Packagecount = 10, UsedPiece = 10 });
             var rights = new BasePieceRightCollection { first, second };

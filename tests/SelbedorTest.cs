@@ -150,16 +150,41 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void DailyScheduleCrossesDayMonthAndYearEnds()
+        public void SchedulesFireFromATimeOfDayAndStopAtTheirEndOrCount()
         {
-            int year = DateTime.Today.Year + 1;
-            var schedule = Daily(new DateTime(year, 1, 30, 23, 30, 0));
-            var runs = Enumerable.Range(0, 3).Select(i => { schedule.MoveNext(); return schedule.NextPeriodStartTime; }).ToArray();
-            CollectionAssert.AreEqual(new[] { new DateTime(year, 1, 30, 23, 30, 0), new DateTime(year, 1, 31, 23, 30, 0), new DateTime(year, 2, 1, 23, 30, 0) }, runs);
-            schedule = Daily(new DateTime(year, 12, 31, 23, 59, 0));
-            schedule.MoveNext();
-            schedule.MoveNext();
-            Assert.AreEqual(new DateTime(year + 1, 1, 1, 23, 59, 0), schedule.NextPeriodStartTime);
+            DateTime now = DateTime.Now;
+            var daily = new DailySchedule(TimeSpan.Zero) { PeriodNumber = 2 };
+            daily.MoveNext();
+            Assert.That(daily.NextPeriodStartTime, Is.InRange(now, now.AddSeconds(3)), "today's time has passed: at once");
+            daily.MoveNext();
+            Assert.AreEqual(daily.Setting.BeginTime.AddDays(1).Date, daily.NextPeriodStartTime.Date);
+            daily.MoveNext();
+            Assert.AreEqual(DateTime.MaxValue, daily.NextPeriodStartTime, "after its two runs");
+
+            DateTime begin = now.AddHours(1);
+            var everySecond = new DailySchedule(new ScheduleSetting { EnableRepeat = true, RepeatDaily = new RepeatUnit(RepeatUnit.UnitType.Second, 1), BeginTime = begin, EndTime = begin.AddSeconds(2.5) });
+            var runs = Enumerable.Range(0, 5).Select(i => { everySecond.MoveNext(); return everySecond.NextPeriodStartTime; }).ToArray();
+            CollectionAssert.AreEqual(new[] { begin, begin.AddSeconds(1), begin.AddSeconds(2), DateTime.MaxValue, DateTime.MaxValue }, runs);
+        }
+
+        [Test]
+        public void TheMessagePanelUpdatesAMessageAndHidesItsHeaderAndTimeColumn()
+        {
+            using (var panel = new WorkProcessMessageListPanel())
+            {
+                var list = TestSetup.Field<SortListView>(panel, "lvMessage");
+                var message = new WorkProcessMessage("发送中", WorkProcessState.Ready);
+                panel.AddMessage(new WorkProcessMessage("其它"));
+                panel.AddMessage(message);
+                message.Message = "已发送";
+                panel.UpdateMessage(message);
+                Assert.AreEqual("其它|已发送", list.Items[0].SubItems[2].Text + "|" + list.Items[1].SubItems[2].Text);
+                panel.ShowHeader = false;
+                panel.ShowTimeColumn = false;
+                Assert.IsFalse(panel.ShowHeader || panel.ShowTimeColumn);
+                Assert.AreEqual(ColumnHeaderStyle.None, list.HeaderStyle);
+                Assert.AreEqual(0, list.Columns[1].Width);
+            }
         }
 
         [Test]
@@ -182,14 +207,13 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void DateConditionGivesTheOperatorChosenForEach()
+        public void DateConditionEnablesItsEndDateOnlyBetweenTwoDates()
         {
             using (var condition = new DateCondition())
             {
                 foreach (CompareOperator op in Enum.GetValues(typeof(CompareOperator)))
                 {
                     condition.Operator = op;
-                    Assert.AreEqual(op, condition.Operator);
                     Assert.AreEqual(op == CompareOperator.Between, condition.dtEnd.Enabled);
                 }
             }

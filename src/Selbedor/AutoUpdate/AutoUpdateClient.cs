@@ -370,6 +370,7 @@ namespace SelbeDor.AutoUpdate
 			}
 			string cacheFilePath = Path.Combine(this.CachePath, fileName);
 			this.CheckCacheFilePath(cacheFilePath);
+			Directory.CreateDirectory(Path.GetDirectoryName(cacheFilePath));
 			FileStream fileStream = new FileStream(cacheFilePath, FileMode.Create, FileAccess.Write, FileShare.None);
 			try
 			{

@@ -64,10 +64,15 @@ namespace SelbeDor.AutoUpdate
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual UpdateFileInfoCollection GetFileInfoCollection()
         {
+            // Every file under the folder, subfolders included, named relative to it.
             var list = new UpdateFileInfoCollection();
-            foreach (string path in Directory.GetFiles(applicationPath))
+            string folder = Path.GetFullPath(applicationPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            foreach (string path in Directory.GetFiles(applicationPath, "*", SearchOption.AllDirectories))
             {
-                list.Add(new UpdateFileInfo { FileName = Path.GetFileName(path), MD5Sum = HashUtility.GetStreamMD5Sum(File.OpenRead(path)), Size = new FileInfo(path).Length });
+                string md5;
+                using (var stream = File.OpenRead(path))
+                    md5 = HashUtility.GetStreamMD5Sum(stream);
+                list.Add(new UpdateFileInfo { FileName = Path.GetFullPath(path).Substring(folder.Length), MD5Sum = md5, Size = new FileInfo(path).Length });
             }
             return list;
         }

@@ -98,6 +98,15 @@ namespace SelbeDor.UI
 			this.updateClient.ProcessMessage += this.updateClient_ProcessMessage;
 			this.updateClient.UpdateException += this.updateClient_UpdateException;
 			this.updateClient.UpdateDone += this.updateClient_UpdateDone;
+		}
+
+		/// <summary>
+		/// The update starts once the window is shown, so that its messages reach a window whose
+		/// handle exists and are passed to the window's thread.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
 			this.updateClient.Start();
 		}
 

@@ -78,30 +78,33 @@ namespace SelbeDor.UI
         #region Public Properties (2) 
 
         /// <summary>
-        /// Always reads as true; any assigned value is discarded.
+        /// Whether the list shows its column headers.
         /// </summary>
         public bool ShowHeader 
         {
             get 
             {
-                return true;
+                return lvMessage.HeaderStyle != ColumnHeaderStyle.None;
             }
             set 
             {
+                lvMessage.HeaderStyle = value ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None;
             }
         }
 
         /// <summary>
-        /// Reads as true whatever was assigned, so the time column is always reported shown.
+        /// Whether the time column is shown (a hidden one has no width).
         /// </summary>
         public bool ShowTimeColumn 
         {
             get 
             {
-                return true;
+                return _showTimeColumn;
             }
             set 
             {
+                _showTimeColumn = value;
+                colTime.Width = value ? 130 : 0;
             }
         }
 
@@ -112,14 +115,19 @@ namespace SelbeDor.UI
         public WorkProcessMessageListPanel()
         {
             InitializeComponent();
+            _showTimeColumn = true;
         }
 
         #endregion Public Constructors 
 
         #region Public Methods (3) 
 
+        /// <summary>
+        /// The message column takes the width that the other columns leave.
+        /// </summary>
         public void AdjustMessageColumnWidth()
         {
+            colMessage.Width = System.Math.Max(0, lvMessage.ClientSize.Width - colState.Width - colTime.Width);
         }
 
         /// <summary>
@@ -132,8 +140,16 @@ namespace SelbeDor.UI
             lvMessage.Items.Add(BuildListViewItem(message));
         }
 
+        /// <summary>
+        /// Shows the message's current state, time and text in its row.
+        /// </summary>
         public void UpdateMessage(WorkProcessMessage message)
         {
+            for (int i = 0; i < lvMessage.Items.Count; i++)
+            {
+                if (lvMessage.Items[i].Tag == message)
+                    lvMessage.Items[i] = BuildListViewItem(message);
+            }
         }
 
         #endregion Public Methods 

@@ -53,15 +53,22 @@ namespace SelbeDor.WorkFlow.Schedule
         public DateTime NextPeriodStartTime { get; protected set; }
 
         /// <summary>
-        /// 移动下一个可执行日期: the first run is at the begin time, each later one a repeat unit on
+        /// 移动下一个可执行日期: the first run is at the begin time, each later one a repeat unit on;
+        /// after MaxRepeatCount runs (when set) or past EndTime (when set) the next run is never
+        /// (DateTime.MaxValue).
         /// </summary>
         public virtual void MoveNext()
         {
+            if (NextPeriodStartTime == DateTime.MaxValue)
+                return;
             if (hasRepeatCount > 0 && Setting.EnableRepeat)
                 MoveInCurrentPeriod();
             else if (hasRepeatCount == 0)
                 Setting.RecentTime = Setting.BeginTime;
             MoveNextPeriod();
+            if ((Setting.MaxRepeatCount > 0 && hasRepeatCount >= Setting.MaxRepeatCount)
+                || (Setting.EndTime != default(DateTime) && NextPeriodStartTime > Setting.EndTime))
+                NextPeriodStartTime = Setting.RecentTime = DateTime.MaxValue;
             hasRepeatCount++;
         }
         /// <summary>

@@ -27,10 +27,10 @@ namespace SelbeDor.WorkFlow.Schedule
 
         public DailySchedule()
         {
-
+            this.Setting = new ScheduleSetting();
         }
 
-        public DailySchedule(TimeSpan startTime)
+        public DailySchedule(TimeSpan startTime) : this()
         {
             this.Setting.EnableRepeat = true;
             this.Setting.RepeatDaily = new RepeatUnit(RepeatUnit.UnitType.Day, 1);

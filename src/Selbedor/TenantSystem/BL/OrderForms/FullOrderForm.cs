@@ -141,6 +141,9 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 			DateTime createDate, DateTime effectivedate, DateTime trialexpirydate, DateTime expirydate, int usedPiece, bool isValid, string ordermemo)
 			: base(id, userid, packageid, packagecount, priceid, pricememo, saleprice, settlementprice, createDate, effectivedate, trialexpirydate, expirydate, usedPiece, isValid, ordermemo)
 		{
+			_userName = userName;
+			_packageName = packageName;
+			_packagePrice = packagePrice;
 		}
 		#endregion
 	}

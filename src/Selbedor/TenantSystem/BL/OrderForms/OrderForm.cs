@@ -167,7 +167,7 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		{
 			get
 			{
-				return null;
+				return this._effectivedate.ToString("yyyy-MM-dd");
 			}
 			set
 			{
@@ -194,7 +194,7 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		{
 			get
 			{
-				return null;
+				return this._trialexpirydate.ToString("yyyy-MM-dd");
 			}
 			set
 			{
@@ -210,7 +210,7 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		{
 			get
 			{
-				return null;
+				return this._expirydate.ToString("yyyy-MM-dd");
 			}
 			set
 			{

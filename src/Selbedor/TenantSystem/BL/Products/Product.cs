@@ -252,6 +252,14 @@ namespace Selbedor.TenantSystem.BL.Products
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Product(int id, string name, string number, int lineId, DateTime dateTime, string category, string version, string innername)
 		{
+			_id = id;
+			_name = name;
+			_number = number;
+			_lineId = lineId;
+			_date = dateTime;
+			_category = category;
+			_version = version;
+			_innerName = innername;
 		}
 		#endregion
 	}

@@ -163,7 +163,14 @@ namespace Selbedor.TenantSystem.BL.Products
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProductLine(int id, string name, string title, string memo, IEnumerable<Product> products)
 		{
-
+			_id = id;
+			_name = name;
+			_title = title;
+			_memo = memo;
+			if (products != null)
+			{
+				_products.AddRange(products);
+			}
 		}
 		#endregion
 

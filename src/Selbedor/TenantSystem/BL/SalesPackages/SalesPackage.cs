@@ -89,6 +89,7 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveSalesPackagePrice(int id)
 		{
+			_prices.RemoveAll(p => p.Id == id);
 		}
 
 		/// <summary>
@@ -108,6 +109,7 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveProduct(int id)
 		{
+			_products.RemoveAll(p => p.Id == id);
 		}
 
 		#endregion
@@ -123,7 +125,16 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SalesPackage(int id, string name, string description, SalesPackageState state, IEnumerable<Products.Product> products, IEnumerable<SalesPackagePrice> prices)
+			: base(id, name, description, state)
 		{
+			if (products != null)
+			{
+				_products.AddRange(products);
+			}
+			if (prices != null)
+			{
+				_prices.AddRange(prices);
+			}
 		}
 		#endregion
 	}

@@ -114,7 +114,7 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 
 		private static string GetSpanTypeDescription(SalesPackagePriceSpanType spanType)
 		{
-			return null;
+			return Miscellaneous.EnumHelper.GetEnumDescription(typeof(SalesPackagePriceSpanType), spanType);
 		}
 	}
 }

@@ -100,7 +100,7 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 
 		private static string GetStateDescription(SalesPackageState state)
 		{
-			return null;
+			return Miscellaneous.EnumHelper.GetEnumDescription(typeof(SalesPackageState), state);
 		}
 
 	}

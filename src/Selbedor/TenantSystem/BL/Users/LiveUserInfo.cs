@@ -28,8 +28,8 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LiveUserInfo(string id, string email, DateTime createTime, bool registed)
+            : base(id, email, createTime, registed)
         {
-
         }
 
         /// <summary>

@@ -56,8 +56,9 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <param name="pass">登Pay密码(已经用加盐技术加密了的密码)</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public User(string id, string email, string pass)
+            : base(id, email)
         {
-
+            _pass = pass;
         }
         #endregion
     }

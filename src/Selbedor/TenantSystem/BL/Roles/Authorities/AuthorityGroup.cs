@@ -28,12 +28,13 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return _name;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				_name = value;
 			}
 		}
 
@@ -47,7 +48,7 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return AuthorityHelp.SplitAuthorityTypes(_authorities);
 			}
 		}
 		#endregion
@@ -60,7 +61,8 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AuthorityGroup(string name, Authority authorities)
 		{
-
+			_name = name;
+			_authorities = authorities;
 		}
 		#endregion
 	}

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using Selbedor.TenantSystem.Miscellaneous;
 
 namespace Selbedor.TenantSystem.BL.Roles.Authorities
 {
@@ -16,7 +19,8 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool HasAuthorityType(Authority authority, Authority checkAuthority)
 		{
-			return true;
+			// Every bit of checkAuthority must be set in authority.
+			return (authority & checkAuthority) == checkAuthority;
 		}
 		/// <summary>
 		/// 可以
@@ -53,7 +57,13 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static AuthorityGroup[] GetAuthorityTypeGroups()
 		{
-			return null;
+			// One group for each thing managed: its create, modify and delete rights.
+			return new[]
+			{
+				new AuthorityGroup("角色", Authority.AddRole | Authority.ModifyRole | Authority.DeleteRole),
+				new AuthorityGroup("操作员", Authority.AddOperator | Authority.ModifyOperator | Authority.DeleteOperator),
+				new AuthorityGroup("产品线", Authority.AddProductLine | Authority.ModifyProductLine | Authority.DeleteProductLine),
+			};
 		}
 
 		/// <summary>
@@ -64,7 +74,13 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Authority[] SplitAuthorityTypes(Authority authority)
 		{
-			return null;
+			var types = new List<Authority>();
+			foreach (Authority type in Enum.GetValues(typeof(Authority)))
+			{
+				if (type != Authority.None && HasAuthorityType(authority, type))
+					types.Add(type);
+			}
+			return types.ToArray();
 		}
 
 		/// <summary>
@@ -74,7 +90,10 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetAuthorityDescription(Authority authority)
 		{
-			return null;
+			// A single right (or None) has its own description; a combination lists those of its rights.
+			if (Enum.IsDefined(typeof(Authority), authority))
+				return EnumHelper.GetEnumDescription(typeof(Authority), authority);
+			return string.Join(",", Array.ConvertAll(SplitAuthorityTypes(authority), type => EnumHelper.GetEnumDescription(typeof(Authority), type)));
 		}
 	}
 }
