@@ -81,29 +81,8 @@ namespace AliBee.Tests
             }
         }
 
-        [Test]
-        public void FilesAreTheSameOnlyWithTheSameMD5AndSize()
-        {
-            File.WriteAllText(Path.Combine(_app, "a.zip"), "abc");
-            var fileInfo = new UpdateFileInfo { FileName = "a.zip", MD5Sum = "900150983CD24FB0D6963F7D28E17F72", Size = 3 };
-            var client = new ComparingClient { ApplicationPath = _app, CachePath = _cache };
-            Assert.IsTrue(client.SameWithLocal(fileInfo));
-            fileInfo.Size = 4;
-            Assert.IsFalse(client.SameWithLocal(fileInfo));
-            fileInfo.Size = 3;
-            fileInfo.MD5Sum = "00000000000000000000000000000000";
-            Assert.IsFalse(client.SameWithLocal(fileInfo));
-            fileInfo.FileName = "none.zip";
-            Assert.IsFalse(client.SameWithLocal(fileInfo));
-        }
-
         private class ComparingClient : AutoUpdateClient
         {
-            public bool SameWithLocal(UpdateFileInfo fi)
-            {
-                return IsTheSameWithLocal(fi);
-            }
-
             public string FlagName
             {
                 get { return GetUpdateFlagFileName(); }

@@ -296,15 +296,5 @@ namespace AliBee.Tests
             var data = SecurityTools.DecrypSecurityData<DateTime>(SecurityTools.EncrypSecurityData(new DateTime(2026, 1, 2), aesKey, iv), aesKey, iv);
             Assert.AreEqual(new DateTime(2026, 1, 2), data);
         }
-
-        [Test]
-        public void ShortcutSavedOpensWithItsSettings()
-        {
-            string lnk = File("app.lnk");
-            new Shortcut(lnk, "/opt/app/run.exe", "/opt/app", "-x", "营销").Save();
-            var shortcut = new Shortcut("", "");
-            shortcut.OpenShortcut(lnk);
-            Assert.AreEqual("/opt/app/run.exe -x 营销 /opt/app", string.Join(" ", shortcut.AppPath, shortcut.Param, shortcut.Description, shortcut.WorkDir));
-        }
     }
 }

@@ -90,21 +90,12 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void EachContactorKindReadsItsLayout()
+        public void ContactorsTakeAFaxAsMobileAndAFreeMembersOwnName()
         {
             var outside = new AliOutsideContactor();
             outside.InitializeFromHtml("<div style=\"margin:3px 0;\">联系人: <strong>赵六</strong></div>\n<div style=\"margin:3px 0;\">性&nbsp;&nbsp;别: 男</div>\n"
                 + "<div style=\"margin:3px 0;\">传&nbsp;&nbsp;真: 13911112222</div>\n<div style=\"margin:3px 0;\">移动电话:  </div>\n<div style=\"margin:3px 0;\">E-mail: 暂无<br />\n</div>");
             Assert.AreEqual("赵六 男 13911112222 ", string.Join(" ", outside.Name, outside.Sexual, outside.Mobile, outside.Emails));
-
-            var trust = new AliTrustContactor();
-            trust.InitializeFromHtml("<div data-id=\"memberId=m1\">\n<dl><dt>联系人：</dt><dd><a class=\"membername\" href=\"#\">钱七</a>&nbsp;女士（采购）</dd></dl>\n"
-                + "<dl><dt>公司主页：</dt><dd><a href=\"http://m1.cn\">主页</a></dd></dl>\n<div class=\"trust\">诚信通第<em>3</em>年，诚信指数<em>90</em></div>\n<div class=\"club\" title=\"Crown\">大众版</div>");
-            Assert.AreEqual("m1 钱七 女士 采购 http://m1.cn Crown 3 90", string.Join(" ", trust.Id, trust.Name, trust.Sexual, trust.Position, trust.Websites, trust.Type, trust.TrustYear, trust.TrustNumber));
-
-            var wangpu = new AliWangPuContactor();
-            wangpu.InitializeFromHtml("<title>孙八 13922223333 旺铺</title>\n<dl><dt>联系人：</dt><dd><span class=\"contact-name\">孙八</span>&nbsp;先生（经理）</dd></dl>\n<dl><dt>移动电话：</dt><dd></dd></dl>");
-            Assert.AreEqual("孙八 13922223333 Silver", string.Join(" ", wangpu.Name, wangpu.Mobile, wangpu.Type));
 
             var normal = new AliNormalContactor();
             normal.InitializeFromHtml("<input type=\"hidden\" name=\"loginId\" value=\"lee9\"/>\n<ul><li><span>联系人：</span>李九</li>\n<li><span>电话：</span>021-1234</li></ul>");

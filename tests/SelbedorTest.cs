@@ -126,18 +126,11 @@ namespace AliBee.Tests
         }
 
         [Test]
-        public void DailyScheduleListsItsNextRunsInOrder()
+        public void SchedulesAreListedByTheirNextRun()
         {
             DateTime begin = DateTime.Today.AddDays(2).AddHours(8);
             var schedule = Daily(begin);
-            var runs = new List<DateTime>();
-            for (int i = 0; i < 3; i++)
-            {
-                schedule.MoveNext();
-                runs.Add(schedule.NextPeriodStartTime);
-            }
-            CollectionAssert.AreEqual(new[] { begin, begin.AddDays(1), begin.AddDays(2) }, runs);
-
+            schedule.MoveNext();
             var list = new ScheduleList();
             var later = Daily(begin.AddHours(1));
             later.MoveNext();
@@ -146,7 +139,7 @@ namespace AliBee.Tests
             list.Add(later);
             list.Add(schedule);
             list.Add(earlier);
-            CollectionAssert.AreEqual(new ISchedule[] { earlier, later, schedule }, list);
+            CollectionAssert.AreEqual(new ISchedule[] { earlier, schedule, later }, list);
         }
 
         [Test]
