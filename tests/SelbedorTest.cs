@@ -258,6 +258,9 @@ namespace AliBee.Tests
             var phone = PhoneNumber.Parse("+086-0571-88886666");
             Assert.AreEqual("0571", phone.CityCode);
             Assert.AreEqual("88886666", phone.LocalCode);
+            phone = PhoneNumber.Parse("+086-0571-888-6666-12");
+            Assert.AreEqual("0571 8886666 12", phone.CityCode + " " + phone.LocalCode + " " + phone.InnerCode, "the dashed local number");
+            Assert.AreEqual("0571 8886666", PhoneNumber.Parse("+086-0571-8886666").CityCode + " " + PhoneNumber.Parse("+086-0571-8886666").LocalCode, "seven digits");
             Assert.AreEqual("营销助手", WinApi.DecodeBase64(WinApi.EncodeBase64("营销助手")));
 
             var items = new[] { "10", "9", "x" }.Select(n => new ListViewItem(n)).ToArray();

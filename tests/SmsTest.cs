@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -164,6 +165,41 @@ namespace AliBee.Tests
             form.Show();
             Assert.AreEqual(2, TestSetup.Field<ListView>(form.SmsTaskPanel, "waitTaskListView").Items.Count);
             Assert.IsTrue(form.WaitTasks.GetAll().All(t => t.SMSContent == "新品上市" && t.CurrentState == SMSTaskState.Waiting));
+            form.Close();
+        }
+            [Test]
+        public void AStoredTableGainsTheColumnsItLacks()
+        {
+            var db = new SqliteDbAccess(Path.Combine(TestSetup.Dir, "alter.db"));
+            db.CreateTable("tbNote", new[] { new DataColumn("Id", typeof(int)) });
+            // "Note" stands in the table's name, "Id" is there already.
+            db.AlterTable("tbNote", new[] { new DataColumn("Id", typeof(int)), new DataColumn("Note", typeof(string)) { MaxLength = 20 } });
+            CollectionAssert.AreEqual(new[] { "Id", "Note" }, db.ExecuteWithDataTable("PRAGMA table_info(tbNote)").Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+        }
+
+        [Test]
+        public void AContactAtTheRootIsNoGroupAndAGroupComesWithItsContactsOnce()
+        {
+            var form = Program.CreateMainWindow();
+            form.Show();
+            var view = form.ContactorGroupView;
+            view.AddContactorRange(new[] { new SMSContactor { UserId = "u9", UserName = "赵六", Mobile = "13800000009" } },
+                new SMSContactorGroup(SMSContactorGroup.TheDefaultGroupId, SMSContactorGroup.TheDefaultGroupName));
+            var tree = Tree(form);
+            tree.SelectedNode = GroupNode(form, "赵六");
+            view.miCreateTask_Click(null, EventArgs.Empty);
+            view.miEditGroup_Click(null, EventArgs.Empty);
+            Assert.IsFalse(tree.LabelEdit, "no group to rename");
+
+            var group = new SMSContactorGroup("g9", "新组");
+            group.AddContactor(new SMSContactor { UserId = "a", UserName = "甲", Mobile = "13800000001" });
+            group.AddContactor(new SMSContactor { UserId = "b", UserName = "乙", Mobile = "13800000002" });
+            view.AddGroup(group);
+            Assert.AreEqual(1, tree.Nodes.Cast<TreeNode>().Count(n => n.Text == "新组"));
+            Assert.AreEqual(2, GroupNode(form, "新组").Nodes.Count);
+            tree.SelectedNode = GroupNode(form, "新组");
+            view.miCreateTask_Click(null, EventArgs.Empty);
+            Assert.AreEqual(2, TestSetup.Field<ListView>(form.SmsTaskPanel, "waitTaskListView").Items.Count);
             form.Close();
         }
     }

@@ -85,14 +85,16 @@ namespace SelbeDor.Office
 
 		public static PhoneNumber Parse(string text)
 		{
-			Regex regex = new Regex("\\+\\s*((086)|(086-))?\\s*-?\\s*(0?\\d{2,3})?\\s*-?\\s*((?<LocalCode>\\d{8})|(?<Local>\\d{7})|(\\d{3}-\\d{4})(-(?<InnerCode>\\d{1,4}))?)", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+			Regex regex = new Regex("\\+\\s*((086)|(086-))?\\s*-?\\s*(0?\\d{2,3})?\\s*-?\\s*((?<LocalCode>\\d{8})|(?<Local>\\d{7})|(?<Dashed>\\d{3}-\\d{4})(-(?<InnerCode>\\d{1,4}))?)", RegexOptions.Compiled | RegexOptions.IgnoreCase);
 			Match match = regex.Match(text);
 			if (match.Success)
 			{
 				PhoneNumber phoneNumber = new PhoneNumber();
 				phoneNumber.CountryCode = "086";
 				int num = match.Groups[4].ToString().Length;
-				int length = match.Groups["LocalCode"].ToString().Length;
+				// The local number in any of its three forms: 8 digits, 7 digits or 3-4 with a dash.
+				string localCode = match.Groups["LocalCode"].ToString() + match.Groups["Local"].ToString() + match.Groups["Dashed"].ToString().Replace("-", "");
+				int length = localCode.Length;
 				if (num == 4)
 				{
 					if (length == 0)
@@ -100,7 +102,8 @@ namespace SelbeDor.Office
 						return phoneNumber;
 					}
 					phoneNumber.CityCode = match.Groups[4].ToString();
-					phoneNumber.LocalCode = match.Groups["LocalCode"].ToString() + match.Groups["Local"].ToString() + match.Groups["InnerCode"].ToString();
+					phoneNumber.LocalCode = localCode;
+					phoneNumber.InnerCode = match.Groups["InnerCode"].ToString();
 					return phoneNumber;
 				}
 				else if (num > 0)
@@ -110,7 +113,8 @@ namespace SelbeDor.Office
 						return phoneNumber;
 					}
 					phoneNumber.CityCode = match.Groups[4].ToString();
-					phoneNumber.LocalCode = match.Groups["LocalCode"].ToString() + match.Groups["Local"].ToString() + match.Groups["InnerCode"].ToString();
+					phoneNumber.LocalCode = localCode;
+					phoneNumber.InnerCode = match.Groups["InnerCode"].ToString();
 					if (num == 2)
 					{
 						phoneNumber.CityCode = "0" + phoneNumber.CityCode;

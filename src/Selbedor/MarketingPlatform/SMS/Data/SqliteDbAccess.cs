@@ -373,17 +373,15 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         /// <returns></returns>
         protected override bool ExistField(string tableName, string fieldName)
         {
-            // A column counts as present when its name appears anywhere in the table's stored
-            // CREATE statement text.
-            string sqlcmd = "SELECT *  FROM sqlite_master";
-            sqlcmd += " WHERE name='" + (tableName ?? string.Empty).Replace("'", "''") + "' AND type='table'";
-            sqlcmd += " AND sql like '%" + (fieldName ?? string.Empty).Replace("'", "''") + "%'";
-            // The scalar is the first column of the first matching row, or null when no row
-            // matches.
-            var result = ExecuteScalar(sqlcmd);
-            if (result == null) return false;
-            if (result.Equals(0)) return false;
-            return true;
+            // A column counts as present when the table has a column of that name (SQLite
+            // compares column names without case).
+            DataTable columns = ExecuteWithDataTable("PRAGMA table_info('" + (tableName ?? string.Empty).Replace("'", "''") + "')");
+            if (columns == null) return false;
+            foreach (DataRow column in columns.Rows)
+            {
+                if (string.Equals(Convert.ToString(column["name"]), fieldName, StringComparison.OrdinalIgnoreCase)) return true;
+            }
+            return false;
         }
         
         /// <summary>
@@ -393,7 +391,8 @@ namespace SelbeDor.MarketingPlatform.SMS.Data
         /// <param name="fieldColumn"></param>
         protected override void AddField(string tableName, DataColumn fieldColumn)
         {
-            string fldline = BuildDataFieldScript(fieldColumn);
+            // The column's script ends with the comma that separates columns in CREATE TABLE.
+            string fldline = BuildDataFieldScript(fieldColumn).TrimEnd(',');
             string sqlcomd = "alter table "+tableName+" add column "+fldline;
             ExecuteNonQuery(sqlcomd);
         }

@@ -239,9 +239,9 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
 
         public void AddGroup(SMSContactorGroup group)
         {
-            if (group.GetContactorGroupCount() > 0)
-                this.AddContactorRange(group.TotalContactor, group);
-            groupTreeView.Nodes.Add(group.ToTreeNode());
+            // One node for the group with a node for each of its contacts, as Initialize builds
+            // the stored groups.
+            groupTreeView.Nodes.Add(SMSContactorGroup.ConvertToTreeNode(group));
         }
         /// <summary>
         /// 添加联系人，添加至树顶级根节点的直接子节点-联系人节点
@@ -490,7 +490,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
         }
 
         /// <summary>
-        /// A node that is not a group never has level 0, so its Parent exists.
+        /// A contact put directly at the root has no group to edit.
         /// </summary>
         public void miEditGroup_Click(object sender, EventArgs e)
         {
@@ -534,7 +534,7 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
                 rlt.Add(ConvertTreeNodeToContactor(cnt));
             }
             // 选中的根组时，要为未分类组和直接放到根组的节点添加任务
-            if (node.Level == 0)
+            if (node.Level == 0 && IsGroupNode(node))
             {
                 SMSContactorGroup group = node.Tag as SMSContactorGroup;
                 rlt.AddRange(group.GetSelfContactors());
@@ -565,9 +565,10 @@ namespace SelbeDor.MarketingPlatform.SMS.Ui
         /// <returns></returns>
         private static bool IsGroupNode(TreeNode node)
         {
-            // Every top-level node counts as a group. Below that, a node is a group only if its
-            // first child is not a contact, so an empty nested group counts as a contact node.
-            if (node.Level == 0) return true;
+            // A top-level node is a group unless it holds a contact put directly at the root. Below
+            // that, a node is a group only if its first child is not a contact, so an empty nested
+            // group counts as a contact node.
+            if (node.Level == 0) return node.Tag is SMSContactorGroup;
             if (node.Nodes.Count != 0 && node.Nodes[0].Tag is SMSContactor == false) return true;
             return false;
         }
