@@ -2,7 +2,6 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MiniExcelLibs;
 using NUnit.Framework;
@@ -43,7 +42,8 @@ namespace AliBee.Tests
             using (var form = new FormDataOutput { DbConn = _db })
             {
                 form.Show();
-                typeof(FormDataOutput).GetField("_outputDirectory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, outDir);
+                // The folder typed into its box.
+                TestSetup.Field<TextBox>(form, "tbOutDir").Text = outDir;
                 TestSetup.Field<RadioButton>(form, format).Checked = true;
                 TestSetup.Field<CheckBox>(form, "ckbSplite").Checked = spliteCount > 0;
                 TestSetup.Field<NumericUpDown>(form, "numMaxRec").Value = Math.Max(spliteCount, 1);

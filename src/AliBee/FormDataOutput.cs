@@ -343,6 +343,8 @@ namespace AliBee
             // Disabling the whole form blocks a second start while the worker runs; the worker
             // closes the form instead of re-enabling it.
             Enabled = false;
+            // The folder as it stands in the box, typed or browsed.
+            OutputDirectory = tbOutDir.Text;
             EnableSplite = ckbSplite.Checked;
             int maxSpliteCount = 0;
             // TryParse leaves 0 when the text does not parse.
@@ -374,8 +376,8 @@ namespace AliBee
         }
 
         /// <summary>
-        /// Builds and runs one writer per table, then advances the iterator. The finally closes the
-        /// dialog even when a writer throws, but the exception is not caught here.
+        /// Builds and runs one writer per table, then advances the iterator. A writer's failure
+        /// goes to the error log, and the finally closes the dialog either way.
         /// </summary>
         private void OutputProcess(object startInfo)
         {
@@ -393,6 +395,11 @@ namespace AliBee
                     _dbConn.MoveToNextTable();
                 }
                 _dbConn.Dispose();
+            }
+            catch (Exception ex)
+            {
+                // An exception left on this pool thread would end the program.
+                log4net.LogManager.GetLogger(typeof(FormDataOutput)).Error("导出数据失败", ex);
             }
             finally
             {
