@@ -87,6 +87,34 @@ namespace AliBee.Tests
             {
                 get { return GetUpdateFlagFileName(); }
             }
+
+            public void Download(string fileName, IAutoUpdate server)
+            {
+                DownloadFileToCache(fileName, server);
+            }
+        }
+
+        /// <summary>
+        /// A server whose connection drops at the first piece of a file.
+        /// </summary>
+        private class DroppingServer : IAutoUpdate
+        {
+            public byte[] GetFileContent(string fileName, int offset, int count) { throw new IOException("dropped"); }
+            public byte[] DownloadFile(string fileName, bool zipTrans) { throw new NotSupportedException(); }
+            public UpdateFileInfoCollection GetFileInfoCollection() { throw new NotSupportedException(); }
+            public string GetMarshalObjectUrl() { throw new NotSupportedException(); }
+            public UpdateFileInfoCollection GetFileInfoList(string osVersion) { throw new NotSupportedException(); }
+            public void SetServerURI(string url) { }
+        }
+
+        [Test]
+        public void ADownloadThatFailsIsNotReportedDone()
+        {
+            var messages = new List<string>();
+            var client = new ComparingClient { CachePath = _cache };
+            client.ProcessMessage += (s, e) => messages.Add(e.Text);
+            Assert.Throws<IOException>(() => client.Download("a.zip", new DroppingServer()));
+            Assert.IsFalse(messages.Any(m => m.Contains("成功更新到本地")));
         }
 
         private class ArgumentsForm : FormAutoUpdateClient

@@ -57,6 +57,8 @@ namespace AliBee.Tests
             Assert.AreEqual("main 甲乙丙", div.GetAttribute("id") + " " + div.InnerText);
             var links = HttpElement.GetElementFromHtmlText("<li><a href=\"/1\">一</a> <a href=\"/2\">二</a></li>", "a", a => true);
             Assert.AreEqual("/1 一,/2 二", string.Join(",", links.Select(a => a.GetAttribute("href") + " " + a.InnerText)));
+            Assert.AreEqual("甲乙", HttpElement.GetInnerText("甲<script type=\"text/javascript\">var a;</script><style type=\"text/css\">b{}</style>乙"));
+            Assert.AreEqual("b", string.Join(",", HttpElement.GetElementFromHtmlText("<i>一</i><b>二</b>", "", e => e.TagName == "b").Select(e => e.TagName)), "any tag, as the predicate picks");
 
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:18374/");
@@ -249,6 +251,30 @@ namespace AliBee.Tests
             AutoComplete.SaveHistoryToFile(history, File("history.txt"));
             CollectionAssert.AreEqual(history, AutoComplete.LoadHistoryFromFile(File("history.txt")));
             Assert.AreEqual(0, AutoComplete.LoadHistoryFromFile(File("none.txt")).Count);
+        }
+
+        [Test]
+        public void AnImageTwoPixelsNarrowerThanItsPatternIsPadded()
+        {
+            string file = File("mask.png");
+            using (var image = new System.Drawing.Bitmap(2, 8))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(image))
+                    g.Clear(System.Drawing.Color.White);
+                image.SetPixel(0, 6, System.Drawing.Color.Black);
+                image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Assert.AreEqual("aXcd", Converter.GetStringByMask(file, "abcd", '?'));
+        }
+
+        [Test]
+        public void AListThatScrollsItselfTakesItemsBeforeItIsShown()
+        {
+            using (var list = new AutoScrollListView())
+            {
+                list.AddEx(new ListViewItem("一"));
+                Assert.AreEqual(1, list.Items.Count);
+            }
         }
 
         [Test]

@@ -53,7 +53,7 @@ namespace SelbeDor
 			try
 			{
 				Bitmap bitmap = new Bitmap(input);
-				if (bitmap.Width + 2 != pattern.Length)
+				if (bitmap.Width + 2 == pattern.Length)
 				{
 					Bitmap bitmap2 = new Bitmap(bitmap.Width + 2, bitmap.Height);
 					for (int i = 0; i < bitmap2.Width; i++)

@@ -389,6 +389,9 @@ namespace SelbeDor.AutoUpdate
 			catch (Exception e)
 			{
 				this.OnUpdateException("下载文件错误: 下载到本地文件 '" + fileName + "'出现错误.", e);
+				// The update stops here and reports the error; the part already written stays in
+				// the cache, where its MD5 and size make the next update download it again.
+				throw;
 			}
 			finally
 			{

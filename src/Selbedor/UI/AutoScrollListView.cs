@@ -42,7 +42,9 @@ namespace SelbeDor.UI
             // Rows between the first visible row and the end. Auto-scroll happens only when the
             // view is near the bottom, so a user scrolled far up is not pulled down. With
             // TopItem.Index 480 and Count 500, count is 20 and the view scrolls.
-            int count = this.Items.Count - this.TopItem.Index;
+            // TopItem is there only in the Details and List views, once the control is shown.
+            ListViewItem topItem = (View == View.Details || View == View.List) && IsHandleCreated ? this.TopItem : null;
+            int count = topItem == null ? 0 : this.Items.Count - topItem.Index;
             if (count < 30)
                 EnsureVisible(this.Items.Count - 1);
         }

@@ -104,10 +104,10 @@ namespace SelbeDor.Web
 
 		public static string GetInnerText(string htmlText)
 		{
-			string value = "<scriptr*?>(?<scriptText>[\\s\\S]*?)</scriptr*?>";
+			string value = "<script[^>]*?>(?<scriptText>[\\s\\S]*?)</script[^>]*?>";
 			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			string text = regex.Replace(htmlText, string.Empty);
-			value = "<styler*?>(?<scriptText>[\\s\\S]*?)</styler*?>";
+			value = "<style[^>]*?>(?<scriptText>[\\s\\S]*?)</style[^>]*?>";
 			Regex regex2 = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
 			text = regex2.Replace(text, string.Empty);
 			value = "<[^>]*?>";
@@ -181,7 +181,9 @@ namespace SelbeDor.Web
 		{
 			if (tagName == string.Empty)
 			{
-				return HttpElement.GetElementFromHtmlText(htmlText);
+				HttpElementCollection expected = new HttpElementCollection();
+				expected.AddRange(HttpElement.GetElementFromHtmlText(htmlText).FindAll(element => IsExpectedElement(element)));
+				return expected;
 			}
 			string value = "<\\s*(?<TagName>" + tagName + ")(?<AttributeLine>[^>]*)>(?<InnerHtml>[\\s\\S]*?)</\\s*\\1\\s*>";
 			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);

@@ -135,7 +135,7 @@ namespace SelbeDor.Win32
             while (true)
             {
                 // 查找
-                hwndChild = FindWindowEx(parentHandle, hwndChild, className, string.Empty);
+                hwndChild = FindWindowEx(parentHandle, hwndChild, className, null);
 
                 if (hwndChild == new IntPtr(-1) || hwndChild == IntPtr.Zero)
                 {

@@ -47,14 +47,6 @@ namespace SelbeDor.Core.Ctrl
             return result;
         }
 
-        /// <summary>
-        /// The process's top-level windows whose title or class is the text.
-        /// </summary>
-        public static List<IntPtr> FindWindowsWithText(int pid, string text)
-        {
-            return ProcessWindows(pid).FindAll(h => GetClassText(h) == text || GetClassName(h) == text);
-        }
-
         public static List<IntPtr> FindWindowsWithClass(int pid, string cls)
         {
             return ProcessWindows(pid).FindAll(h => GetClassName(h) == cls);

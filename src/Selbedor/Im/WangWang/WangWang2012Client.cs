@@ -105,7 +105,7 @@ namespace SelbeDor.Im.WangWang
 
                 foreach (Process imclient in imClients)
                 {
-                    List<IntPtr> hands = WindowUtils.FindWindowsWithText(imclient.Id, "DlgFrame");
+                    List<IntPtr> hands = WindowUtils.FindWindowsWithClass(imclient.Id, "DlgFrame");
 
                     if (hands.Count != 0)
                     {
