@@ -42,7 +42,7 @@ def home_page():
 
 def category_page(cat):
     link = '<a href="http://cp.hc360.com/cp%s/">%s</a>'
-    items = "".join('<li class="clearfloat"><h6>%s</h6><ul>%s<li class="item">更多</li></ul></li>'
+    items = "".join('<li class="clearfloat"><h6>%s</h6><ul>%s</ul></li>'
                     % (link % (s["id"], s["title"]), "".join('<li class="item">%s</li>' % link % (t["id"], t["title"]) for t in s["subs"]))
                     for s in cat["subs"]) or '<li class="item">暂无</li>'
     return ('<html><body><div class="mod crumb"><div class="crumb-title">%s</div></div>\n<ul class="sideNav clearfloat">%s</ul></body></html>'
@@ -66,7 +66,8 @@ def company_page(c):
 
 
 def about_page(c):
-    return ('<html><body><p>[产品范围]:%s</p>\n<table class="gstable"><tbody>\n<tr><th width="90">经营模式：</th><td></td><td>%s</td></tr>\n'
+    return ('<html><body><p>[产品范围]:%s</p>\n<p>[公司成立时间]:2005年</p>\n'
+            '<ul class="tb mt10"><tr><td class="dip_intr_img"><img alt="QS认证"/></td></tr></ul>\n<table class="gstable"><tbody>\n<tr><th width="90">经营模式：</th><td></td><td>%s</td></tr>\n'
             '<tr><th><span><em>注册资本：</em></span></th><td class="wt2">%s</td></tr>\n</tbody></table></body></html>'
             % (" ".join(c["products"]), c["business"], c["capital"]))
 

@@ -107,6 +107,18 @@ namespace AliBee.Tests
         }
 
         [Test]
+        public void ALoadThatLandsOffThePostingPageEndsTheRepost()
+        {
+            AliBaBaProductRepostEentArgs repost = null;
+            var reposter = new AliBaBaProductReposter(5);
+            reposter.OnAliBaBaProductRepostEvent += (sender, e) => repost = e;
+            var loaded = new AliBaBaProductLoadEventArgs(IeControl.DefaultIeControl) { Message = "产品发布加载成功(" + AliBaBaPost.PostProductHost + ")！" };
+            typeof(AliBaBaProductReposter).GetMethod("OnAliBaBaPostCompleted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(reposter, new object[] { IeControl.DefaultIeControl, loaded });
+            Assert.IsNotNull(repost, "the repost ends");
+            Assert.IsFalse(repost.Succeed);
+        }
+
+        [Test]
         public void SigningInEndsWithAFailureWhenTheSignInPageCannotBeRead()
         {
             var site = TestSetup.StartStub("b2b_spider_sites.py", "--port 18372 --data \"" + QueryTest.Stubs("b2b_spider_sites.json") + "\"");

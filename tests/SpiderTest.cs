@@ -78,6 +78,7 @@ namespace AliBee.Tests
                 string.Join(" ", first[Hc360Customer.CompanyName2PropertyName], first[Hc360Customer.CompanyArea2PropertyName],
                     first[Hc360Customer.ContactTel2PropertyName], first[Hc360Customer.ContactMobile2PropertyName], first.Account));
             Assert.AreEqual("生产型 50万", first["经营模式2"] + " " + first["注册资本2"]);
+            Assert.AreEqual("2005年 QS认证", first[Hc360Customer.CompFounDate32PropertyName] + " " + first[Hc360Customer.Compzz32PropertyName], "the labelled paragraphs and the certificate");
             Assert.AreEqual("hc024", customers[24].Account);
         }
 

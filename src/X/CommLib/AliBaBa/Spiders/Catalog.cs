@@ -184,7 +184,7 @@ namespace X.CommLib.AliBaBa.Spiders
 
         private string OutPutCatalogInfo(int space)
         {
-            if (Url.StartsWith("/"))
+            if (Url != null && Url.StartsWith("/"))
                 Url = Url.Substring(1);
 
             var sb = new StringBuilder();

@@ -50,7 +50,7 @@ namespace X.CommLib.AliBaBa.Spiders
             {
                 Debug.WriteLine(hc360Catalog.ToString());
             }
-            Assert.AreEqual(0, cats.Length);
+            Assert.AreNotEqual(0, cats.Length);
         }
 
         private static void TestSpider_LoggingEvent(object sender, LoggingEventArgs eventArgs)

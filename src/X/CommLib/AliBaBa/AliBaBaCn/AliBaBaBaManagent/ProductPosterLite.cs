@@ -71,11 +71,8 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                 {
                     if (SupplyWindow.RepostProductIgnoreCheck(id, 10000, true))
                     {
-                        if (OnPostReporEvent != null)
-                        {
-                            args.Success = true;
-                            args.Message = "推荐成功";
-                        }
+                        args.Success = true;
+                        args.Message = "推荐成功";
                     }
                 }
             }
@@ -118,13 +115,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 		private static string ParseWebContent(string webContent)
 		{
 			// Split on double quotes and take the third piece from the end. For a"b"c the pieces
-			// are a, b, c and "a" is taken. A body with fewer than two quotes yields fewer than
-			// three pieces and throws IndexOutOfRangeException, which is not caught on this path.
+			// are a, b, c and "a" is taken. A body with fewer than two quotes is taken whole.
 			string[] lines = webContent.Split(new char[] { '\"' });
-			string lastLine = lines[lines.Length - 3];
+			string lastLine = lines.Length < 3 ? webContent : lines[lines.Length - 3];
 
-			// UrlPathEncode percent-encodes spaces and non-ASCII characters.
-			return HttpUtility.UrlPathEncode(lastLine);
+			// The message stays readable text, as the checks for 失败 and 操作过于频繁 read it.
+			return lastLine;
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -165,7 +165,11 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 // Subscribed before the check below, because it may navigate and the resulting
                 // completion must reach this handler.
                 ieControl.DocumentCompleted += OnProductListPageLoaded;
+                bool onListPage = ieControl.GetCurrentPagePath() == AliBaBaPost.ProductListHost;
                 VerifyIsProductListPage(ieControl);
+                // On the list already, no page loads to call the handler: it runs now.
+                if (onListPage)
+                    OnProductListPageLoaded(ieControl, new IeControlEventArgs(ieControl, AliBaBaPost.ProductListUrl));
             }
             catch (Exception ex)
             {
@@ -225,7 +229,15 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             {
                 ieControl.DocumentCompleted -= OnProductListPageLoaded;
                 int maxPage;
-                var curPage = GetCurrnetPage(ieControl.CurrentHtmlText, out maxPage);
+                try
+                {
+                    GetCurrnetPage(ieControl.CurrentHtmlText, out maxPage);
+                }
+                catch (Exception ex)
+                {
+                    EnumProductsCompleted(ex.Message, ieControl, ex);
+                    return;
+                }
 
                 Console.WriteLine(maxPage);
 
@@ -271,6 +283,8 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 }
                 else
                 {
+                    // No member click follows, so no page load is waited for.
+                    ieControl.DocumentCompleted -= OnSwitchToPrincipalProductListPageLoaded;
                     var exp = new Exception("无权限货这个人的产品");
                     EnumProductsCompleted(exp.Message, ieControl, exp);
                 }
@@ -295,9 +309,18 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             if (!string.IsNullOrWhiteSpace(_productGroup))
             {
                 //找到产品分组列表
-                var groupName = GetGroupNameScript(ieControl, _productGroup);
+                string groupName;
                 // GetGroupNameScript throws when the name holds disallowed characters or no group
-                // link text matches.
+                // link text matches; the enumeration then ends with that error.
+                try
+                {
+                    groupName = GetGroupNameScript(ieControl, _productGroup);
+                }
+                catch (Exception ex)
+                {
+                    EnumProductsCompleted(ex.Message, ieControl, ex);
+                    return;
+                }
                 var script = "$document.getElementById('keyword_filter').contentWindow.document.getElementById('product-grp-id-filter-header').className = 'active'{0};$document.getElementById('keyword_filter').contentWindow.document.querySelectorAll('.product-grp-id-filter-link')[{1}]  . fireEvent('onclick')";
                 //更换回调函数
                 ieControl.DocumentCompleted += OnSwitchToGroupProductListPageLoaded;

@@ -296,7 +296,16 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                 // for the posting page URL, so the message format is part of that contract.
                 if (host != AliBaBaPost.PostProductHost)
                 {
-                    EditProduct(ieControl, null);
+                    try
+                    {
+                        EditProduct(ieControl, null);
+                    }
+                    catch (Exception error)
+                    {
+                        // The load ends with the editing's error, as BeginLoad reports its own.
+                        AliBaBaPostCompleted(error.Message, ieControl, error);
+                        return;
+                    }
                     AliBaBaPostCompleted("产品加载成功(" + host + ")！", ieControl);
                 }
                 else

@@ -147,7 +147,7 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
             else if (e.Message.Contains(AliBaBaPost.PostProductPageUrl))
             {
                 // Reached only when the load succeeded and its message contains the posting page
-                // URL. A successful load elsewhere is only logged and raises no repost event.
+                // URL.
                 AliBaBaManagement.AliBaBaLog(string.Format("阿里巴巴产品重新发布:{0},开始AliBaBaProductSubmitter", ProductId));
                 // Item1 decides whether to submit; Item2 is the control handed to the submitter.
                 var poster = AliBaBaManagement.TraceTransform(false);
@@ -163,6 +163,11 @@ namespace X.CommLib.AliBaBa.AliBaBaEn.AliBaBaManagement
                     SendAliBaBaProductRepostEvent("产品发布失败,操作超时,请确保你有足够的信用度进行产品发布!"+Context.Net.TimeOut, null);
                 }
                 AliBaBaManagement.AliBaBaLog(string.Format("阿里巴巴产品重新发布:{0},结束AliBaBaProductSubmitter", ProductId));
+            }
+            else
+            {
+                // A load that landed elsewhere ends the repost too, or its caller waits for ever.
+                SendAliBaBaProductRepostEvent("产品重新发布失败,没有打开产品发布页面:" + e.Message, null);
             }
         }
 

@@ -102,14 +102,16 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
         private static Catalog[] ParseSubCatalogs(HtmlNode htmlNode)
         {
             var result = new List<Catalog>();
-            // SelectNodes returns null when nothing matches, and iterating that null throws. Every
-            // li must also carry a class attribute.
-            var listNodes = htmlNode.SelectNodes(@".//li");
+            // The items of this level only (the list's own, or those of the item's list); their
+            // own items are parsed beneath them. SelectNodes returns null when there are none.
+            var listNodes = htmlNode.SelectNodes(@"./li|./ul/li");
+            if (listNodes == null)
+                return result.ToArray();
             foreach (var listNode in listNodes)
             {
                 // Only items whose class contains clearfloat become nodes. Other li elements are
                 // passed over.
-                if(!listNode.Attributes["class"].Value.Contains("clearfloat"))
+                if(!listNode.GetAttributeValue("class", string.Empty).Contains("clearfloat"))
                     continue;
                 var catalog = ParseTitleCatalog(listNode);
                 catalog.AddSubcatalogs(ParseSubCatalogs(listNode));

@@ -95,7 +95,10 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
             var list = parameter.WorkTarget;
             for (var index = 0; index < list.Count; index++)
             {
-                var item = list[index];
+                CatalogUrlInfo item;
+                // Read under the lock that the workers add under.
+                lock (list)
+                    item = list[index];
                 // A cheap check without the lock, repeated under the lock so that two workers
                 // never claim the same item.
                 if(item.IsLocked)
@@ -127,9 +130,9 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360
                         if(item.Catalog.SubCatalogs.Length > 0)
                         {
                             //加入新节点
-                            var list2 = list.FindAll(pred);
                             lock (list)
                             {
+                                var list2 = list.FindAll(pred);
                                 foreach (var catalog in item.Catalog.SubCatalogs)
                                 {
                                     // Adds a sub-category only if its path is not in the list yet.

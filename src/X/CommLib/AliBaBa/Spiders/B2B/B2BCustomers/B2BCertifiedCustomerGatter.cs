@@ -47,9 +47,9 @@ namespace X.CommLib.AliBaBa.Spiders.B2B.B2BCustomers
         /// <returns></returns>
         private static string GetUrlId(string url)
         {
-            // The url must contain ".cn", otherwise Substring receives -1 and throws. A ".b2b"
-            // part after the id is cut off.
-            var result = url.Substring(url.IndexOf(".cn")).CptFirstFrom("/");
+            // A url without ".cn" is a shop address (http://id.b2b.hc360.com/...): its host. A
+            // ".b2b" part after the id is cut off.
+            var result = url.IndexOf(".cn") < 0 ? url.CptFirstFrom("//") : url.Substring(url.IndexOf(".cn")).CptFirstFrom("/");
             if (result.IndexOf(".b2b") > 0)
             {
                 result = result.Substring(0, result.IndexOf(".b2b"));

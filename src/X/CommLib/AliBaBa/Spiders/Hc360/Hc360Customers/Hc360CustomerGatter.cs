@@ -253,9 +253,9 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
                 var cert_tds = cert_trs[0].SelectSingleNode(@"//td[@class='dip_intr_img']/img");
                 if (cert_tds != null)
                 {
-                    var value = cert_tds.ChildNodes;
-                    var alt = value.FindFirst("alt");
-                    _hc360Customer[Hc360Customer.Compzz32PropertyName] = alt.ToPlainText();
+                    // The certificate's name is the image's alt attribute.
+                    var alt = cert_tds.GetAttributeValue("alt", string.Empty);
+                    _hc360Customer[Hc360Customer.Compzz32PropertyName] = alt;
                     bec += 1;
                 }
             }
@@ -271,7 +271,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
                     const string foundDate = "[公司成立时间]:";
                     const string registeredCapital = "[注册资本]:";
                     const string mainProducts = "[主要产品/服务]:";
-                    const string productRange = "[产品范围]";
+                    const string productRange = "[产品范围]:";
                     var prod = string.Empty;
                     var html = item.ChildNodes;
                     if (html != null)
@@ -282,9 +282,9 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
                             // is trimmed, and the full-width colon after the brand label becomes
                             // ASCII.
                             string temp = itm.ToPlainText().Replace("&nbsp;", " ").Trim().Replace("[品牌名称]：","[品牌名称]:");
-                            // The key is the text up to and including the first ']'. Text without
-                            // ']' gives an empty key and falls to default.
-                            switch (temp.Substring(0, temp.IndexOf("]") + 1))
+                            // The key is the label: the text up to and including the first ':'.
+                            // Text without ':' gives an empty key and falls to default.
+                            switch (temp.Substring(0, temp.IndexOf(":") + 1))
                             {
                                 case businessMode:
                                     _hc360Customer[Hc360Customer.Compjjmsh32PropertyName] = temp.Replace(businessMode, string.Empty);
@@ -305,7 +305,7 @@ namespace X.CommLib.AliBaBa.Spiders.Hc360.Hc360Customers
                                     break;
                                 case productRange:
                                     // Appends to the products field with a space, after trimming
-                                    // leading ASCII colons from the range text.
+                                    // any further leading ASCII colons from the range text.
                                     _hc360Customer[Hc360Customer.Comppdn32PropertyName] = _hc360Customer[Hc360Customer.Comppdn32PropertyName] + " " + temp.Replace(productRange, string.Empty).TrimStart(new [] { ':'});
                                     break;
                                 case "[新产品]:":
