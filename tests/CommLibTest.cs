@@ -36,10 +36,13 @@ namespace AliBee.Tests
             using (var conn = SqliteDbCreater.CreateConnection(db, "pw"))
             {
                 conn.Open();
-                var columns = new[] { SqliteDbCreater.GenerateDataColumn("Name", typeof(string)), SqliteDbCreater.GenerateDataColumn("Count", typeof(int), 0) };
+                var columns = new[] { SqliteDbCreater.GenerateDataColumn("Name", typeof(string)), SqliteDbCreater.GenerateDataColumn("Count", typeof(int), 0), SqliteDbCreater.GenerateDataColumn("Done", typeof(bool), true) };
                 SqliteDbCreater.CreateOrUpdateTable(conn, "Item", columns);
                 SqliteDbCreater.CreateOrUpdateTable(conn, "Item", columns.Concat(new[] { SqliteDbCreater.GenerateDataColumn("Memo", typeof(string)) }).ToArray());
-                CollectionAssert.AreEqual(new[] { "Name", "Count", "Memo" }, DataBaseTools.GetTableColumnInfos(conn, "Item").Select(c => c.ColumnName).ToArray());
+                CollectionAssert.AreEqual(new[] { "Name", "Count", "Done", "Memo" }, DataBaseTools.GetTableColumnInfos(conn, "Item").Select(c => c.ColumnName).ToArray());
+                new SQLiteCommand("INSERT INTO Item (Name) VALUES ('n')", conn).ExecuteNonQuery();
+                Assert.AreEqual("1", Convert.ToString(new SQLiteCommand("SELECT Done FROM Item", conn).ExecuteScalar()), "a bool default is 1");
+                new SQLiteCommand("DELETE FROM Item", conn).ExecuteNonQuery();
                 Assert.IsTrue(DataBaseTools.UserTableIsExist(conn, "item"));
                 Assert.IsTrue(DataBaseTools.UserColumnIsExist(conn, "Item", "memo"));
             }
@@ -134,6 +137,34 @@ namespace AliBee.Tests
             StringAssert.Contains("Greet Command", written.ToString());
             Assert.AreEqual(1, written.ToString().Split(new[] { "greeted" }, StringSplitOptions.None).Length - 1);
             Assert.AreEqual(2, GreetCommand.Steps);
+
+            // A No confirmed at the warning stays No.
+            Console.SetIn(new StringReader("N\nY\n"));
+            Console.SetOut(new StringWriter());
+            try
+            {
+                Assert.AreEqual(false, typeof(ConsoleCommand).GetMethod("GetQuestionAnswer", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { "Go?", true }));
+            }
+            finally
+            {
+                Console.SetIn(input);
+                Console.SetOut(output);
+            }
+        }
+
+        [Test]
+        public void ANewNavigationEndsTheTimeoutWatcherOfTheOneBefore()
+        {
+            int timeouts = 0;
+            var helper = new X.CommLib.Net.csExWBHelper.CsWebBrowserCtrl.NaivgateTimeoutHelper();
+            helper.StartTimeOutChecker(TimeSpan.FromSeconds(2), () => Interlocked.Increment(ref timeouts));
+            Thread.Sleep(500);
+            // The page completed, and the next navigation starts its own watcher.
+            helper.StopCheckTimeOut();
+            helper.StartTimeOutChecker(TimeSpan.FromSeconds(30), () => Interlocked.Increment(ref timeouts));
+            Thread.Sleep(3000);
+            helper.StopCheckTimeOut();
+            Assert.AreEqual(0, timeouts);
         }
 
         [Test]
@@ -145,7 +176,7 @@ namespace AliBee.Tests
             var result = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { OutputAssembly = dll },
                 "namespace Acme.Greeter { public class Greeter : System.ICloneable { public object Clone() { return \"hello\"; } } }");
             CollectionAssert.IsEmpty(result.Errors);
-            System.IO.File.WriteAllText(dll + ".config", "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"GreeterBase\" value=\"Acme.Greeter&#10;" + dir + "\" /></appSettings></configuration>");
+            System.IO.File.WriteAllText(dll + ".config", "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"GreeterBase\" value=\"Acme.Greeter&#10;" + dir + ";Acme.Unplaced\" /></appSettings></configuration>");
 
             var plugins = new PluginLoader().LoadPluginFromDirectory<ICloneable>("Greeter", dir);
             Assert.AreEqual(1, plugins.Length);

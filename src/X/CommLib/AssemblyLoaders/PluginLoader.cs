@@ -97,6 +97,9 @@ namespace X.CommLib.AssemblyLoaders
             // plugins[1] exists (empty) for the line below.
             if (plugins.Length.Equals(1) && plugin.ToString().IsActiuonProjectAssemblyPath())
                 plugins = (plugin.ToString().AppendAssembly() + "@").Split('@');
+            // Any other entry without a location part names no plug-in.
+            if (plugins.Length < 2)
+                return null;
 
             // A location that is not a path is treated as relative to GetActionProjectPath of the
             // name part.

@@ -497,13 +497,13 @@ namespace X.CommLib.Consoles
             var answer = WaitSelectOption(question, new Dictionary<char, string> { { 'Y', "Yes" }, { 'N', "No" } }).ToString().ToUpper();
 
             // Without warn, or on Yes, the answer is returned as is. With warn, a non-Yes answer
-            // leads to a confirmation, and that confirmation alone decides the result.
+            // leads to a confirmation of that answer: only No there turns it into Yes.
             if (!warn || answer.ToUpper().Equals("Y")) return answer.ToUpper().Equals("Y");
 
             var confirm = WaitSelectOption("Anser error! Are you sure? ",
                 new Dictionary<char, string> { { 'Y', "Yes" }, { 'N', "No" } }).ToString().ToUpper();
 
-            return confirm.ToUpper().Equals("Y");
+            return confirm.ToUpper().Equals("N");
         }
 
         /// <summary>

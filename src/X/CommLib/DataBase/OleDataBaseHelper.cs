@@ -132,10 +132,15 @@ namespace X.CommLib.DataBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ExecuteSqlCommands(OleDbConnection conn, string[] sqls, bool enableTransaction = false)
         {
-            // This overload opens conn if it is closed and closes it afterwards, with no
-            // transaction. Each statement commits on its own, so statements before a failing one
-            // stay applied.
-            return DataBaseTools.RunSqlCommand<int,OleDbConnection,
+            // This overload opens conn if it is closed and closes it afterwards. Without
+            // enableTransaction each statement commits on its own, so statements before a failing
+            // one stay applied; with it they run in one transaction that a failure rolls back.
+            bool open = enableTransaction && conn.State != System.Data.ConnectionState.Open;
+            if (open) conn.Open();
+            var transaction = enableTransaction ? conn.BeginTransaction() : null;
+            try
+            {
+            int count = DataBaseTools.RunSqlCommand<int,OleDbConnection,
                                                System.Data.Common.DbTransaction,OleDbCommand>(
                                           conn, (conm) =>
                                             {
@@ -159,8 +164,20 @@ namespace X.CommLib.DataBase
 
                                                 return ret;
 
-                                            }
+                                            }, transaction
                     );   
+            if (transaction != null) transaction.Commit();
+            return count;
+            }
+            catch
+            {
+                if (transaction != null) transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                if (open) conn.Close();
+            }
         }
         #endregion
 

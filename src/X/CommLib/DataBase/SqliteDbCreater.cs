@@ -335,9 +335,11 @@ namespace X.CommLib.DataBase
 
             var lenSql = (len != null) ? string.Format("({0})", len) : "";
 
-            // A default is always written as quoted text with inner quotes doubled, whatever the
-            // column type.
-            var defSql = (defValue != null) ? string.Format("Default '{0}'", Convert.ToString(defValue).Replace("'", "''")) : "";
+            // A default is written as quoted text with inner quotes doubled: a bool as 1 or 0 and a
+            // date in the form SQLite reads back, others in the invariant culture.
+            if (defValue is bool) defValue = (bool)defValue ? 1 : 0;
+            if (defValue is DateTime) defValue = ((DateTime)defValue).ToString("yyyy-MM-dd HH:mm:ss");
+            var defSql = (defValue != null) ? string.Format("Default '{0}'", Convert.ToString(defValue, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''")) : "";
 
             // Empty parts leave extra spaces, which SQLite accepts. Example: Name, TEXT, not null,
             // unique, length 20 and default O'K give 'Name' TEXT (20) NOT NULL UNIQUE Default

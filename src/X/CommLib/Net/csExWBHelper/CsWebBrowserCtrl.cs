@@ -254,6 +254,8 @@ namespace X.CommLib.Net.csExWBHelper
             public delegate void TimeOutHandle();
 
             private bool _stopTimeChecker;
+            // The watcher last started: an earlier one that wakes after a new start ends quietly.
+            private TimeOutCallHelper _current;
 
             public void StopCheckTimeOut()
             {
@@ -263,7 +265,8 @@ namespace X.CommLib.Net.csExWBHelper
             public void StartTimeOutChecker(TimeSpan timeSpan, TimeOutHandle timeOutHandle)
             {
                 _stopTimeChecker = false;
-                new Thread(TimeTicketThread).Start(new TimeOutCallHelper(timeSpan, timeOutHandle));
+                _current = new TimeOutCallHelper(timeSpan, timeOutHandle);
+                new Thread(TimeTicketThread).Start(_current);
             }
 
 
@@ -274,13 +277,13 @@ namespace X.CommLib.Net.csExWBHelper
                 // under 1 s reaches the callback without sleeping.
                 for (var i = 0; i < (int)t.TimeSpan.TotalSeconds; i++)
                 {
-                    if (_stopTimeChecker) break;
+                    if (_stopTimeChecker || _current != t) break;
                     Thread.Sleep(1000);
                 }
 
                 // The callback runs on the watcher thread, so OnNavigateFinishedEvent with Timeout
                 // is raised there and not on the UI thread.
-                if (_stopTimeChecker) return;
+                if (_stopTimeChecker || _current != t) return;
 
                 t.TimeOutHandleFunc();       
             }
