@@ -96,6 +96,8 @@ namespace AliBee.Tests
             int pages, count;
             ProductGetterLite.ParseProductPageCount(page, out pages, out count);
             Assert.AreEqual(2, pages);
+            ProductGetterLite.ParseProductPageCount("<span class=\"page-count-items\">共 <span class=\"ng-binding\">43</span> 条</span><span class=\"page-count-pages\" style=\"display:none;\">第 1/ 11 页</span>", out pages, out count);
+            Assert.AreEqual("11 43", pages + " " + count, "the count of items stands before the hidden page count");
         }
 
         [Test]

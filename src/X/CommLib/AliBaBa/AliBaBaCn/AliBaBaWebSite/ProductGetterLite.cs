@@ -150,22 +150,21 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaWebSite
             // nested count span. The number is read from inside that inner span.
             html = FindStaticPageHelper.FindStaticPageByLabel(webContext,
                 @" class=""page-count-items""",
-                @"<span class=""page-count-pages"" style=""display:none;"">",
-                "</span>");
+                @">",
+                @"<span class=""page-count-pages"" style=""display:none;"">");
 
             if (!string.IsNullOrEmpty(html) && html.Length > 7)
             {
-                // If either bracket is missing, the computed length goes negative and Substring
-                // throws ArgumentOutOfRangeException.
                 int i = html.IndexOf(">");
                 int j = html.IndexOf("<", i + 1);
 
                 string str = html.Substring(i + 1, j - i - 1);
 
                 //<span class="page-count-items">共 <span class="ng-binding">43</span> 条</span>
+                // The inner span's text is the number itself, with no tag left around it.
                 int u = str.IndexOf(">");
                 int v = str.IndexOf("<", u + 1);
-                int.TryParse(str.Substring(u + 1, v - u - 1), out productCount);
+                int.TryParse(v < 0 ? str.Substring(u + 1) : str.Substring(u + 1, v - u - 1), out productCount);
             }
         }
 
