@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Media;
 using System.Windows.Forms;
 
-using System.Runtime.CompilerServices;
 namespace AliBee.Notices
 {
     /// <summary>
@@ -11,7 +10,6 @@ namespace AliBee.Notices
     /// </summary>
     public class FormQueryStateNotice : Balloon
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -20,7 +18,6 @@ namespace AliBee.Notices
             }
             base.Dispose(disposing);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.labelX1 = new LabelX { Text = "查询状态", Location = new System.Drawing.Point(48, 8), Size = new System.Drawing.Size(200, 20) };
@@ -31,7 +28,6 @@ namespace AliBee.Notices
             this.Text = "查询状态";
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FormQueryStateNotice()
         {
             InitializeComponent();

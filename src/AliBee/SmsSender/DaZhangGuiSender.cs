@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Web;
 namespace AliBee.SmsSender
 {
@@ -36,9 +35,7 @@ namespace AliBee.SmsSender
         /// </summary>
         private string MobileNum
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _mobileNum; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _mobileNum = value; }
         }
         /// <summary>
@@ -46,9 +43,7 @@ namespace AliBee.SmsSender
         /// </summary>
         private string Content
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _content; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _content = value; }
         }
         /// <summary>
@@ -56,9 +51,7 @@ namespace AliBee.SmsSender
         /// </summary>
         private string ResultMsg
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _resultMsg; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _resultMsg = value; }
         }
         /// <summary>
@@ -66,9 +59,7 @@ namespace AliBee.SmsSender
         /// </summary>
         private bool Result
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _result; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _result = value; }
         }
         /// <summary>
@@ -76,9 +67,7 @@ namespace AliBee.SmsSender
         /// </summary>
         private string ContentErrorMsg
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _contentErrorMsg; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { _contentErrorMsg = value; }
         }
         /// <summary>
@@ -88,7 +77,6 @@ namespace AliBee.SmsSender
         /// </summary>
         /// <param name="content"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CheckContent(string content)
         {
             if (string.IsNullOrWhiteSpace(content))
@@ -110,7 +98,6 @@ namespace AliBee.SmsSender
         /// 短信内容错误验证信息
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ContentErrorMessage()
         {
             return this.ContentErrorMsg;
@@ -122,7 +109,6 @@ namespace AliBee.SmsSender
         /// <param name="mobileNum"></param>
         /// <param name="content"></param>
         /// <returns>短信内容可检查，</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SetSendData(string mobileNum, string content)
         {
             if (string.IsNullOrWhiteSpace(mobileNum))
@@ -137,7 +123,6 @@ namespace AliBee.SmsSender
         /// <summary>
         /// 发送到短信平台的系列操作
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SendSmsOpration()
         {
             try
@@ -159,7 +144,6 @@ namespace AliBee.SmsSender
         /// 判断短信是否提交给SMS服务器成功
         /// </summary>
         /// <returns>成功为true，失败为false</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Success()
         {
             return this.Result;
@@ -169,7 +153,6 @@ namespace AliBee.SmsSender
         /// </summary>
         /// <param name="resultMsg">发送短信之后的回复</param>
         /// <returns>true-提交成功，flase提交失败</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsSuccessed(string resultMsg)
         {
             return resultMsg == "0";
@@ -178,7 +161,6 @@ namespace AliBee.SmsSender
         /// 返回解析后的提交信息状态
         /// </summary>
         /// <returns>提交状态代码和提交状态描述</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetResultMsg()
         {
             return string.Format("{0}:{1}", this.ResultMsg, Message(this.ResultMsg));
@@ -188,7 +170,6 @@ namespace AliBee.SmsSender
         /// </summary>
         /// <param name="resultMsg">短信平台返回的代码</param>
         /// <returns>成功发送后，根据返回状态代码，显示的中文信息。</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string Message(string resultMsg)
         {
             switch (resultMsg)
@@ -206,7 +187,6 @@ namespace AliBee.SmsSender
         /// 创建短信请求URI
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string UrlCreator()
         {
             return this.smsURI + "?" + ParamterAdd("method", this.smsMethod) + "&" + ParamterAdd("username", this.smsUserNumber)
@@ -219,13 +199,11 @@ namespace AliBee.SmsSender
         /// <param name="key">字段名</param>
         /// <param name="value">字段值</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string ParamterAdd(string key, string value)
         {
             // The platform takes Chinese only as UTF-8.
             return key + "=" + HttpUtility.UrlEncode(value, System.Text.Encoding.UTF8);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DaZhangGuiSender()
         {
             // The endpoint, user number and password are private and assigned nowhere else in this

@@ -1,6 +1,5 @@
 using AliBee.Toucan.TenantSystem;
 using System;
-using System.Runtime.CompilerServices;
 namespace AliBee.Update
 {
     /// <summary>
@@ -11,7 +10,6 @@ namespace AliBee.Update
         /// <summary>
         /// 采集权限默认构造函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AliGatherRight()
         {
         }
@@ -22,7 +20,6 @@ namespace AliBee.Update
         /// <param name="enable">设置权限</param>
         /// <param name="expireDate">过期时间</param>
         /// <param name="pd">产品</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AliGatherRight(bool enable, DateTime expireDate, Product pd)
             : base(enable, expireDate, pd)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Web.Services;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
@@ -22,17 +21,13 @@ namespace AliBee.Toucan.TenantSystem
         
         [XmlElementAttribute(DataType="base64Binary")]
         public byte[] IV {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         [XmlElementAttribute(DataType="base64Binary")]
         public byte[] Data {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -62,58 +57,42 @@ namespace AliBee.Toucan.TenantSystem
         private string innerNameField;
         
         public int Id {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Name {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Number {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public DateTime Date {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public int LineId {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Category {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Version {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string InnerName {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -136,30 +115,22 @@ namespace AliBee.Toucan.TenantSystem
         private SalesPackageState stateField;
         
         public int Id {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Name {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Description {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public SalesPackageState State {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -177,16 +148,12 @@ namespace AliBee.Toucan.TenantSystem
         private SalesPackagePrice[] pricesField;
         
         public Product[] Products {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public SalesPackagePrice[] Prices {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -210,37 +177,27 @@ namespace AliBee.Toucan.TenantSystem
         private SalesPackagePriceSpanType spanTypeField;
         
         public int Id {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public int PackageId {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public uint Price {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public uint Span {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public SalesPackagePriceSpanType SpanType {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -258,16 +215,12 @@ namespace AliBee.Toucan.TenantSystem
         private string emailField;
         
         public string Id {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
         
         public string Email {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set;
         }
     }
@@ -286,7 +239,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public string Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
@@ -308,7 +260,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public byte[] Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((byte[])(this.results[0]));
@@ -330,7 +281,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SecurityData Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SecurityData)(this.results[0]));
@@ -352,7 +302,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public bool Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((bool)(this.results[0]));
@@ -374,7 +323,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public bool Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((bool)(this.results[0]));
@@ -396,7 +344,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public bool Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((bool)(this.results[0]));
@@ -418,7 +365,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SimpleUser Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SimpleUser)(this.results[0]));
@@ -440,7 +386,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SimpleUser Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SimpleUser)(this.results[0]));
@@ -462,7 +407,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SimpleUser Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SimpleUser)(this.results[0]));
@@ -484,7 +428,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SecurityData Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SecurityData)(this.results[0]));
@@ -506,7 +449,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public string Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
@@ -528,7 +470,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public string Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((string)(this.results[0]));
@@ -550,7 +491,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SecurityData[] Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SecurityData[])(this.results[0]));
@@ -572,7 +512,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public int Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((int)(this.results[0]));
@@ -594,7 +533,6 @@ namespace AliBee.Toucan.TenantSystem
         }
         
         public SalesPackage Result {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 this.RaiseExceptionIfNecessary();
                 return ((SalesPackage)(this.results[0]));
