@@ -59,9 +59,9 @@ namespace AliBee.Tests
                 AliBeeGlobal.CenterDb.AddBlackUser(new BlackUser { WangWangId = "bad1", Memo = "" });
                 AliBeeGlobal.ReloadBlackUserStore();
                 form.OpenDatabase(Path.Combine(TestSetup.Dir, "colour.db"));
-                bool exits;
-                form.DbConn.Insert(CompanyStoreTest.Company("bad1", "坏公司"), out exits);
-                form.DbConn.Insert(CompanyStoreTest.Company("good", "好公司"), out exits);
+                bool exists;
+                form.DbConn.Insert(CompanyStoreTest.Company("bad1", "坏公司"), out exists);
+                form.DbConn.Insert(CompanyStoreTest.Company("good", "好公司"), out exists);
                 form.ShowPage(1);
                 var list = form.CompanyList;
                 ListViewItem bad = list.Items[0].Text == "bad1" ? list.Items[0] : list.Items[1];

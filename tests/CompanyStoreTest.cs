@@ -42,9 +42,9 @@ namespace AliBee.Tests
 
         private static void AddCompanies(CompanyDatabase db, int count)
         {
-            bool exits;
+            bool exists;
             for (int i = 0; i < count; i++)
-                db.Insert(Company("id" + i.ToString("000"), "公司" + i), out exits);
+                db.Insert(Company("id" + i.ToString("000"), "公司" + i), out exists);
         }
 
         [Test]
@@ -72,11 +72,11 @@ namespace AliBee.Tests
         public void InsertFlagsADuplicateIdAndKeepsTheFirst()
         {
             _form.OpenDatabase(DbFile("a.db"));
-            bool exits;
-            _form.DbConn.Insert(Company("x1", "甲"), out exits);
-            Assert.IsFalse(exits);
-            _form.DbConn.Insert(Company("x1", "乙"), out exits);
-            Assert.IsTrue(exits);
+            bool exists;
+            _form.DbConn.Insert(Company("x1", "甲"), out exists);
+            Assert.IsFalse(exists);
+            _form.DbConn.Insert(Company("x1", "乙"), out exists);
+            Assert.IsTrue(exists);
             Assert.AreEqual(1, _form.DbConn.GetTotalCount());
             Assert.AreEqual("甲", _form.DbConn.GetAllList()[0].CompanyName);
         }
@@ -108,10 +108,10 @@ namespace AliBee.Tests
                 new SQLiteCommand("CREATE TABLE tbCompany (cid TEXT(64), cpname TEXT(255)); INSERT INTO tbCompany VALUES ('o1', '旧公司')", conn).ExecuteNonQuery();
             }
             _form.OpenDatabase(file);
-            bool exits;
+            bool exists;
             var info = Company("n1", "新公司");
             info.BrandName = "牌子";
-            _form.DbConn.Insert(info, out exits);
+            _form.DbConn.Insert(info, out exists);
             var list = _form.DbConn.GetAllList();
             Assert.AreEqual(2, list.Count);
             Assert.AreEqual("牌子", list[1].BrandName);

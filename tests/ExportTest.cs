@@ -21,9 +21,9 @@ namespace AliBee.Tests
             Directory.CreateDirectory(Path.Combine(_dir, "out"));
             _db = Database.GetDBConnByMdbFile(Path.Combine(_dir, "data.db"), Database.DefaultPasswd);
             _db.Open();
-            bool exits;
+            bool exists;
             for (int i = 1; i <= 5; i++)
-                _db.Insert(CompanyStoreTest.Company("c" + i, "公司\"" + i), out exits);
+                _db.Insert(CompanyStoreTest.Company("c" + i, "公司\"" + i), out exists);
         }
 
         [TearDown]
@@ -120,7 +120,7 @@ namespace AliBee.Tests
         public void AWriterRefusesAMissingFolder()
         {
             _db.BeginDataIterator();
-            var writer = new CvsDataWriter { OwnDataBase = _db, SourceDbFilePath = _db.FilePath, OutputDirPath = Path.Combine(_dir, "missing") };
+            var writer = new CsvDataWriter { OwnDataBase = _db, SourceDbFilePath = _db.FilePath, OutputDirPath = Path.Combine(_dir, "missing") };
             Assert.Throws<DirectoryNotFoundException>(writer.StartingWriteProcess);
             Assert.IsFalse(Directory.Exists(Path.Combine(_dir, "missing")));
         }

@@ -37,13 +37,13 @@ namespace AliBee.Tests
             try
             {
                 form.OpenDatabase(Path.Combine(TestSetup.Dir, "tasksms.db"));
-                bool exits;
+                bool exists;
                 string[] mobiles = { "13900000001", "", "13900000003", "1390000", "13900000005" };
                 for (int i = 0; i < mobiles.Length; i++)
                 {
                     var info = CompanyStoreTest.Company("c" + i, "公司" + i);
                     info.Mobile = mobiles[i];
-                    form.DbConn.Insert(info, out exits);
+                    form.DbConn.Insert(info, out exists);
                 }
                 foreach (string gateway in new[] { "大掌柜", "JXu", "微娜多" })
                 {

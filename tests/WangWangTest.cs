@@ -22,8 +22,8 @@ namespace AliBee.Tests
             try
             {
                 form.OpenDatabase(Path.Combine(TestSetup.Dir, "ww.db"));
-                bool exits;
-                form.DbConn.Insert(CompanyStoreTest.Company("ww1", "公司"), out exits);
+                bool exists;
+                form.DbConn.Insert(CompanyStoreTest.Company("ww1", "公司"), out exists);
                 var task = form.AddMarkingTask("旺旺");
                 var status = TestSetup.Field<Label>(form, "lbTaskSms");
 

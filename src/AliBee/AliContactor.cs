@@ -10,25 +10,6 @@ namespace AliBee
     /// </summary>
     public class AliContactor
     {
-        private ClubNumberType _type;
-        private string _id;
-        private string _name;
-        private string _sexual;
-        private string _position;
-        private string _telphone;
-        private string _fax;
-        private string _mobile;
-        private string _address;
-        private string _emails;
-        private string _websites;
-        private string _postCode;
-        private string _country;
-        private string _province;
-        private string _city;
-        private int _trustNum;
-        private int _trustYear;
-        private bool _checkTrustNumber;
-
         /// <summary>
         /// 账号类型
         /// </summary>

@@ -225,14 +225,12 @@ namespace AliBee
         }
 
         /// <summary>
-        /// exits is an out parameter and is assigned false on entry. Callers read it only after the
-        /// call returns.
+        /// exists tells whether the company was there already; it is then left as it is.
         /// </summary>
-        public void Insert(CompanyInfo info, out bool exits)
+        public void Insert(CompanyInfo info, out bool exists)
         {
-            exits = false;
-            exits = Convert.ToInt32(ExecuteScalar(string.Format("SELECT COUNT(*) FROM {0} WHERE {1}=?", CompanyInfoTableName, FieldNameOfId), info.Id)) > 0;
-            if (exits)
+            exists = Convert.ToInt32(ExecuteScalar(string.Format("SELECT COUNT(*) FROM {0} WHERE {1}=?", CompanyInfoTableName, FieldNameOfId), info.Id)) > 0;
+            if (exists)
                 return;
             var dt = ExecuteDataTableSqlCommand(EmptySelect(CompanyInfoTableName));
             var row = dt.NewRow();
@@ -364,7 +362,7 @@ namespace AliBee
             return 0;
         }
 
-        internal int GetLastTackId(int lastIndex)
+        internal int GetLastTaskId(int lastIndex)
         {
             return 0;
         }
@@ -616,7 +614,7 @@ namespace AliBee
             return ToMissionList(dt);
         }
 
-        public CompanyInfoCollection GetMssionListFromSql(string cmdLine)
+        public CompanyInfoCollection GetMissionListFromSql(string cmdLine)
         {
             return ToMissionList(ExecuteDataTableSqlCommand(cmdLine));
         }
@@ -636,16 +634,16 @@ namespace AliBee
         {
             return new MarkingRecord
             {
-                WangWang = GetMakringProcess(GetDataRowStringValue(row, MissionContent)),
-                Sms = GetMakringProcess(GetDataRowStringValue(row, MissionContentSMS)),
-                Pm = GetMakringProcess(GetDataRowStringValue(row, MissionContentPM)),
-                Email = GetMakringProcess(GetDataRowStringValue(row, MissionContentEmail)),
+                WangWang = GetMarkingProcess(GetDataRowStringValue(row, MissionContent)),
+                Sms = GetMarkingProcess(GetDataRowStringValue(row, MissionContentSMS)),
+                Pm = GetMarkingProcess(GetDataRowStringValue(row, MissionContentPM)),
+                Email = GetMarkingProcess(GetDataRowStringValue(row, MissionContentEmail)),
             };
         }
 
         private static readonly XmlSerializer MarkingProcessSerializer = new XmlSerializer(typeof(MarkingProcessCollection));
 
-        private static MarkingProcessCollection GetMakringProcess(string xml)
+        private static MarkingProcessCollection GetMarkingProcess(string xml)
         {
             if (string.IsNullOrEmpty(xml))
                 return new MarkingProcessCollection();
@@ -653,7 +651,7 @@ namespace AliBee
                 return (MarkingProcessCollection)MarkingProcessSerializer.Deserialize(reader);
         }
 
-        private static string GetMakringProcessXml(MarkingProcessCollection processes)
+        private static string GetMarkingProcessXml(MarkingProcessCollection processes)
         {
             using (var writer = new StringWriter())
             {
@@ -677,7 +675,7 @@ namespace AliBee
         {
             processes.Sort();
             row[timeField] = processes.HasTime ? (object)processes[processes.Count - 1].Time : DBNull.Value;
-            row[contentField] = GetMakringProcessXml(processes);
+            row[contentField] = GetMarkingProcessXml(processes);
             row[countField] = processes.Count;
         }
 
@@ -764,7 +762,7 @@ namespace AliBee
         {
             if (_currentTableIndex == 0)
                 return GetAllList();
-            return GetMssionListFromSql("SELECT * FROM " + CurrentTableName);
+            return GetMissionListFromSql("SELECT * FROM " + CurrentTableName);
         }
 
         public void Dispose()
@@ -774,9 +772,9 @@ namespace AliBee
 
         public void WriteRange(CompanyInfoCollection infoList)
         {
-            bool exits;
+            bool exists;
             foreach (var info in infoList)
-                Insert(info, out exits);
+                Insert(info, out exists);
         }
 
         /// <summary>

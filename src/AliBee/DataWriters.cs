@@ -116,7 +116,7 @@ namespace AliBee
     /// <summary>
     /// 文本: tab separated.
     /// </summary>
-    internal class CsvDataWriter : TextDataWriter
+    internal class TxtDataWriter : TextDataWriter
     {
         protected override string Extension
         {
@@ -137,7 +137,7 @@ namespace AliBee
     /// <summary>
     /// CSV: comma separated, each field quoted.
     /// </summary>
-    internal class CvsDataWriter : TextDataWriter
+    internal class CsvDataWriter : TextDataWriter
     {
         protected override string Extension
         {

@@ -414,7 +414,7 @@ namespace AliBee
             {
                 if (rdTxt.Checked)
                 {
-                    wr = new CsvDataWriter();
+                    wr = new TxtDataWriter();
                 }
                 else if (rdXls.Checked)
                 {
@@ -426,7 +426,7 @@ namespace AliBee
                 }
                 else if (rdCvs.Checked)
                 {
-                    wr = new CvsDataWriter();
+                    wr = new CsvDataWriter();
                 }
                 else
                 {
@@ -438,7 +438,7 @@ namespace AliBee
             {
                 if (rdTxt.Checked)
                 {
-                    wr = new CsvDataWriter();
+                    wr = new TxtDataWriter();
                 }
                 else if (rdXls.Checked)
                 {
@@ -450,7 +450,7 @@ namespace AliBee
                 }
                 else if (rdCvs.Checked)
                 {
-                    wr = new CvsDataWriter();
+                    wr = new CsvDataWriter();
                 }
                 else
                 {

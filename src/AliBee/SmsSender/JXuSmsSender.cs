@@ -134,8 +134,8 @@ namespace AliBee.SmsSender
         public bool CheckContent(string content)
         {
             bool isSuccess;
-            ISmsSender _sender = new JXuForReqSmsSender(null);
-            this.ContentErrorMsg = _sender.StringChecker(content, out isSuccess);
+            ISmsSender checker = new JXuForReqSmsSender(null);
+            this.ContentErrorMsg = checker.StringChecker(content, out isSuccess);
             return isSuccess;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using log4net;
 
 
 namespace AliBee
@@ -47,48 +46,48 @@ namespace AliBee
         {
             // The name stands in the member link, or as plain text before the title, or (newer
             // pages) in its own span; then come the salutation and, in brackets, the position.
-            GetContactorName1(htmlText);
+            GetContactorNameFromMemberLink(htmlText);
             if (string.IsNullOrEmpty(Name))
-                GetContactorName2(htmlText);
+                GetContactorNameFromContactLine(htmlText);
             if (string.IsNullOrEmpty(Name))
-                GetContactorNameV2(htmlText);
+                GetContactorNameFromNameSpan(htmlText);
             string line = GetContactorDetail(htmlText, "联系人：");
             Sexual = line.Contains("女士") ? "女士" : line.Contains("先生") ? "先生" : string.Empty;
             Match position = Regex.Match(line, "（(.*?)）");
             Position = position.Success ? position.Groups[1].Value : string.Empty;
         }
 
-        private void GetContactorName1(string htmlText)
+        private void GetContactorNameFromMemberLink(string htmlText)
         {
-            Name = GetContactorName1_Inner(htmlText);
+            Name = GetContactorNameFromMemberLink_Inner(htmlText);
         }
 
-        private void GetContactorName2(string htmlText)
+        private void GetContactorNameFromContactLine(string htmlText)
         {
-            Name = GetContactorName2_Inner(htmlText);
+            Name = GetContactorNameFromContactLine_Inner(htmlText);
         }
 
         /// <summary>
         /// The _Inner helpers are static and return a string, so they never touch instance state.
         /// </summary>
-        private static string GetContactorName2_Inner(string htmlText)
+        private static string GetContactorNameFromContactLine_Inner(string htmlText)
         {
             string line = GetContactorDetail(htmlText, "联系人：");
             return Regex.Replace(line, "(先生|女士|（.*?）)", string.Empty).Trim();
         }
 
-        private static string GetContactorName1_Inner(string htmlText)
+        private static string GetContactorNameFromMemberLink_Inner(string htmlText)
         {
             Match name = Regex.Match(htmlText, "<a[^>]*class=\"membername\"[^>]*>([\\s\\S]*?)</a>");
             return name.Success ? CleanText(name.Groups[1].Value) : string.Empty;
         }
 
-        private void GetContactorNameV2(string htmlText)
+        private void GetContactorNameFromNameSpan(string htmlText)
         {
-            Name = GetContactorNameV2_Inner(htmlText);
+            Name = GetContactorNameFromNameSpan_Inner(htmlText);
         }
 
-        private static string GetContactorNameV2_Inner(string htmlText)
+        private static string GetContactorNameFromNameSpan_Inner(string htmlText)
         {
             Match name = Regex.Match(htmlText, "<span class=\"contact-name\">([\\s\\S]*?)</span>");
             return name.Success ? CleanText(name.Groups[1].Value) : string.Empty;
