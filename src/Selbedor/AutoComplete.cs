@@ -10,9 +10,7 @@ namespace SelbeDor
     /// </summary>
     public class AutoComplete
     {
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AutoCompleteStringCollection LoadHistory(string name) { return LoadHistoryFromFile(HistoryFileName(name)); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static AutoCompleteStringCollection LoadHistoryFromFile(string fileName)
         {
             var history = new AutoCompleteStringCollection();
@@ -20,9 +18,7 @@ namespace SelbeDor
                 history.AddRange(File.ReadAllLines(fileName));
             return history;
         }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SaveHistory(AutoCompleteStringCollection src, string name) { SaveHistoryToFile(src, HistoryFileName(name)); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void SaveHistoryToFile(AutoCompleteStringCollection src, string fileName)
         {
             var lines = new string[src.Count];

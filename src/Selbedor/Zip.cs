@@ -12,7 +12,6 @@
      {
          private const int BufferSize = 4096;
 
-         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnZipFile(string zipFileName, string destFileName)
         {
             // The first file of the archive becomes destFileName.
@@ -28,7 +27,6 @@
                     Copy(zip, file);
             }
         }
-         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UpZipFiles(string zipFileName, string destPath)
         {
             // Every file of the archive, under destPath by its name in the archive.
@@ -49,12 +47,10 @@
                 }
             }
         }
-         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ZipFile(string srcFileName, string zipFileName)
         {
             ZipFiles(new List<string> { srcFileName }, zipFileName);
         }
-         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ZipFiles(List<string> srcFileGroup, string zipFileName)
         {
             // Each file is kept by its own name, with its CRC.

@@ -19,7 +19,6 @@ namespace SelbeDor.AutoUpdate
     {
         protected string applicationPath = null;
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AutoUpdateServer() { }
 
         /// <summary>
@@ -34,7 +33,6 @@ namespace SelbeDor.AutoUpdate
         /// The array is serialized whole into a single reply, so a large file is held in memory on
         /// both ends.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual byte[] DownloadFile(string fileName, bool zipTrans)
         {
             byte[] content = ReadFile(fileName);
@@ -51,13 +49,11 @@ namespace SelbeDor.AutoUpdate
         /// <summary>
         /// A file of the served folder, by its name there.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected virtual byte[] ReadFile(string fileName)
         {
             return File.ReadAllBytes(Path.Combine(applicationPath, fileName));
         }
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual UpdateFileInfoCollection GetFileInfoCollection()
         {
             // Every file under the folder, subfolders included, named relative to it.
@@ -72,7 +68,6 @@ namespace SelbeDor.AutoUpdate
             }
             return list;
         }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetMarshalObjectUrl() { return RemotingServices.GetObjectUri(this); }
 
         /// <summary>

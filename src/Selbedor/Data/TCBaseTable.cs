@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
 
 namespace SelbeDor.Data
@@ -29,9 +28,7 @@ namespace SelbeDor.Data
         /// </summary>
         public string TableName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _tableName; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected set { _tableName = value; }
         }
 
@@ -40,9 +37,7 @@ namespace SelbeDor.Data
         /// </summary>
         public TCDatabase DbConnection
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _dbConn; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected set { _dbConn = value; }
         }
 
@@ -51,9 +46,7 @@ namespace SelbeDor.Data
         /// </summary>
         public int ShortLength
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _shortLength; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected set { _shortLength = value; }
         }
 
@@ -62,9 +55,7 @@ namespace SelbeDor.Data
         /// </summary>
         public int LongLength
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _longLength; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected set { _longLength = value; }
         }
 
@@ -72,7 +63,6 @@ namespace SelbeDor.Data
 
         #region Public Method
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TCBaseTable()
         {
         }
@@ -82,7 +72,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="dbConn">数据库连接</param>
         /// <param name="tbName">数据表名</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Initialize(TCDatabase dbConn, string tbName)
         {
             DbConnection = dbConn;
@@ -93,7 +82,6 @@ namespace SelbeDor.Data
         /// <summary>
         /// 验证表结构是否有效
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void VerifyTableStruct()
         {
         }
@@ -102,7 +90,6 @@ namespace SelbeDor.Data
         /// 查询记录条数
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int QueryCount()
         {
             return QueryCount("SELECT COUNT(*) FROM " + TableName);
@@ -113,7 +100,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="sqlCmd">Sql 语句</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int QueryCount(string sqlCmd)
         {
             return TCDatabase.GetCountFromDataTable(DbConnection.ExecuteDataTableSqlCommand(sqlCmd));

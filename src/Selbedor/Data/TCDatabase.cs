@@ -1,14 +1,12 @@
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 
 namespace SelbeDor.Data
 {
     /// <summary>
     /// Base connector. Every virtual member only returns a fixed value, so callers get real
-    /// database work only through a derived connector such as TCSqlDatabase. Members carry
-    /// NoInlining, so each one stays a separate frame in stack traces.
+    /// database work only through a derived connector such as TCSqlDatabase.
     /// </summary>
     public class TCDatabase
     {
@@ -18,7 +16,6 @@ namespace SelbeDor.Data
         /// 打开数据库连接
         /// 派生类在此方法中打开实际的数据库连接实例
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void Open(string connString)
         {
             return;
@@ -28,7 +25,6 @@ namespace SelbeDor.Data
         /// 关闭数据库连接
         /// 派生类在此方法中关闭实际的数据库连接实例
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void Close()
         {
             return;
@@ -38,19 +34,16 @@ namespace SelbeDor.Data
         /// 切换数据库
         /// </summary>
         /// <param name="dbName"></param>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void SwitchDatabase(string dbName)
         {
             return;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void UpdateDataTable(string cmdLine, ref DataTable dt)
         {
             return;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual bool TableExists(string tableName)
         {
             // A connector that does not override this reports every table as present for any name,
@@ -58,25 +51,21 @@ namespace SelbeDor.Data
             return true;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void DropTable(string tableName)
         {
             return;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void CreateNewTable(string script)
         {
             return;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual int GetCountFromSqlCommand(string cmdLine)
         {
             return 0;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public virtual void EnableImprotFunction()
         {
             return;
@@ -87,7 +76,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine">非查询语句</param>
         /// <returns>-1：出错；其它：执行的条数</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int ExecuteNonQuery(string cmdLine)
         {
             // Per the summary, -1 means an error. The base returns 0, which reads as zero rows
@@ -100,7 +88,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine">Sql 命令</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual DataSet ExecuteDataSetSqlCommand(string cmdLine)
         {
             // The base never builds a result, so callers must handle null here and from
@@ -113,7 +100,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual DataTable ExecuteDataTableSqlCommand(string cmdLine)
         {
             return null;
@@ -123,20 +109,17 @@ namespace SelbeDor.Data
         /// 执行事务
         /// </summary>
         /// <param name="cmdGroup"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void ExecuteTransaction(List<string> cmdGroup)
         {
             return;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool ExecuteSqlCommandWithBoolResult(string cmdLine)
         {
             // Answers true for any command text, including null or empty.
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int ExecuteSqlCommandWithIntResult(string cmdLine)
         {
             return 0;
@@ -148,7 +131,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="tableName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string CommandOfGetFirstRow(string tableName)
         {
             // Null from the base means no command was produced, so check the result before
@@ -160,31 +142,26 @@ namespace SelbeDor.Data
 
         #region Common Method
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetDataRowStringValue(DataRow row, string colName)
         {
             return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowStringValue(row, colName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetDataRowDateTimeValue(DataRow row, string colName)
         {
             return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowDateTimeValue(row, colName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Int32 GetDataRowIntValue(DataRow row, string colName)
         {
             return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowIntValue(row, colName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetDataRowEnumValue<T>(DataRow row, string colName)
         {
             return SelbeDor.MarketingPlatform.SMS.Data.DbAccess.GetDataRowEnumValue<T>(row, colName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GetDataRowBoolValue(DataRow row, string colName)
         {
             // An empty cell reads as false.
@@ -192,7 +169,6 @@ namespace SelbeDor.Data
             return value != DBNull.Value && Convert.ToBoolean(value);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// The count that a SELECT COUNT(*) table holds in its first cell.
         /// </summary>
@@ -201,7 +177,6 @@ namespace SelbeDor.Data
             return dt == null || dt.Rows.Count == 0 ? 0 : Convert.ToInt32(dt.Rows[0][0]);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// An Access file's table as SQL Server reaches it (OPENDATASOURCE over Jet).
         /// </summary>
@@ -210,7 +185,6 @@ namespace SelbeDor.Data
             return string.Format("OPENDATASOURCE('Microsoft.Jet.OLEDB.4.0','Data Source=\"{0}\"')...[{1}]", fileName, tableName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// Another Access file's table as Access reaches it.
         /// </summary>
@@ -221,7 +195,6 @@ namespace SelbeDor.Data
 
         #endregion Common Method
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TCDatabase()
         {
         }

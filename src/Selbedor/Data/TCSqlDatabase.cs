@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 
@@ -20,7 +19,6 @@ namespace SelbeDor.Data
 
         #endregion Field
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TCSqlDatabase()
         {
         }
@@ -30,7 +28,6 @@ namespace SelbeDor.Data
         /// <summary>
         /// 打开数据库连接
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Open(string connString)
         {
             _connectionString = connString;
@@ -41,7 +38,6 @@ namespace SelbeDor.Data
         /// <summary>
         /// 关闭数据库连接
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Close()
         {
             if (databaseConnection != null)
@@ -52,13 +48,11 @@ namespace SelbeDor.Data
         /// 切换数据库
         /// </summary>
         /// <param name="dbName"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SwitchDatabase(string dbName)
         {
             databaseConnection.ChangeDatabase(dbName);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool TableExists(string tableName)
         {
             using (var command = new SqlCommand("SELECT COUNT(*) FROM sys.tables WHERE name = @name", databaseConnection))
@@ -68,19 +62,16 @@ namespace SelbeDor.Data
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void DropTable(string tableName)
         {
             ExecuteNonQuery("DROP TABLE [" + tableName.Replace("]", "]]") + "]");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void CreateNewTable(string script)
         {
             ExecuteNonQuery(script);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void EnableImprotFunction()
         {
             // Lets OPENDATASOURCE read Access files (BuildOutAccessTableNameForSqlServer).
@@ -92,7 +83,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine">非查询语句</param>
         /// <returns>-1：出错；其它：执行的条数</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override int ExecuteNonQuery(string cmdLine)
         {
             try
@@ -111,7 +101,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine">Sql 语句</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override DataSet ExecuteDataSetSqlCommand(string cmdLine)
         {
             var dataSet = new DataSet();
@@ -125,7 +114,6 @@ namespace SelbeDor.Data
         /// </summary>
         /// <param name="cmdLine"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override DataTable ExecuteDataTableSqlCommand(string cmdLine)
         {
             var table = new DataTable();
@@ -138,7 +126,6 @@ namespace SelbeDor.Data
         /// 执行事务
         /// </summary>
         /// <param name="cmdGroup"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ExecuteTransaction(List<string> cmdGroup)
         {
             using (SqlTransaction transaction = databaseConnection.BeginTransaction())
@@ -152,7 +139,6 @@ namespace SelbeDor.Data
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         /// <summary>
         /// Whether the command's first value is true (or a non-zero number).
         /// </summary>

@@ -157,7 +157,6 @@ namespace SelbeDor.Win32
         [DllImport("kernel32.dll")]
         public static extern bool CloseHandle(nint hObject);
 
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool SetSysTime(DateTime newdatetime)
         {
             // The system clock keeps UTC.
@@ -168,22 +167,16 @@ namespace SelbeDor.Win32
                 Hour = (short)utc.Hour, Minute = (short)utc.Minute, Second = (short)utc.Second, Milliseconds = (short)utc.Millisecond,
             });
         }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string EncodeBase64(string code) { return Convert.ToBase64String(Encoding.UTF8.GetBytes(code)); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string DecodeBase64(string code) { return Encoding.UTF8.GetString(Convert.FromBase64String(code)); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetWindowText(nint hwnd)
         {
             var text = new StringBuilder(512);
             GetWindowText(hwnd, text, text.Capacity);
             return text.ToString();
         }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, string lParam) { return SendMessage(hWnd, (int)Msg, wParam, lParam); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int SendMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return SendMessage(hWnd, (int)Msg, wParam, lParam); }
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool PostMessage(nint hWnd, WinMsg Msg, nint wParam, nint lParam) { return PostMessage(hWnd, (int)Msg, wParam, lParam); }
     }
 

@@ -9,7 +9,6 @@ namespace SelbeDor.Web.Sgml
 		internal string literalValue;	// The literal name/value without the quotes.
 
 		// Resets all state for this attribute.
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Reset(string name, string value, char quote)
         {
             this.Name = name;
@@ -20,7 +19,6 @@ namespace SelbeDor.Web.Sgml
         // Gets/sets the current value of the attribute.
         public string Value
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 // Without a literal value, the DTD's default stands for it.
@@ -28,7 +26,6 @@ namespace SelbeDor.Web.Sgml
                     return this.literalValue;
                 return this.DtdType != null ? this.DtdType.Default : null;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.literalValue = value;
@@ -36,7 +33,6 @@ namespace SelbeDor.Web.Sgml
         }
         public bool IsDefault
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.literalValue == null;

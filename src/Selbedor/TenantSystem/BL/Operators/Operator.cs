@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Operators
 {
@@ -33,7 +32,6 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public int Id
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 				return _id;
@@ -41,7 +39,6 @@ namespace Selbedor.TenantSystem.BL.Operators
 
             // Id, Name and Role have private setters, so only code inside Operator can change
             // them. Derived classes such as OperatorInfo cannot change them either.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
 				_id = value;
@@ -54,13 +51,11 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public string Name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 				return _name;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
 				_name = value;
@@ -73,7 +68,6 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public Selbedor.TenantSystem.BL.Roles.Role Role
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 				// Returns null until a role has been assigned inside Operator. Callers reading
@@ -81,7 +75,6 @@ namespace Selbedor.TenantSystem.BL.Operators
 				return _role;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
 				_role = value;
@@ -94,7 +87,6 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// <summary>
         /// 构造函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Operator(int id, string name, Selbedor.TenantSystem.BL.Roles.Role role)
         {
             Id = id;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Operators
 {
@@ -33,14 +32,12 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public string Email
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 				return _email; 
             }
 
             // The email is stored as given, with no format or null check.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_email = value; 
@@ -52,7 +49,6 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public DateTime CreateTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _createTime;
@@ -60,7 +56,6 @@ namespace Selbedor.TenantSystem.BL.Operators
 
             // CreateTime can be set only inside OperatorInfo, but UpdateTime below has a public
             // setter. Both stay DateTime.MinValue until they are assigned.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
 				_createTime = value;
@@ -72,13 +67,11 @@ namespace Selbedor.TenantSystem.BL.Operators
         /// </summary>
         public DateTime UpdateTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _updateTime;
 			}
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_updateTime = value;

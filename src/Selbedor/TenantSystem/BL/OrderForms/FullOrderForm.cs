@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Selbedor.TenantSystem.BL.SalesPackages;
 
 namespace Selbedor.TenantSystem.BL.OrderForms
@@ -36,13 +35,11 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		{
 			// Buyer name, package name and package price add to the order data held by OrderForm.
 			// They are read and written only through these properties.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _userName;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// Stored without any check, so a null or empty name is kept as given.
@@ -55,13 +52,11 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		/// </summary>
 		public string PackageName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _packageName;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_packageName = value;
@@ -75,13 +70,11 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		{
 			// The setter keeps the SalesPackagePrice reference it is given, not a copy. Later
 			// changes to that instance show up through this order. Null is accepted.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _packagePrice;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_packagePrice = value;
@@ -110,7 +103,6 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		/// <summary>
 		/// 无参构造函数.不建议使用
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FullOrderForm()
 		{
 		}
@@ -135,7 +127,6 @@ namespace Selbedor.TenantSystem.BL.OrderForms
 		/// <param name="usedPiece">消费订阅数量</param>
 		/// <param name="isValid">当前是否有效</param>
 		/// <param name="ordermemo">订单说明</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public FullOrderForm(int id, string userid, string userName, int packageid, string packageName, int packagecount,
 			SalesPackagePrice packagePrice, int priceid, string pricememo, int saleprice, int settlementprice,
 			DateTime createDate, DateTime effectivedate, DateTime trialexpirydate, DateTime expirydate, int usedPiece, bool isValid, string ordermemo)

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Products
 {
@@ -57,13 +56,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		public int Id
 		{
 			// Id is 0 until it is set. Nothing in this class keeps ids unique.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _id;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_id = value;
@@ -75,13 +72,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Name
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _name;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_name = value;
@@ -96,13 +91,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		{
 			// The field starts as null, so code reading Number must handle null as well as empty
 			// text.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _number;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_number = value;
@@ -114,13 +107,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		public DateTime Date
 		{
 			// DateTime is a value type, so Date is DateTime.MinValue until it is set, never null.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _date;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_date = value;
@@ -133,13 +124,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		{
 			// LineId is a plain number. Nothing here checks that it names an existing ProductLine,
 			// and it is not linked to the product list that ProductLine keeps.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _lineId;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_lineId = value;
@@ -150,13 +139,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Category
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _category;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_category = value;
@@ -167,13 +154,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Version
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _version;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_version = value;
@@ -184,13 +169,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string InnerName
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _innerName;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_innerName = value;
@@ -204,7 +187,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Title
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return null;
@@ -217,7 +199,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <summary>
 		/// 返回当前产品的名称
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// Lists and controls that call ToString show the product name. If Name was never set,
@@ -232,7 +213,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <summary>
 		/// 默认的构造函数
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Product()
 		{
 
@@ -249,7 +229,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <param name="category">类别</param>
 		/// <param name="version">版本</param>
 		/// <param name="innername">内部名称</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Product(int id, string name, string number, int lineId, DateTime dateTime, string category, string version, string innername)
 		{
 			_id = id;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Products
 {
@@ -45,13 +44,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public int Id
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _id;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_id = value;
@@ -63,13 +60,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Name
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _name;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_name = value;
@@ -81,13 +76,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Title
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _title;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_title = value;
@@ -99,13 +92,11 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public string Memo
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _memo;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_memo = value;
@@ -117,7 +108,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public Selbedor.TenantSystem.BL.Products.Product[] Products
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Each call returns a new array. Changing that array does not change this line,
@@ -125,7 +115,6 @@ namespace Selbedor.TenantSystem.BL.Products
 				return _products.ToArray();
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// The setter replaces the whole list. Null clears it instead of throwing, so
@@ -147,7 +136,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <summary>
 		/// 不带数据的默认构造函数
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProductLine()
 		{
 
@@ -160,7 +148,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <param name="title">产品线标题</param>
 		/// <param name="memo">备注</param>
 		/// <param name="products">产品线对应的产品集合</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProductLine(int id, string name, string title, string memo, IEnumerable<Product> products)
 		{
 			_id = id;
@@ -179,7 +166,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// <summary>
 		/// 添加产品
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddProduct(Product product)
 		{
 			// No null or duplicate check. Adding the same product twice stores it twice and raises
@@ -193,7 +179,6 @@ namespace Selbedor.TenantSystem.BL.Products
 		/// </summary>
 		public int ProductCount
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Reads the list count directly, without the array copy that Products makes.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.SalesPackages
 {
@@ -28,7 +27,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// </summary>
 		public Selbedor.TenantSystem.BL.Products.Product[] Products
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				// Both getters return new arrays. The Product and SalesPackagePrice objects inside
@@ -36,7 +34,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 				return _products.ToArray();
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// Assigning null clears the list instead of throwing. The same applies to Prices.
@@ -53,13 +50,11 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// </summary>
 		public SalesPackagePrice[] Prices
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _prices.ToArray();
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_prices.Clear();
@@ -75,7 +70,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// <summary>
 		/// 添加价格
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddSalesPackagePrice(SalesPackagePrice price)
 		{
 			// No duplicate check. A price added twice is listed twice.
@@ -86,7 +80,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// 移除一个价格
 		/// </summary>
 		/// <param name="id">价格ID</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveSalesPackagePrice(int id)
 		{
 			_prices.RemoveAll(p => p.Id == id);
@@ -95,7 +88,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// <summary>
 		/// 添加产品
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddProduct(Selbedor.TenantSystem.BL.Products.Product product)
 		{
 			// No null or duplicate check. The same product can appear more than once.
@@ -106,7 +98,6 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// 移除一个产品
 		/// </summary>
 		/// <param name="id">产品ID</param>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveProduct(int id)
 		{
 			_products.RemoveAll(p => p.Id == id);
@@ -118,12 +109,10 @@ namespace Selbedor.TenantSystem.BL.SalesPackages
 		/// <summary>
 		/// The product and price lists start empty through their field initializers, never null.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SalesPackage()
 		{
 
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SalesPackage(int id, string name, string description, SalesPackageState state, IEnumerable<Products.Product> products, IEnumerable<SalesPackagePrice> prices)
 			: base(id, name, description, state)
 		{

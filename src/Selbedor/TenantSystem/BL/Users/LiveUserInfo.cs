@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Users
 {
@@ -18,7 +17,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 构造一个在线用户信息对象
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public LiveUserInfo()
         {
         }
@@ -26,7 +24,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 构造函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public LiveUserInfo(string id, string email, DateTime createTime, bool registed)
             : base(id, email, createTime, registed)
         {
@@ -37,7 +34,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public UserLiveInfo[] UserLiveInfos
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				// Returns a copy. Records can be added only through AddLiveInfo, and there is no
@@ -49,7 +45,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 添加一个用户在线信息
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddLiveInfo(UserLiveInfo liveInfo)
         {
             // Appends in call order, with no null or duplicate check. The same session added twice

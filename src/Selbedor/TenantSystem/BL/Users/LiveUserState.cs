@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 using Selbedor.TenantSystem.BL.Roles;
 
@@ -32,13 +31,11 @@ namespace Selbedor.TenantSystem.BL.Users
         {
             // The address is kept as plain text. It is not parsed or validated, so IPv4, IPv6 or
             // empty text are all stored as they are.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _ipAddress;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _ipAddress = value;
@@ -50,7 +47,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public DateTime LastUpdateTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _lastUpdateTime;
@@ -58,7 +54,6 @@ namespace Selbedor.TenantSystem.BL.Users
 
             // LastUpdateTime and LoginTime are set separately. Nothing here keeps LastUpdateTime
             // at or after LoginTime, and both start as DateTime.MinValue.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_lastUpdateTime = value;
@@ -70,13 +65,11 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public DateTime LoginTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _loginTime;
 			}
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_loginTime = value;
@@ -86,14 +79,12 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 创建一个新对象
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public LiveUserState()
         {
         }
         /// <summary>
         /// 从在线用户类转入
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public LiveUserState(UserLiveInfo liveUser)
         {
             Id = liveUser.Userid;

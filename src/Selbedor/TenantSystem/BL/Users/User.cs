@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Users
 {
@@ -21,7 +20,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public string Pass
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _pass;
@@ -29,7 +27,6 @@ namespace Selbedor.TenantSystem.BL.Users
 
             // The setter stores the value exactly as given and does no hashing. Callers must pass
             // the already hashed form described on the constructor.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _pass = value;
@@ -42,7 +39,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 无参构造函数.不建议使用.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public User()
         {
 
@@ -54,7 +50,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <param name="id">帐号名称</param>
         /// <param name="email">电子邮箱</param>
         /// <param name="pass">登Pay密码(已经用加盐技术加密了的密码)</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public User(string id, string email, string pass)
             : base(id, email)
         {

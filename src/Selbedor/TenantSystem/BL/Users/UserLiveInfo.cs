@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Users
 {
@@ -34,13 +33,11 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public string Userid
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _userid;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // The account id is stored as given, so null and empty text are accepted.
@@ -53,13 +50,11 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public string IpAddr
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _ipAddr;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _ipAddr = value;
@@ -73,13 +68,11 @@ namespace Selbedor.TenantSystem.BL.Users
         {
             // Both times are DateTime.MinValue until set. Nothing here keeps LastLiveTime at or
             // after LoginTime.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _loginTime;
 			}
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_loginTime = value;
@@ -91,7 +84,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// </summary>
         public DateTime LastLiveTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
 				return _lastLiveTime;
@@ -99,7 +91,6 @@ namespace Selbedor.TenantSystem.BL.Users
 
             // Each assignment overwrites the earlier value. No history of activity times is kept
             // here.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
 				_lastLiveTime = value;
@@ -109,7 +100,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 构造函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public UserLiveInfo()
         {
         }
@@ -117,7 +107,6 @@ namespace Selbedor.TenantSystem.BL.Users
         /// <summary>
         /// 构造函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public UserLiveInfo(string userid, string ipAddr, DateTime loginTime, DateTime lastLiveTime)
         {
             Userid = userid;

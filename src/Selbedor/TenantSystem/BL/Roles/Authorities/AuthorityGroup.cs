@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace Selbedor.TenantSystem.BL.Roles.Authorities
 {
@@ -25,13 +24,11 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// </summary>
 		public string Name
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return _name;
 			}
 
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				_name = value;
@@ -45,7 +42,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		{
 			// This property shares its name with the Authority type. Inside this class, Authority
 			// in a type position, as in the constructor parameter, still means the type.
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return AuthorityHelp.SplitAuthorityTypes(_authorities);
@@ -58,7 +54,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// <summary>
 		/// 构造权限组函数
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AuthorityGroup(string name, Authority authorities)
 		{
 			_name = name;

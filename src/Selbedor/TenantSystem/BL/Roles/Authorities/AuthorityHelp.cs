@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using Selbedor.TenantSystem.Miscellaneous;
 
 namespace Selbedor.TenantSystem.BL.Roles.Authorities
@@ -16,7 +15,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// </summary>
 		/// <param name="authority">要判断的权限</param>
 		/// <returns>true表示拥有权限，否则false</returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool HasAuthorityType(Authority authority, Authority checkAuthority)
 		{
 			// Every bit of checkAuthority must be set in authority.
@@ -25,7 +23,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// <summary>
 		/// 可以
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Authority AppendAuthorityTypes(Authority authority, Authority appendAuthority)
 		{
 			// Authority values are combined here as bit flags. OR adds every bit of
@@ -33,7 +30,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 			// same value twice gives the same result. Example: 0b0101 | 0b0010 = 0b0111.
 			return (Authority)((int)authority | (int)appendAuthority);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Authority RemoveAuthorityTypes(Authority authority, Authority removeAuthority)
 		{
 			// AND with the complement clears only the bits of removeAuthority. Bits that were not
@@ -43,18 +39,15 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// <summary>
 		/// 转换
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Authority ParseAuthorityType(string value)
 		{
 			// int.Parse throws on null, on non-numeric text and on values outside the Int32 range.
 			// Any number in range is cast as it is, even if it matches no named Authority value.
 			return (Authority)int.Parse(value);
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static void Test()
 		{
 		}
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static AuthorityGroup[] GetAuthorityTypeGroups()
 		{
 			// One group for each thing managed: its create, modify and delete rights.
@@ -71,7 +64,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// </summary>
 		/// <param name="authority">分解的权限类型</param>
 		/// <returns>返回分解出的类型组</returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Authority[] SplitAuthorityTypes(Authority authority)
 		{
 			var types = new List<Authority>();
@@ -87,7 +79,6 @@ namespace Selbedor.TenantSystem.BL.Roles.Authorities
 		/// 获取权限类型的说明
 		/// </summary>
 		/// <returns>参数null时返回null，否则必然通过</returns>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetAuthorityDescription(Authority authority)
 		{
 			// A single right (or None) has its own description; a combination lists those of its rights.
