@@ -55,22 +55,22 @@ namespace SelbeDor
 				Bitmap bitmap = new Bitmap(input);
 				if (bitmap.Width + 2 == pattern.Length)
 				{
-					Bitmap bitmap2 = new Bitmap(bitmap.Width + 2, bitmap.Height);
-					for (int i = 0; i < bitmap2.Width; i++)
+					Bitmap padded = new Bitmap(bitmap.Width + 2, bitmap.Height);
+					for (int i = 0; i < padded.Width; i++)
 					{
-						for (int j = 0; j < bitmap2.Height; j++)
+						for (int j = 0; j < padded.Height; j++)
 						{
-							if (i == 0 || i == bitmap2.Width - 1)
+							if (i == 0 || i == padded.Width - 1)
 							{
-								bitmap2.SetPixel(i, j, Color.White);
+								padded.SetPixel(i, j, Color.White);
 							}
 							else
 							{
-								bitmap2.SetPixel(i, j, bitmap.GetPixel(i - 1, j));
+								padded.SetPixel(i, j, bitmap.GetPixel(i - 1, j));
 							}
 						}
 					}
-					bitmap = bitmap2;
+					bitmap = padded;
 				}
 				char[] array = pattern.ToCharArray();
 				for (int k = 0; k < array.Length; k++)

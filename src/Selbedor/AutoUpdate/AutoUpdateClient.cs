@@ -359,7 +359,7 @@ namespace SelbeDor.AutoUpdate
 
 		protected void DownloadFileToCache(string fileName, IAutoUpdate svr)
 		{
-			int num = 0;
+			int downloaded = 0;
 			if (this.CachePath.EndsWith("\\"))
 			{
 				this.OnProcessMessage("开始更新文件到: '" + this.CachePath + fileName + "'");
@@ -376,14 +376,14 @@ namespace SelbeDor.AutoUpdate
 			{
 				while (true)
 				{
-					byte[] fileContent = svr.GetFileContent(fileName, num, 5120);
-					num += fileContent.GetLength(0);
+					byte[] fileContent = svr.GetFileContent(fileName, downloaded, 5120);
+					downloaded += fileContent.GetLength(0);
 					fileStream.Write(fileContent, 0, fileContent.GetLength(0));
 					if (fileContent.GetLength(0) < 5120)
 					{
 						break;
 					}
-					this.OnProcessMessage("文件 " + fileName + ": 已经更新 " + num.ToString());
+					this.OnProcessMessage("文件 " + fileName + ": 已经更新 " + downloaded.ToString());
 				}
 			}
 			catch (Exception e)

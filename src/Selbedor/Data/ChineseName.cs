@@ -11,13 +11,11 @@ namespace SelbeDor.Data {
 
         public static string RandomName()
         {
-            string ChineseName_ = string.Empty;
             string strFST = ChineseName.RandomLastName(1);
             string strSND = ChineseName.RandomLastName(2);
 
             // The result is always three characters, all drawn from FirstNames.
-            ChineseName_ = strFST + strSND;
-            return ChineseName_;
+            return strFST + strSND;
         }
 
         public static string RandomLastName(int len)

@@ -91,11 +91,11 @@ namespace SelbeDor.Office
 			{
 				PhoneNumber phoneNumber = new PhoneNumber();
 				phoneNumber.CountryCode = "086";
-				int num = match.Groups[4].ToString().Length;
+				int cityCodeLength = match.Groups[4].ToString().Length;
 				// The local number in any of its three forms: 8 digits, 7 digits or 3-4 with a dash.
 				string localCode = match.Groups["LocalCode"].ToString() + match.Groups["Local"].ToString() + match.Groups["Dashed"].ToString().Replace("-", "");
 				int length = localCode.Length;
-				if (num == 4)
+				if (cityCodeLength == 4)
 				{
 					if (length == 0)
 					{
@@ -106,7 +106,7 @@ namespace SelbeDor.Office
 					phoneNumber.InnerCode = match.Groups["InnerCode"].ToString();
 					return phoneNumber;
 				}
-				else if (num > 0)
+				else if (cityCodeLength > 0)
 				{
 					if (length == 0)
 					{
@@ -115,7 +115,7 @@ namespace SelbeDor.Office
 					phoneNumber.CityCode = match.Groups[4].ToString();
 					phoneNumber.LocalCode = localCode;
 					phoneNumber.InnerCode = match.Groups["InnerCode"].ToString();
-					if (num == 2)
+					if (cityCodeLength == 2)
 					{
 						phoneNumber.CityCode = "0" + phoneNumber.CityCode;
 					}

@@ -105,14 +105,14 @@ namespace SelbeDor.Web
 		public static string GetInnerText(string htmlText)
 		{
 			string value = "<script[^>]*?>(?<scriptText>[\\s\\S]*?)</script[^>]*?>";
-			Regex regex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
-			string text = regex.Replace(htmlText, string.Empty);
+			Regex scriptRegex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
+			string text = scriptRegex.Replace(htmlText, string.Empty);
 			value = "<style[^>]*?>(?<scriptText>[\\s\\S]*?)</style[^>]*?>";
-			Regex regex2 = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
-			text = regex2.Replace(text, string.Empty);
+			Regex styleRegex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline);
+			text = styleRegex.Replace(text, string.Empty);
 			value = "<[^>]*?>";
-			Regex regex3 = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase);
-			return regex3.Replace(text, string.Empty);
+			Regex tagRegex = new Regex(value, RegexOptions.Compiled | RegexOptions.IgnoreCase);
+			return tagRegex.Replace(text, string.Empty);
 		}
 
 		public virtual void SetAttribute(string key, string value)

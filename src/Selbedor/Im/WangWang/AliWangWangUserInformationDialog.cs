@@ -201,40 +201,40 @@ namespace SelbeDor.Im.WangWang
         /// Keeps what the community list's texts say; true where it shows a delivery ("送货")
         /// line, whose rebate rate stands five items on.
         /// </summary>
-        public bool ParseCommunityInfo(IList<string> result2)
+        public bool ParseCommunityInfo(IList<string> lines)
         {
             bool result = false;
-            for (int i = 0; i < result2.Count; i++)
+            for (int i = 0; i < lines.Count; i++)
             {
-                if (result2[i].Contains("送货"))
+                if (lines[i].Contains("送货"))
                 {
-                    SendDate = result2[i];
-                    if (i + 5 < result2.Count && !String.IsNullOrEmpty(result2[i + 5]))
+                    SendDate = lines[i];
+                    if (i + 5 < lines.Count && !String.IsNullOrEmpty(lines[i + 5]))
                     {
-                        RebateRate = decimal.Parse(result2[i + 5].Replace("%", ""));
+                        RebateRate = decimal.Parse(lines[i + 5].Replace("%", ""));
                     }
                     result = true;
                 }
-                else if (result2[i].Contains("会员"))
+                else if (lines[i].Contains("会员"))
                 {
-                    MemberLevel = result2[i].Replace("会员等级：", "");
+                    MemberLevel = lines[i].Replace("会员等级：", "");
                 }
-                else if (result2[i].Contains("返点"))
+                else if (lines[i].Contains("返点"))
                 {
-                    RebateLevel = result2[i].Replace("返点：", "");
+                    RebateLevel = lines[i].Replace("返点：", "");
                 }
                 // 信用分 before 信用, which it also contains.
-                else if (result2[i].Contains("信用分"))
+                else if (lines[i].Contains("信用分"))
                 {
-                    ScoresNumber = int.Parse(result2[i].Replace("信用分：", ""));
+                    ScoresNumber = int.Parse(lines[i].Replace("信用分：", ""));
                 }
-                else if (result2[i].Contains("信用"))
+                else if (lines[i].Contains("信用"))
                 {
-                    CreditLevel = result2[i].Replace("级", "");
+                    CreditLevel = lines[i].Replace("级", "");
                 }
-                else if (result2[i].Contains("评价"))
+                else if (lines[i].Contains("评价"))
                 {
-                    EvaluationCount = int.Parse(result2[i].Replace("累计评价次数：", ""));
+                    EvaluationCount = int.Parse(lines[i].Replace("累计评价次数：", ""));
                 }
             }
             return result;

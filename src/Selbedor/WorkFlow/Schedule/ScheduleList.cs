@@ -19,12 +19,12 @@ namespace SelbeDor.WorkFlow.Schedule
 
 		public virtual int FindPosition(ISchedule schedule)
 		{
-			int num = base.Count;
-			while (num > 0 && this.IsAfterExpectSchedule(schedule, base[num - 1]))
+			int position = base.Count;
+			while (position > 0 && this.IsAfterExpectSchedule(schedule, base[position - 1]))
 			{
-				num--;
+				position--;
 			}
-			return num;
+			return position;
 		}
 
 		public bool IsAfterExpectSchedule(ISchedule expectValue, ISchedule actualValue)
