@@ -157,7 +157,9 @@ namespace AliBee.Tests
         {
             try
             {
-                using (var stream = File.OpenRead(file))
+                // Shared for writing, so that a record thread saving the dump meanwhile is not
+                // refused (Mono keeps file sharing within the process).
+                using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
                     return VirtualFileSystem.Load(stream, "<STORE_KEY>").Entries.Count;
             }
             catch (Exception e) when (e is IOException || e is System.Security.Cryptography.CryptographicException)
