@@ -8,7 +8,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn
         /// Returns the raw header text of the last response, not the body. The cookies have to be
         /// extracted from it by the caller.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetCnaCookies(string cookies, int? randVal = null, string ver = "40")
         {
             // The randVal argument is always overwritten: "40" gives 1, "2" gives 2, anything else
@@ -20,24 +19,22 @@ namespace X.CommLib.AliBaBa.AliBaBaCn
             else
                 randVal = 3;
 
-            Chilkat.HttpRequest request1 = new Chilkat.HttpRequest();
-            request1.AddHeader("Cookie", cookies);
-            request1.Charset = "UTF-8";
-            request1.HttpVerb = "GET";
+            Chilkat.HttpRequest request = new Chilkat.HttpRequest();
+            request.AddHeader("Cookie", cookies);
+            request.Charset = "UTF-8";
+            request.HttpVerb = "GET";
 
 
             Chilkat.Http http = new Chilkat.Http();
             string url = string.Format("http://changyan.taobao.com/pc_server/count?key=aliintl-sso-{0}&format=json&_randVal=", randVal);
 
             Uri uri = new Uri(url);
-            request1.Path = uri.PathAndQuery;
+            request.Path = uri.PathAndQuery;
             // false selects plain HTTP without TLS, on the port taken from the URL (80 here).
-            Chilkat.HttpResponse response = http.SynchronousRequest(uri.Host, uri.Port, false, request1);
+            Chilkat.HttpResponse response = http.SynchronousRequest(uri.Host, uri.Port, false, request);
             string getHtml = response == null ? null : response.BodyStr;
-            string cookies1 = http.LastHeader;
-            return cookies1;
+            return http.LastHeader;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AliBaBaHelper() { }    }
 }

@@ -7,15 +7,13 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
     {
         private string _cookies;
 
-        public string Cookies { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _cookies; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _cookies = value; } }
+        public string Cookies { get { return _cookies; } private set { _cookies = value; } }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExpireProductManagerLite(string cookies)
         {
             _cookies = cookies;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public uint ExpireProducts(uint star)
         {
             Http helper = new Http(_cookies);
@@ -26,7 +24,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return ExpireProducts(webContext, ref _cookies);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static uint ExpireProducts(string webContext, ref string cookies)
         {
             return ProductsManagerLite.ParsePageCountFromPage(webContext);

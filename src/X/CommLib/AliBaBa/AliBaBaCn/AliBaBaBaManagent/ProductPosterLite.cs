@@ -25,7 +25,7 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// </summary>
         public EventHandler<ProductRepostEventArgs> OnPostReporEvent;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static void Test() { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void Test() { }
         public ProductPosterLite(string cookies = "")
         {
             _cookies = cookies;
@@ -35,7 +35,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// An empty result from RepostProcess counts as success. Non-empty text is classified by
         /// the substrings it contains.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductRepostEventArgs Repost(string id)
         {
 			var result = RepostProcess(id, _cookies);
@@ -88,7 +87,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return args;
 		}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void BeginRepost(string id)
         {
             // The returned args are dropped, so results reach the caller only through
@@ -96,7 +94,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             new Thread(() => Repost(id)).Start();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string RepostProcess(string id, string cookies)
 		{
 			// A null or empty body (request threw or got no response) becomes a message containing
@@ -111,7 +108,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 			return resp;
 		}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static string ParseWebContent(string webContent)
 		{
 			// Split on double quotes and take the third piece from the end. For a"b"c the pieces
@@ -123,7 +119,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 			return lastLine;
 		}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static string ParsePostResponse(string response)
 		{
 			// Match.ToString returns an empty string when nothing matches.
@@ -132,13 +127,11 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 			return ms.ToString();
 		}
 		
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static string GetPostResponse(string webContent)
 		{
 			return webContent;
 		}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string GetPostWebContent(string id, string cookies)
 		{
             // Spaces are removed from the cookie header, so "a=1; b=2" is sent as "a=1;b=2".
@@ -186,7 +179,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         private DateTime _beginTime;
         private DateTime _endTime;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductRepostEventArgs() : base()
         {
             _success = false;
@@ -194,7 +186,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             _error = null;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductRepostEventArgs(bool success, string message, System.Exception error = null)
             : base()
         {
@@ -203,21 +194,21 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             _error = error;
         }
 
-        public String ProductId { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _productId; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _productId = value; } }
-        public bool Success { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _success; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _success = value; } }
-        public string Message { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _message; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _message = value; } }
-        public Exception Error { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _error; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _error = value; } }
+        public String ProductId { get { return _productId; } set { _productId = value; } }
+        public bool Success { get { return _success; } set { _success = value; } }
+        public string Message { get { return _message; } set { _message = value; } }
+        public Exception Error { get { return _error; } set { _error = value; } }
 
         public DateTime BeginTime
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _beginTime; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _beginTime = value; }
+            get { return _beginTime; }
+            set { _beginTime = value; }
         }
 
         public DateTime EndTime
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _endTime; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _endTime = value; }
+            get { return _endTime; }
+            set { _endTime = value; }
         }
     }
 }

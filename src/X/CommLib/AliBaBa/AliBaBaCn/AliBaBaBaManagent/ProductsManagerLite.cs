@@ -33,7 +33,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             /// Constructing this fetches page 1 over the network, with the seller's cookies, to size
             /// the page queue.
             /// </summary>
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public GetProductThreadParam(string cookies, uint maxPath, uint star, uint maxError = 0)
             {
                 _errorList = new List<Exception>();
@@ -54,19 +53,18 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                 _productInfos = new List<ProductInfo>();
             }
 
-            public uint Star { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _star; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _star = value; } }
+            public uint Star { get { return _star; } private set { _star = value; } }
 
-            public ProductInfo[] AllProductInfos { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _productInfos.ToArray(); } }
-            public Exception[] Errors { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _errorList.ToArray(); } }
+            public ProductInfo[] AllProductInfos { get { return _productInfos.ToArray(); } }
+            public Exception[] Errors { get { return _errorList.ToArray(); } }
 
-            public bool Success { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return Errors.Length == 0; } }
+            public bool Success { get { return Errors.Length == 0; } }
             /// <summary>
             /// With maxError 0 (the constructor default) this is true from the start, so
             /// GetNextPage hands out no page at all.
             /// </summary>
-            public bool NeedStop { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _errorList.Count >= _maxError; } }
+            public bool NeedStop { get { return _errorList.Count >= _maxError; } }
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void PageSuccess(IEnumerable<ProductInfo> productInfos)
             {
                 // Workers add from several threads. Each list has its own lock, so a result and an
@@ -75,14 +73,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                     _productInfos.AddRange(productInfos);
             }
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public void PageFaild(uint page, Exception err)
             {
                 lock (_errorList)
                     _errorList.Add(err);
             }
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public uint GetNextPage()
             {
                 lock (_pages)
@@ -114,7 +110,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             private DateTime _postDate;
             private string _price;
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ProductInfo(int id, string title, string subClass, uint star, string img, DateTime overDate, DateTime postDate, string price = "")
             {
                 _id = id;
@@ -127,16 +122,15 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                 _price = price;
             }
 
-            public int Id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _id; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _id = value; } }
-            public string Title { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _title; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _title = value; } }
-            public string SubClass { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _subClass; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _subClass = value; } }
-            public uint Star { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _star; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _star = value; } }
-            public string Img { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _img; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _img = value; } }
-            public DateTime OverDate { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _overDate; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _overDate = value; } }
-            public DateTime PostDate { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _postDate; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _postDate = value; } }
-            public string Price { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _price; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _price = value; } }
+            public int Id { get { return _id; } private set { _id = value; } }
+            public string Title { get { return _title; } private set { _title = value; } }
+            public string SubClass { get { return _subClass; } private set { _subClass = value; } }
+            public uint Star { get { return _star; } private set { _star = value; } }
+            public string Img { get { return _img; } private set { _img = value; } }
+            public DateTime OverDate { get { return _overDate; } private set { _overDate = value; } }
+            public DateTime PostDate { get { return _postDate; } private set { _postDate = value; } }
+            public string Price { get { return _price; } private set { _price = value; } }
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override string ToString()
             {
                 return string.Format("#{0} {1} {2} star:{3} pt:{4} ot:{5} price:{6}",
@@ -146,8 +140,7 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 
         #region Test Membrs
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Test() { new ProductsManagerLite().GetProductInfosMultithreading(5, 2, 2); } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void Test() { new ProductsManagerLite().GetProductInfosMultithreading(5, 2, 2); }
 
         private void TestPage()
         {
@@ -158,21 +151,19 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal ProductsManagerLite() { } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal ProductsManagerLite() { }
 
         public ProductsManagerLite(string cookies)
         {
             _cookies = cookies;
         }
 
-        public string Cookies { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _cookies; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _cookies = value; } }
+        public string Cookies { get { return _cookies; } private set { _cookies = value; } }
 
         /// <summary>
         /// Fetches every page one after another. The page count returned per page is discarded. An
         /// exception from any page propagates and the products gathered so far are lost.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductInfo[] GetProductInfos(uint star)
         {
             List<ProductInfo> productInfos = new List<ProductInfo>();
@@ -194,7 +185,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// maxThread both sets how many workers run and is passed to the queue. maxErrors is the
         /// error count at which workers stop taking new pages.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ProductInfo[] GetProductInfosMultithreading(uint star, uint maxThread = 2, uint maxErrors = 10)
         {
             var param = new GetProductThreadParam(_cookies, maxThread, star, maxErrors);
@@ -222,7 +212,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// Worker loop. It takes pages until GetNextPage returns 0 and records a failed page
         /// instead of rethrowing, so one bad page does not end the worker.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GetProductInfosThreading(object param)
         {
             GetProductThreadParam p = (GetProductThreadParam)param;
@@ -246,7 +235,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetProductsCount(uint star)
         {
             // Passed by ref so the cookies returned by the server replace the ones stored on this
@@ -255,7 +243,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return ProductsManagerLite.GetProductsCount(webContext);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public uint GetProductInfos(uint page, uint star, ref List<ProductInfo> productInfos)
         {
             // A null list returns 0 without any request.
@@ -279,7 +266,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 			return c;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private uint ProcessPageContext(string webContext, ref List<ProductInfo> productInfos)
         {
             if (productInfos == null)
@@ -291,7 +277,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return ProductsManagerLite.ParsePageCountFromPage(webContext);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetProductPageNote(string webContext)
         {
             // Returns the "n / m" span from the product management header, or an empty string when
@@ -299,7 +284,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return Regex.Match(webContext, @"产品管理&nbsp;<span style=""color:red; position:relative; top:2px; left: 12px;"">\d+ / \d+</span>").ToString();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int GetProductsCount(string webContext)
         {
             // Null or empty input gives 0 instead of a parse error.
@@ -314,14 +298,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         }
 
         //Indicates whether the zero count of the page
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool CheckPageIsZeroCount(string webContext)
         {
             // Plain text match against the "no products match" notice.
             return Regex.IsMatch(webContext, @"您还没有符合查询条件的产品信息。");
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetPageWebContext(uint page, uint star, ref string cookies)
         {
             Http helper = new Http(cookies);
@@ -333,7 +315,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return webContext;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint ParsePageCountFromPage(string webContext)
         {
             // The digits right after totalPageNum=". For totalPageNum="12" this gives 12. A page
@@ -341,7 +322,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return uint.Parse(Regex.Match(webContext, @"(?<=(totalPageNum="")(\d*))\d+").ToString());
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ProductInfo[] ParseProductInfosFromPage(string webContext)
         {
             // Each product row starts at an index="N"> marker and runs to the next marker. The

@@ -16,19 +16,17 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
     {
         private string _cookies;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RecommendManagerLite(string cookies)
         {
             _cookies = cookies;
         }
 
-        public string Cookies { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _cookies; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _cookies = value; } }
+        public string Cookies { get { return _cookies; } private set { _cookies = value; } }
 
         /// <summary>
         /// Builds new Date('...') text and URL-encodes it twice, so a space becomes "+" and then
         /// "%2b".
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string ToJsonDataString(DateTime time)
         {
             // Hour, minute and second are formatted as two-digit hex, so 14:30:59 is written as
@@ -41,7 +39,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// negative. On either failure both out arrays stay empty. A body that is not JSON makes
         /// JObject.Parse throw.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private int GetProductOffies(string keyWord, int page, out JsonDataParser.OfferData.ProductOffer[] productOffers, out JsonDataParser.OfferData.ProductOffer[] recommandProductOffers, bool getRecommand = false)
         {
             productOffers = new JsonDataParser.OfferData.ProductOffer[] { };
@@ -68,7 +65,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return 0;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public JsonDataParser.OfferData.ProductOffer[] GetRecommandProductOffices()
         {
             JsonDataParser.OfferData.ProductOffer[] _;
@@ -87,7 +83,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return recommandProductOffers;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetProductOffies(out JsonDataParser.OfferData.ProductOffer[] productOffers, out JsonDataParser.OfferData.ProductOffer[] recommandProductOffers)
         {
             // First page, without recommendations.
@@ -104,7 +99,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// the current cookies and no event handler, so individual Repost results are not collected
         /// here.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int RecommandProducts(JsonDataParser.OfferData.ProductOffer[] productOffers)
         {
             return productOffers.Length == 0 ? 0 : X.CommLib.Ctrl.ThreadledTaskFactory.DoTask(productOffers.Select(p => new System.Threading.ThreadStart(() => new ProductPosterLite(_cookies).Repost(p.Id.ToString()))));
@@ -114,7 +108,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
         /// Cancels one offer at a time. Responses are not inspected and the method always returns
         /// 0. A null array throws.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int CleanRecommandProducts(JsonDataParser.OfferData.ProductOffer[] productOffers)
         {
             foreach (JsonDataParser.OfferData.ProductOffer productOffer in productOffers)
@@ -126,14 +119,12 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
             return 0;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ShowProductOfficesInfo(string title, JsonDataParser.OfferData.ProductOffer[] offers)
         {
             foreach (JsonDataParser.OfferData.ProductOffer productOffer in offers)
                 Trace.WriteLine(productOffer, title);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void TestJsonDataString()
         {
             Trace.WriteLine(ToJsonDataString(DateTime.Now));
@@ -148,37 +139,34 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
 
             private readonly JObject _jObject;
 
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public JsonDataParser(string jsonData)
             {
                 _jObject = JObject.Parse(jsonData);
             }
 
-            public int Result { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return (int)_jObject.GetValue("result"); } }
-            public OfferData Offer { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return new OfferData(_jObject.GetValue("offer")); } }
+            public int Result { get { return (int)_jObject.GetValue("result"); } }
+            public OfferData Offer { get { return new OfferData(_jObject.GetValue("offer")); } }
 
             public class OfferData
             {
                 private readonly JToken _jToken;
 
-                [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 public OfferData(JToken jToken)
                 {
                     _jToken = jToken;
                 }
 
-                public int AllCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return (int)_jToken.SelectToken("allCount"); } }
-                public int RecommNum { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return (int)_jToken.SelectToken("recommNUm"); } }
-                public int CurrentPage { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return (int)_jToken.SelectToken("currentPage"); } }
-                public int TotalPage { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return (int)_jToken.SelectToken("totalPage"); } }
+                public int AllCount { get { return (int)_jToken.SelectToken("allCount"); } }
+                public int RecommNum { get { return (int)_jToken.SelectToken("recommNUm"); } }
+                public int CurrentPage { get { return (int)_jToken.SelectToken("currentPage"); } }
+                public int TotalPage { get { return (int)_jToken.SelectToken("totalPage"); } }
 
                 /// <summary>
                 /// A missing list or recomm key makes ToArray throw ArgumentNullException.
                 /// </summary>
-                public ProductOffer[] ProductOffers { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ProductOffer.ParseProductOffers(_jToken.SelectToken("list").ToArray()); } }
-                public ProductOffer[] RecommandProductOffers { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return ProductOffer.ParseProductOffers(_jToken.SelectToken("recomm").ToArray()); } }
+                public ProductOffer[] ProductOffers { get { return ProductOffer.ParseProductOffers(_jToken.SelectToken("list").ToArray()); } }
+                public ProductOffer[] RecommandProductOffers { get { return ProductOffer.ParseProductOffers(_jToken.SelectToken("recomm").ToArray()); } }
 
-                [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 public override string ToString()
                 {
                     // Two lines, the offer count and the recommended count. Each one parses the
@@ -200,13 +188,11 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                     private string _img;
                     private bool _recommand;
 
-                    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     private ProductOffer(JToken jToken)
                     {
                         _jToken = jToken;
                     }
 
-                    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public ProductOffer(int id, string subject, int star, DateTime approvedTime, string img, bool recommand)
                     {
                         _id = id;
@@ -217,14 +203,13 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                         _recommand = recommand;
                     }
 
-                    public int Id { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _id; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _id = value; } }
-                    public string Subject { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _subject; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _subject = value; } }
-                    public int Star { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _star; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _star = value; } }
-                    public DateTime ApprovedTime { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _approvedTime; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _approvedTime = value; } }
-                    public string Img { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _img; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _img = value; } }
-                    public bool Recommand { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _recommand; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private set { _recommand = value; } }
+                    public int Id { get { return _id; } private set { _id = value; } }
+                    public string Subject { get { return _subject; } private set { _subject = value; } }
+                    public int Star { get { return _star; } private set { _star = value; } }
+                    public DateTime ApprovedTime { get { return _approvedTime; } private set { _approvedTime = value; } }
+                    public string Img { get { return _img; } private set { _img = value; } }
+                    public bool Recommand { get { return _recommand; } private set { _recommand = value; } }
 
-                    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public static int CompareDinosByLength(ProductOffer x, ProductOffer y)
                     {
                         // y is compared with x, giving descending order: the most recently
@@ -232,7 +217,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                         return y.ApprovedTime.CompareTo(x.ApprovedTime);
                     }
 
-                    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public static ProductOffer[] ParseProductOffers(IEnumerable<JToken> jToken)
                     {
                         List<ProductOffer> productOffers = new List<ProductOffer>();
@@ -259,7 +243,6 @@ namespace X.CommLib.AliBaBa.AliBaBaCn.AliBaBaBaManagent
                         return productOffers.ToArray();
                     }
 
-                    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public override string ToString()
                     {
                         return Id + "\t"

@@ -71,7 +71,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
         
         private bool useDefaultCredentialsSetExplicitly;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MainService()
         {
             // The platform's address comes from the program's settings (FenlelioMainServiceUrl).
@@ -89,12 +88,10 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
         
         public new string Url
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return base.Url;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 if ((((this.IsLocalFileSystemWebService(base.Url) == true)
@@ -176,7 +173,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
         
         public event recoveryUserRegCompletedEventHandler recoveryUserRegCompleted;
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Masssend70([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5)
@@ -185,13 +181,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Masssend70Async(string in0, string in1, string in2, string in3, string in4, string in5)
         {
             this.Masssend70Async(in0, in1, in2, in3, in4, in5, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Masssend70Async(string in0, string in1, string in2, string in3, string in4, string in5, object userState)
         {
             if ((this.Masssend70OperationCompleted == null))
@@ -201,7 +195,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Masssend70", new object[] {in0, in1, in2, in3, in4, in5}, this.Masssend70OperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMasssend70OperationCompleted(object arg)
         {
             if ((this.Masssend70Completed != null))
@@ -211,7 +204,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Getagentxx([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -220,13 +212,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetagentxxAsync(string in0, string in1)
         {
             this.GetagentxxAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetagentxxAsync(string in0, string in1, object userState)
         {
             if ((this.GetagentxxOperationCompleted == null))
@@ -236,7 +226,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Getagentxx", new object[] {in0, in1}, this.GetagentxxOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnGetagentxxOperationCompleted(object arg)
         {
             if ((this.GetagentxxCompleted != null))
@@ -246,7 +235,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string getver([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0)
@@ -255,13 +243,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getverAsync(string in0)
         {
             this.getverAsync(in0, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getverAsync(string in0, object userState)
         {
             if ((this.getverOperationCompleted == null))
@@ -271,7 +257,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("getver", new object[] {in0}, this.getverOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OngetverOperationCompleted(object arg)
         {
             if ((this.getverCompleted != null))
@@ -281,7 +266,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string gemyxx([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -290,13 +274,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void gemyxxAsync(string in0, string in1)
         {
             this.gemyxxAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void gemyxxAsync(string in0, string in1, object userState)
         {
             if ((this.gemyxxOperationCompleted == null))
@@ -306,7 +288,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("gemyxx", new object[] {in0, in1}, this.gemyxxOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OngemyxxOperationCompleted(object arg)
         {
             if ((this.gemyxxCompleted != null))
@@ -316,7 +297,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string configReport([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2)
@@ -325,13 +305,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void configReportAsync(string in0, string in1, string in2)
         {
             this.configReportAsync(in0, in1, in2, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void configReportAsync(string in0, string in1, string in2, object userState)
         {
             if ((this.configReportOperationCompleted == null))
@@ -341,7 +319,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("configReport", new object[] {in0, in1, in2}, this.configReportOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnconfigReportOperationCompleted(object arg)
         {
             if ((this.configReportCompleted != null))
@@ -351,7 +328,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Getfee([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -360,13 +336,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetfeeAsync(string in0, string in1)
         {
             this.GetfeeAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetfeeAsync(string in0, string in1, object userState)
         {
             if ((this.GetfeeOperationCompleted == null))
@@ -376,7 +350,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Getfee", new object[] {in0, in1}, this.GetfeeOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnGetfeeOperationCompleted(object arg)
         {
             if ((this.GetfeeCompleted != null))
@@ -386,7 +359,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Masssend([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5)
@@ -395,13 +367,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void MasssendAsync(string in0, string in1, string in2, string in3, string in4, string in5)
         {
             this.MasssendAsync(in0, in1, in2, in3, in4, in5, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void MasssendAsync(string in0, string in1, string in2, string in3, string in4, string in5, object userState)
         {
             if ((this.MasssendOperationCompleted == null))
@@ -411,7 +381,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Masssend", new object[] {in0, in1, in2, in3, in4, in5}, this.MasssendOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMasssendOperationCompleted(object arg)
         {
             if ((this.MasssendCompleted != null))
@@ -421,7 +390,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string readxmlSms([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -430,13 +398,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readxmlSmsAsync(string in0, string in1)
         {
             this.readxmlSmsAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readxmlSmsAsync(string in0, string in1, object userState)
         {
             if ((this.readxmlSmsOperationCompleted == null))
@@ -446,7 +412,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("readxmlSms", new object[] {in0, in1}, this.readxmlSmsOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnreadxmlSmsOperationCompleted(object arg)
         {
             if ((this.readxmlSmsCompleted != null))
@@ -456,7 +421,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string gsend8([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in6, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in7)
@@ -465,13 +429,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void gsend8Async(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7)
         {
             this.gsend8Async(in0, in1, in2, in3, in4, in5, in6, in7, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void gsend8Async(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, object userState)
         {
             if ((this.gsend8OperationCompleted == null))
@@ -481,7 +443,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("gsend8", new object[] {in0, in1, in2, in3, in4, in5, in6, in7}, this.gsend8OperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Ongsend8OperationCompleted(object arg)
         {
             if ((this.gsend8Completed != null))
@@ -491,7 +452,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string upmyxx([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in6, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in7, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in8, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in9, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in10)
@@ -500,13 +460,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void upmyxxAsync(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, string in8, string in9, string in10)
         {
             this.upmyxxAsync(in0, in1, in2, in3, in4, in5, in6, in7, in8, in9, in10, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void upmyxxAsync(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, string in8, string in9, string in10, object userState)
         {
             if ((this.upmyxxOperationCompleted == null))
@@ -516,7 +474,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("upmyxx", new object[] {in0, in1, in2, in3, in4, in5, in6, in7, in8, in9, in10}, this.upmyxxOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnupmyxxOperationCompleted(object arg)
         {
             if ((this.upmyxxCompleted != null))
@@ -526,7 +483,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string readxmlSmsNeedConfig([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -535,13 +491,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readxmlSmsNeedConfigAsync(string in0, string in1)
         {
             this.readxmlSmsNeedConfigAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readxmlSmsNeedConfigAsync(string in0, string in1, object userState)
         {
             if ((this.readxmlSmsNeedConfigOperationCompleted == null))
@@ -551,7 +505,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("readxmlSmsNeedConfig", new object[] {in0, in1}, this.readxmlSmsNeedConfigOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnreadxmlSmsNeedConfigOperationCompleted(object arg)
         {
             if ((this.readxmlSmsNeedConfigCompleted != null))
@@ -561,7 +514,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string userreg([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in6, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in7, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in8, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in9, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in10)
@@ -570,13 +522,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void userregAsync(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, string in8, string in9, string in10)
         {
             this.userregAsync(in0, in1, in2, in3, in4, in5, in6, in7, in8, in9, in10, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void userregAsync(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, string in8, string in9, string in10, object userState)
         {
             if ((this.userregOperationCompleted == null))
@@ -586,7 +536,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("userreg", new object[] {in0, in1, in2, in3, in4, in5, in6, in7, in8, in9, in10}, this.userregOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnuserregOperationCompleted(object arg)
         {
             if ((this.userregCompleted != null))
@@ -596,7 +545,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string configUpSms([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2)
@@ -605,13 +553,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void configUpSmsAsync(string in0, string in1, string in2)
         {
             this.configUpSmsAsync(in0, in1, in2, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void configUpSmsAsync(string in0, string in1, string in2, object userState)
         {
             if ((this.configUpSmsOperationCompleted == null))
@@ -621,7 +567,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("configUpSms", new object[] {in0, in1, in2}, this.configUpSmsOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnconfigUpSmsOperationCompleted(object arg)
         {
             if ((this.configUpSmsCompleted != null))
@@ -631,7 +576,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string ReadSms([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -640,13 +584,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadSmsAsync(string in0, string in1)
         {
             this.ReadSmsAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadSmsAsync(string in0, string in1, object userState)
         {
             if ((this.ReadSmsOperationCompleted == null))
@@ -656,7 +598,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("ReadSms", new object[] {in0, in1}, this.ReadSmsOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnReadSmsOperationCompleted(object arg)
         {
             if ((this.ReadSmsCompleted != null))
@@ -666,7 +607,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Changepass([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2)
@@ -675,13 +615,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ChangepassAsync(string in0, string in1, string in2)
         {
             this.ChangepassAsync(in0, in1, in2, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ChangepassAsync(string in0, string in1, string in2, object userState)
         {
             if ((this.ChangepassOperationCompleted == null))
@@ -691,7 +629,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Changepass", new object[] {in0, in1, in2}, this.ChangepassOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnChangepassOperationCompleted(object arg)
         {
             if ((this.ChangepassCompleted != null))
@@ -701,7 +638,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string getAgentFee([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -710,13 +646,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getAgentFeeAsync(string in0, string in1)
         {
             this.getAgentFeeAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getAgentFeeAsync(string in0, string in1, object userState)
         {
             if ((this.getAgentFeeOperationCompleted == null))
@@ -726,7 +660,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("getAgentFee", new object[] {in0, in1}, this.getAgentFeeOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OngetAgentFeeOperationCompleted(object arg)
         {
             if ((this.getAgentFeeCompleted != null))
@@ -736,7 +669,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string longsend([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5)
@@ -745,13 +677,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void longsendAsync(string in0, string in1, string in2, string in3, string in4, string in5)
         {
             this.longsendAsync(in0, in1, in2, in3, in4, in5, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void longsendAsync(string in0, string in1, string in2, string in3, string in4, string in5, object userState)
         {
             if ((this.longsendOperationCompleted == null))
@@ -761,7 +691,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("longsend", new object[] {in0, in1, in2, in3, in4, in5}, this.longsendOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnlongsendOperationCompleted(object arg)
         {
             if ((this.longsendCompleted != null))
@@ -771,7 +700,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Readzzjrb([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3)
@@ -780,13 +708,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadzzjrbAsync(string in0, string in1, string in2, string in3)
         {
             this.ReadzzjrbAsync(in0, in1, in2, in3, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadzzjrbAsync(string in0, string in1, string in2, string in3, object userState)
         {
             if ((this.ReadzzjrbOperationCompleted == null))
@@ -796,7 +722,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Readzzjrb", new object[] {in0, in1, in2, in3}, this.ReadzzjrbOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnReadzzjrbOperationCompleted(object arg)
         {
             if ((this.ReadzzjrbCompleted != null))
@@ -806,7 +731,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string getReports([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -815,13 +739,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getReportsAsync(string in0, string in1)
         {
             this.getReportsAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getReportsAsync(string in0, string in1, object userState)
         {
             if ((this.getReportsOperationCompleted == null))
@@ -831,7 +753,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("getReports", new object[] {in0, in1}, this.getReportsOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OngetReportsOperationCompleted(object arg)
         {
             if ((this.getReportsCompleted != null))
@@ -841,7 +762,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string ReadDLSzzjrb([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3)
@@ -850,13 +770,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadDLSzzjrbAsync(string in0, string in1, string in2, string in3)
         {
             this.ReadDLSzzjrbAsync(in0, in1, in2, in3, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void ReadDLSzzjrbAsync(string in0, string in1, string in2, string in3, object userState)
         {
             if ((this.ReadDLSzzjrbOperationCompleted == null))
@@ -866,7 +784,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("ReadDLSzzjrb", new object[] {in0, in1, in2, in3}, this.ReadDLSzzjrbOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnReadDLSzzjrbOperationCompleted(object arg)
         {
             if ((this.ReadDLSzzjrbCompleted != null))
@@ -876,7 +793,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string deleteUserReg([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2)
@@ -885,13 +801,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void deleteUserRegAsync(string in0, string in1, string in2)
         {
             this.deleteUserRegAsync(in0, in1, in2, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void deleteUserRegAsync(string in0, string in1, string in2, object userState)
         {
             if ((this.deleteUserRegOperationCompleted == null))
@@ -901,7 +815,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("deleteUserReg", new object[] {in0, in1, in2}, this.deleteUserRegOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OndeleteUserRegOperationCompleted(object arg)
         {
             if ((this.deleteUserRegCompleted != null))
@@ -911,7 +824,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string readpass([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -920,13 +832,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readpassAsync(string in0, string in1)
         {
             this.readpassAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readpassAsync(string in0, string in1, object userState)
         {
             if ((this.readpassOperationCompleted == null))
@@ -936,7 +846,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("readpass", new object[] {in0, in1}, this.readpassOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnreadpassOperationCompleted(object arg)
         {
             if ((this.readpassCompleted != null))
@@ -946,7 +855,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string Masssend1([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in6, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in7)
@@ -955,13 +863,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Masssend1Async(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7)
         {
             this.Masssend1Async(in0, in1, in2, in3, in4, in5, in6, in7, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Masssend1Async(string in0, string in1, string in2, string in3, string in4, string in5, string in6, string in7, object userState)
         {
             if ((this.Masssend1OperationCompleted == null))
@@ -971,7 +877,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("Masssend1", new object[] {in0, in1, in2, in3, in4, in5, in6, in7}, this.Masssend1OperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMasssend1OperationCompleted(object arg)
         {
             if ((this.Masssend1Completed != null))
@@ -981,7 +886,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string getuserxx([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1)
@@ -990,13 +894,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getuserxxAsync(string in0, string in1)
         {
             this.getuserxxAsync(in0, in1, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void getuserxxAsync(string in0, string in1, object userState)
         {
             if ((this.getuserxxOperationCompleted == null))
@@ -1006,7 +908,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("getuserxx", new object[] {in0, in1}, this.getuserxxOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OngetuserxxOperationCompleted(object arg)
         {
             if ((this.getuserxxCompleted != null))
@@ -1016,7 +917,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string readglc([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0)
@@ -1025,13 +925,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readglcAsync(string in0)
         {
             this.readglcAsync(in0, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void readglcAsync(string in0, object userState)
         {
             if ((this.readglcOperationCompleted == null))
@@ -1041,7 +939,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("readglc", new object[] {in0}, this.readglcOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnreadglcOperationCompleted(object arg)
         {
             if ((this.readglcCompleted != null))
@@ -1051,7 +948,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string operzzjrb([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in3, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in4, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in5)
@@ -1060,13 +956,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void operzzjrbAsync(string in0, string in1, string in2, string in3, string in4, string in5)
         {
             this.operzzjrbAsync(in0, in1, in2, in3, in4, in5, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void operzzjrbAsync(string in0, string in1, string in2, string in3, string in4, string in5, object userState)
         {
             if ((this.operzzjrbOperationCompleted == null))
@@ -1076,7 +970,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("operzzjrb", new object[] {in0, in1, in2, in3, in4, in5}, this.operzzjrbOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnoperzzjrbOperationCompleted(object arg)
         {
             if ((this.operzzjrbCompleted != null))
@@ -1086,7 +979,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string MasssendList([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0)
@@ -1095,13 +987,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void MasssendListAsync(string in0)
         {
             this.MasssendListAsync(in0, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void MasssendListAsync(string in0, object userState)
         {
             if ((this.MasssendListOperationCompleted == null))
@@ -1111,7 +1001,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("MasssendList", new object[] {in0}, this.MasssendListOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMasssendListOperationCompleted(object arg)
         {
             if ((this.MasssendListCompleted != null))
@@ -1121,7 +1010,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", Use=System.Web.Services.Description.SoapBindingUse.Literal, RequestNamespace="http://webservice.www.smsweb.com", ResponseNamespace="http://webservice.www.smsweb.com", ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("out", IsNullable=true)]
         public string recoveryUserReg([System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in0, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in1, [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)] string in2)
@@ -1130,13 +1018,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             return ((string)(results[0]));
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void recoveryUserRegAsync(string in0, string in1, string in2)
         {
             this.recoveryUserRegAsync(in0, in1, in2, null);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void recoveryUserRegAsync(string in0, string in1, string in2, object userState)
         {
             if ((this.recoveryUserRegOperationCompleted == null))
@@ -1146,7 +1032,6 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             this.InvokeAsync("recoveryUserReg", new object[] {in0, in1, in2}, this.recoveryUserRegOperationCompleted, userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnrecoveryUserRegOperationCompleted(object arg)
         {
             if ((this.recoveryUserRegCompleted != null))
@@ -1156,13 +1041,11 @@ namespace X.CommLib.AliBaBa.net.fenlelio.sms
             }
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public new void CancelAsync(object userState)
         {
             base.CancelAsync(userState);
         }
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool IsLocalFileSystemWebService(string url)
         {
             if (((url == null)
