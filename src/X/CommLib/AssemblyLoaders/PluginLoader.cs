@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using X.CommLib.Configs;
 using X.CommLib.Extends;
 
@@ -20,7 +19,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <typeparam name="T">插件类型</typeparam>
         /// <param name="pluginKey">插件集合配置 pluginsKey</param>
         /// <param name="pluginDir">插件检测目录</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T[] LoadPluginFromDirectory<T>(string pluginKey, string pluginDir)
             where T : class
         {
@@ -53,7 +51,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <summary>
         ///     通过配置文件中的插件集合键值，加载插件集
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public object[] LoadPluginsFromFile(string pluginKey, string configPath)
         {
             var pluginsFiles = pluginKey.ConfigValue(configPath);
@@ -70,7 +67,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <summary>
         ///     通过配置文件中的插件集合键值，加载插件集
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IEnumerable<T> LoadPluginsFromFile<T>(string pluginKey, string configPath)
             where T : class
         {
@@ -85,7 +81,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         /// <typeparam name="T">动态加载的类型</typeparam>
         /// <param name="plugin">插件地址</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static T LoadPlugin<T>(object plugin)
             where T : class
         {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace X.CommLib.AssemblyLoaders
@@ -17,7 +16,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         public string[] AppDirs
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // Working folder comes from the first space-separated token of the command line
@@ -47,7 +45,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         public AppDomain AppDomain
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // Every read of this property creates a new domain; unloading it is left to the
@@ -70,7 +67,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <summary>
         ///     远程程序域执行委托
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T Invoker<T>(MethodInvokerHandle<T> invoker)
         {
             // Because the class derives from MarshalByRefObject, a call made through a proxy runs
@@ -81,7 +77,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <summary>
         ///     远程程序域执行委托
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Invoker(MethodInvoker invoker)
         {
             invoker();
@@ -92,7 +87,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         /// <param name="assembly">程序集</param>
         /// <param name="typeName">类型名称</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetInstance(Assembly assembly, string typeName)
         {
             // The full name must match exactly, case included; no match gives a null type and so a
@@ -107,7 +101,6 @@ namespace X.CommLib.AssemblyLoaders
         /// <typeparam name="T">基类</typeparam>
         /// <param name="assembly">程序集</param>
         /// <param name="type">类型</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetInstance<T>(Assembly assembly, Type type)
             where T : class
         {
@@ -118,7 +111,6 @@ namespace X.CommLib.AssemblyLoaders
         ///     加载程序集
         /// </summary>
         /// <param name="assemblyPath">程序集路径</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Assembly LoadAssembly(string assemblyPath)
         {
             // Loading from the bytes instead of the path leaves the file unlocked; a missing file
@@ -131,7 +123,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         /// <param name="assembly">程序集</param>
         /// <param name="parentType">父类型</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Type[] LoadInterfaceTypes(Assembly assembly, Type parentType)
         {
             //获取程序集中应用父类型的类
@@ -143,7 +134,6 @@ namespace X.CommLib.AssemblyLoaders
         /// </summary>
         /// <param name="assembly">程序集</param>
         /// <param name="type">类型</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private object GetInstance(Assembly assembly, Type type)
         {
             if (null == type) return null;

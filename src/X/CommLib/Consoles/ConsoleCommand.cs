@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using X.CommLib.Configs;
@@ -33,7 +32,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         public virtual string MenuName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // The menu hotkey in ConsoleMenuCommand is taken from this text, so renaming a
@@ -45,7 +43,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     显示菜单头
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void ShowMenuHead()
         {
             // The title is blanked while the screen clears and put back afterwards, so this call
@@ -66,7 +63,6 @@ namespace X.CommLib.Consoles
         /// <param name="width">宽度，为0 则不设置</param>
         /// <param name="height">高度，为0 则不设置</param>
         /// <param name="showVer">是否显示版本</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetConsole(string title, int width = 0, int height = 0, bool showVer = true)
         {
             Console.Title = title;
@@ -90,7 +86,6 @@ namespace X.CommLib.Consoles
         /// <param name="height">高度</param>
         /// <param name="showVer">是否显示版本</param>
         /// <param name="commands">运行命令列表</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RunCommands(string title, int width, int height, ConsoleCommand[] commands, bool showVer = true)
         {
             // A null or empty list returns before the title or window is touched.
@@ -106,7 +101,6 @@ namespace X.CommLib.Consoles
         ///     运行单一命令
         /// </summary>
         /// <param name="command">命令</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RunSingleCommand(ConsoleCommand command)
         {
             WriteMessageLine($"Welcome to {Console.Title}");
@@ -116,7 +110,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     运行控制台
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void RunConsole()
         {
             RunCommand();
@@ -129,7 +122,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     运行
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Run()
         {
             // Order: clear the screen, print help, run the body, then wait for a key.
@@ -141,7 +133,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///      运行一个命令
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RunCommand(ConsoleCommand command)
         {
             // Dispose runs only when Run returns; an exception from Run skips it.
@@ -159,7 +150,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="func">委托程序</param>
         /// <param name="message">输出消息</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteCustomerMessage(WriteCustomerMessageFunc func, string message,
             ConsoleColor? color = null, int? top = null, int? left = null)
         {
@@ -196,7 +186,6 @@ namespace X.CommLib.Consoles
         /// <param name="top">光标移动位置</param>
         /// <param name="left">光标移动位置</param>
         /// <param name="message">提示信息</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void WriteErrorMessage(string message, ConsoleColor color = ConsoleColor.DarkRed,
             int top = -1, int left = -1)
         {
@@ -209,7 +198,6 @@ namespace X.CommLib.Consoles
         ///     写行尾
         /// </summary>
         /// <param name="len">长度</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void WriteLines(int len)
         {
             // Builds len '=' characters; zero or less prints an empty line.
@@ -226,7 +214,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="title">进度条标题</param>
         /// <param name="methodInvokers">方法调用者</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void ProcessMethodInvoker(string title, params MethodInvoker[] methodInvokers)
         {
             // The bar's maximum is the number of invokers.
@@ -240,7 +227,6 @@ namespace X.CommLib.Consoles
         /// <param name="color">字体颜色</param>
         /// <param name="top">写字位置 Y 轴</param>
         /// <param name="left">写字位置 X 轴</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteMessage(string message, ConsoleColor? color = null, int? top = null, int? left = null)
         {
             var defaultColor = Console.ForegroundColor;
@@ -264,7 +250,6 @@ namespace X.CommLib.Consoles
         /// <param name="color">字体颜色</param>
         /// <param name="top">写字位置 Y 轴</param>
         /// <param name="left">写字位置 X 轴</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteMessageLine(string message, ConsoleColor? color = null, int? top = null, int? left = null)
         {
             WriteMessage(message, color, top, left);
@@ -277,7 +262,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="title">标题</param>
         /// <param name="error">错误提示</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowErrorMessage(string title, Exception error)
         {
             // Leaves the colour White afterwards, whatever it was before.
@@ -293,7 +277,6 @@ namespace X.CommLib.Consoles
         /// <param name="title">标题</param>
         /// <param name="time">延时时间</param>
         /// <param name="desc">是否递减</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static bool WaitTimeLeave(string title, int time = 10, bool desc = true)
         {
             Console.Write($"{title}");
@@ -322,7 +305,6 @@ namespace X.CommLib.Consoles
         /// <param name="title">标题</param>
         /// <param name="attachQuit">是否附加退出选项</param>
         /// <param name="options">可选选项</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static int WaitSelectOption<T>(string title, T[] options, bool attachQuit = true, int space = 2)
         {
             // T is expected to be an enum; each key comes from Descript().ToKey() of the value and
@@ -340,7 +322,6 @@ namespace X.CommLib.Consoles
         /// <param name="title">标题</param>
         /// <param name="options">可选跳转集合</param>
         /// <param name="attachQuit">是否添加退出键</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static char WaitSelectOption(string title, List<KeyValuePair<char, string>> options, bool attachQuit = true, int space = 2)
         {
             var keyList = new List<char>();
@@ -375,7 +356,6 @@ namespace X.CommLib.Consoles
         /// <param name="attachQuit">是否附加退出选项</param>
         /// <param name="space">空格数</param>
         /// <param name="options">可选选项</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static char WaitSelectOption(string title, Dictionary<char, string> options, bool attachQuit = true, int space = 2)
         {
             // Indent before each option, e.g. space 2 prints "  1:Open".
@@ -418,7 +398,6 @@ namespace X.CommLib.Consoles
         ///     写信息
         /// </summary>
         /// <param name="msg">错误信息</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void WriteText(string msg)
         {
             Console.Write(msg);
@@ -428,7 +407,6 @@ namespace X.CommLib.Consoles
         ///     空格
         /// </summary>
         /// <param name="line">当前行数</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void WriteLineSpace(int line)
         {
             Console.WriteLine();
@@ -438,7 +416,6 @@ namespace X.CommLib.Consoles
         ///     等待键入任意键
         /// </summary>
         /// <param name="title">标题</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static void WaiteAnyKey(string title)
         {
             Console.Write("\n" + title);
@@ -451,7 +428,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="title">标题</param>
         /// <param name="defPath">默认的结果</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static string GetEntryString(string title, string defPath = null)
         {
             while (true)
@@ -479,7 +455,6 @@ namespace X.CommLib.Consoles
         ///     显示的错误信息
         /// </summary>
         /// <param name="message">错误信息</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static void ShowErrorMessage(string message)
         {
             WriteMessageLine(message, ConsoleColor.Red);
@@ -490,7 +465,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="question">问题</param>
         /// <param name="warn">是否警告</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static bool GetQuestionAnswer(string question, bool warn = false)
         {
             // attachQuit is left on, so 'Q' is also accepted and counts as not Yes.
@@ -509,7 +483,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     显示字符串
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowHelper()
         {
             // Help is split on '\n', blank lines are dropped and each line gets " * ", e.g.
@@ -531,7 +504,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     获取帮助信息
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string Helper()
         {
             // No help by default; override to add lines.
@@ -563,7 +535,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="title">菜单标题</param>
         /// <param name="commands">命令</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ConsoleMenuCommand(string title, ConsoleCommand[] commands)
         {
             _title = title;
@@ -575,7 +546,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         public override string MenuName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _title;
@@ -585,7 +555,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     显示命令菜单提示
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowCommandsHelper()
         {
             var showHelper = new List<string> { "Please select commands below: \n" };
@@ -601,7 +570,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     描述菜单帮助
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string Helper()
         {
             // Doubled braces are literal braces, e.g. commands "A Do" and "B Go" give "Current is
@@ -612,7 +580,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     运行命令
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void RunCommand()
         {
             // Repeats until ProcessCommandMenu returns false, which happens only on quit.
@@ -626,7 +593,6 @@ namespace X.CommLib.Consoles
         ///     建立命令菜单
         /// </summary>
         /// <param name="commands">可选命令</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private IDictionary<char, ConsoleCommand> BuildCommandMenu(ConsoleCommand[] commands)
         {
             // The key is the first character of ContainsFlag("-") on MenuName, upper-cased. Two
@@ -642,7 +608,6 @@ namespace X.CommLib.Consoles
         /// <param name="quiteKey">退出选项</param>
         /// <param name="helpKey">Help key</param>
         /// <returns>返回用户输入的选择项</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private char WaitingSelectMenu(IDictionary<char, ConsoleCommand> cmds, char quiteKey = 'Q', char helpKey = 'H')
         {
             while (true)
@@ -688,7 +653,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     处理命令菜单
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool ProcessCommandMenu(ConsoleCommand[] commands)
         {
             // Every pass clears the screen and rebuilds the key map from MenuName.
@@ -713,7 +677,6 @@ namespace X.CommLib.Consoles
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void WriteLine(string line)
         {
             Console.WriteLine(line);

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using X.CommLib.Configs;
@@ -38,7 +37,6 @@ namespace X.CommLib.Consoles
         /// <summary>
         ///     启动进度条函数
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
             var processCtrl = new ProcessCtrl("test process Ctrl", 100);
@@ -56,7 +54,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="title">标题</param>
         /// <param name="maxStep">最大值</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ProcessCtrl(string title, int maxStep)
         {
             Console.WriteLine(title);
@@ -76,7 +73,6 @@ namespace X.CommLib.Consoles
         ///     不定个数步骤
         /// </summary>
         /// <param name="title">标题</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ProcessCtrl(string title)
         {
             Console.WriteLine(title);
@@ -100,7 +96,6 @@ namespace X.CommLib.Consoles
         /// </summary>
         /// <param name="curStep">当前步骤</param>
         /// <param name="maxVal">最大值</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static double CountStepPrecent(int curStep, int maxVal)
         {
             // A total of zero or less gives 0; the result is capped at 100, e.g. 3 of 8 gives
@@ -114,7 +109,6 @@ namespace X.CommLib.Consoles
         /// <param name="maxLen">最大长度</param>
         /// <param name="precent">当前百分比</param>
         /// <param name="drawLetter">画进度条字母</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetProcessString(int maxLen, double precent, char drawLetter)
         {
             // Truncated, and cells up to and including curLen are filled, so curLen + 1 cells
@@ -138,7 +132,6 @@ namespace X.CommLib.Consoles
         /// <param name="processPoint">进度条起始位置</param>
         /// <param name="percentStep">当前步骤百分比</param>
         /// <param name="c">用于填充的字符</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void DrawProgress(Point processPoint, double percentStep, char c)
         {
             Console.CursorTop = processPoint.Y;
@@ -152,7 +145,6 @@ namespace X.CommLib.Consoles
         /// <param name="percentStep">设置的百分比</param>
         /// <param name="processPoint">进度条起始位置</param>
         /// <param name="titlePoint">百分比提示字符起始位置</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawProgress(double percentStep, Point titlePoint, Point processPoint)
         {
             Console.CursorTop = titlePoint.Y;
@@ -167,7 +159,6 @@ namespace X.CommLib.Consoles
         ///     依次运行任务，每完成一个前进一步
         /// </summary>
         /// <param name="tasks">任务</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void RunTask(params MethodInvoker[] tasks)
         {
             foreach (var task in tasks)
@@ -182,7 +173,6 @@ namespace X.CommLib.Consoles
         ///     设置步骤完成进度
         /// </summary>
         /// <param name="step">当前步骤</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStep(int step)
         {
             if (MaxValue <= 0)

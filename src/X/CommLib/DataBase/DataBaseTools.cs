@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
-using System.Runtime.CompilerServices;
 using System.Text;
 using X.CommLib.DataBase.DataBaseLockers;
 using X.Log;
@@ -17,13 +16,11 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="connection"></param>
         /// <returns>返回 true 表示需要打开 false 则已经打开了</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool NeedOpenConnection(IDbConnection connection)
         {
             return NeedOpenConnection(connection.State);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool NeedOpenConnection(ConnectionState connectionState)
         {
             // Only Closed counts as needing an open. Open, Connecting, Executing, Fetching and
@@ -40,7 +37,6 @@ namespace X.CommLib.DataBase
         /// <param name="conn"></param>
         /// <param name="tableName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static TableColumnInfo[] GetTableColumnInfos(DbConnection conn, string tableName)
         {
             using (DbCommand cmd = conn.CreateCommand())
@@ -78,7 +74,6 @@ namespace X.CommLib.DataBase
 
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool UserColumnIsExist(DbConnection conn,string tableName, string columnName)
         {
             var columns = GetTableColumnInfos(conn, tableName);
@@ -95,7 +90,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="conn"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GetUserTableNames(DbConnection conn)
         {            
             // The table_name lookup relies on DataRow column lookup falling back to a
@@ -112,7 +106,6 @@ namespace X.CommLib.DataBase
             return names.ToArray();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool UserTableIsExist(DbConnection conn,string tableName)
         {
             var names = GetUserTableNames(conn) ;
@@ -132,7 +125,6 @@ namespace X.CommLib.DataBase
         /// Example: ("ix", "t", "a", "b") gives CREATE UNIQUE INDEX 'ix' ON 't' (a,b) ;. At least
         /// one column name is required.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GenerateCreateIndexSql(string idxName, string tableName, params string[] columnNames)
         {
             var columnNameSb = new StringBuilder();
@@ -155,7 +147,6 @@ namespace X.CommLib.DataBase
         /// Logs the title, then each row as tab-separated cells. Column headers are not written,
         /// and DBNull cells come out empty.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void OutputTable(string title, DataTable dataTable)
         {
             Log.Info(title);
@@ -183,7 +174,6 @@ namespace X.CommLib.DataBase
         /// The connection must already be open, because GetSchema and ExecuteReader need an open
         /// connection.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutputDBSchema(DbConnection dbConnection)
         {
             var supportItems = dbConnection.GetSchema().Rows;
@@ -239,7 +229,6 @@ namespace X.CommLib.DataBase
         /// <param name="func">返回true 提交，返回false回滚</param>
         /// <param name="transation"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static TOut RunSql<TOut, TConnection, TTransaction>(
                                                        TConnection connection,
                                                        RunSqlFunc<TOut, TConnection, TTransaction> func,
@@ -286,7 +275,6 @@ namespace X.CommLib.DataBase
         /// <param name="func"></param>
         /// <param name="transation"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static TOut RunSql<TOut, TConnection, TTransaction>(DataBaseLockedConnectionFactory<TConnection> connection,
                                                       RunSqlFunc<TOut, TConnection, TTransaction> func,
                                                       bool readOnly = true,
@@ -305,7 +293,6 @@ namespace X.CommLib.DataBase
 
         #region 连接命令方式执行SQL
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T RunSqlCommand<T, TConnection, TTransaction, TCommand>(
                                                             DataBaseLockedConnectionFactory<TConnection> connection,
                                                             RunSqlCommandFunc<T, TCommand> func,
@@ -325,7 +312,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static T RunSqlCommand<T, TConnection, TCommand>(
                                                           TConnection connection,
                                                           RunSqlCommandFunc<T, TCommand> func,
@@ -357,7 +343,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static TOut RunSqlCommand<TOut, TConnection, TTransaction, TCommand>(
                                                            TConnection connection,
                                                            RunSqlCommandFunc<TOut, TCommand> func,
@@ -407,7 +392,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         public delegate TOut RunSqlCommandFunc<TOut, TCommand>(TCommand command);
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string QuoteColumnName(string columnName)
         {
             // Example: Id becomes [Id].

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using ADOX;
 using System.Data.OleDb;
@@ -11,13 +10,11 @@ namespace X.CommLib.DataBase
 {
     public static class OleDataBaseHelper
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
         }
 
         //http://www.codeproject.com/Articles/463666/How-to-create-Access-mdb-by-Csharp-code    
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReleaseObject(object obj)
         {
             try
@@ -39,7 +36,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GetSupportedProviders()
         {
             // The OLE DB providers installed on this machine, by name.
@@ -54,7 +50,6 @@ namespace X.CommLib.DataBase
             return providers;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateAccessDataBase(string dbPath,bool overWrite=false, string provider= "Microsoft.Jet.OLEDB.4.0")
         {
             Catalog cat = new Catalog();
@@ -72,7 +67,6 @@ namespace X.CommLib.DataBase
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetAccessConectStr(string dbPath, string provider= "Microsoft.Jet.OLEDB.4.0")
         {
             string connectionString = string.Format("Provider={0}; Data Source={1}", provider, dbPath);
@@ -84,7 +78,6 @@ namespace X.CommLib.DataBase
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool UserColumnIsExist(OleDbConnection conn, string tableName, string columnName)
         {
             // Same exactly-one, case-ignoring rule as DataBaseTools.UserColumnIsExist.
@@ -97,7 +90,6 @@ namespace X.CommLib.DataBase
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool UserTableIsExist(OleDbConnection conn, string tableName)
         {
             var names = DataBaseTools.GetUserTableNames(conn);
@@ -112,7 +104,6 @@ namespace X.CommLib.DataBase
         #region 显示数据库计划
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutputDBSchema(string connStr)
         {
             using (var conn = new OleDbConnection(connStr))
@@ -129,7 +120,6 @@ namespace X.CommLib.DataBase
         #region 执行命令
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ExecuteSqlCommands(OleDbConnection conn, string[] sqls, bool enableTransaction = false)
         {
             // This overload opens conn if it is closed and closes it afterwards. Without
@@ -187,32 +177,28 @@ namespace X.CommLib.DataBase
         [Serializable]
         public class ExecuteSqlException : Exception
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public ExecuteSqlException()
             {
             }
 
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public ExecuteSqlException(string message, string sqlcommand) : base(message)
             {
                 this.Sqlcommand = sqlcommand;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             public ExecuteSqlException(string message, string sqlcommand, Exception inner)
                 : base(message, inner)
             {
                 this.Sqlcommand = sqlcommand;
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             protected ExecuteSqlException(
               System.Runtime.Serialization.SerializationInfo info,
               System.Runtime.Serialization.StreamingContext context)
                 : base(info, context) { }
 
-            public string Sqlcommand { [MethodImpl(MethodImplOptions.NoInlining)]get; [MethodImpl(MethodImplOptions.NoInlining)]private set; }
+            public string Sqlcommand { get; private set; }
         }
 
         /// <summary>
@@ -220,7 +206,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         public static string DefaultProvider
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return "Microsoft.Jet.OLEDB.4.0";

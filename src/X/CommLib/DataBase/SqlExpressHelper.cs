@@ -13,7 +13,6 @@ namespace X.CommLib.DataBase
     {
         /// <param name="dbFileName">数据文件名  </param>
         /// <param name="dbDir">数据文件所在路径</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateDataBase(string dbFileName, string dbDir)
         {
             // The database takes the file's name; its data file lies in dbDir.
@@ -33,7 +32,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         public static string MasterConnectionString = @"Data Source=.\SQLEXPRESS;Initial Catalog=master;Integrated Security=True";
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [Test]
         public void Test()
         {

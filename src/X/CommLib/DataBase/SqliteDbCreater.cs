@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlTypes;
 using System.Data.SQLite;
-using System.Runtime.CompilerServices;
 using X.CommLib.Val;
 using X.Log;
 using NUnit.Framework;
@@ -17,7 +16,6 @@ namespace X.CommLib.DataBase
     public static class SqliteDbCreater
     {
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
         }
@@ -28,7 +26,6 @@ namespace X.CommLib.DataBase
         /// <param name="columns"></param>
         /// <param name="tableName"></param>
         /// <param name="connection"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CreateTable(DbConnection connection, string tableName,
                                        DataColumn[] columns, string[] primaryKeyNames = null)
         {
@@ -56,7 +53,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateOrUpdateTable(DbConnection connection, string tableName,
                                       DataColumn[] columns, string[] primaryKeyNames = null)
         {
@@ -75,7 +71,6 @@ namespace X.CommLib.DataBase
             }            
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CreateTable(DbConnection connection, string tableName, string createSql)
         {
             ExecuteScalar(connection, createSql);
@@ -83,7 +78,6 @@ namespace X.CommLib.DataBase
             return true;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ExecuteScalar(DbConnection connection, string sqlCommand)
         {
             // Runs ExecuteNonQuery and returns the affected row count, without a transaction. The
@@ -107,13 +101,11 @@ namespace X.CommLib.DataBase
         /// <param name="connection"></param>
         /// <param name="indexName"></param>
         /// <param name="createSql"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateIndex(DbConnection connection, string indexName, string createSql)
         {
             ExecuteScalar(connection, createSql);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GenerateCreateIndexSql(string idxName, string tableName, params string[] columnNames)
         {
             var columnNameSb = new StringBuilder();
@@ -137,7 +129,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="connection"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static long GetLastInsertRowId(DbConnection connection)
         {
             // last_insert_rowid is kept per SQLite connection. Call this on the same connection
@@ -159,7 +150,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="filePath"></param>
         /// <param name="pass"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateDataBase(string filePath, string pass)
         {
             SQLiteConnection.CreateFile(filePath);
@@ -172,7 +162,6 @@ namespace X.CommLib.DataBase
         /// <param name="pass"></param>
         /// <param name="autoCreate"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static SQLiteConnection CreateConnection(string filePath, string pass = null, bool autoCreate = true)
         {
             bool isNewCreate = false;
@@ -218,7 +207,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetSqliteDataType(Type type)
         {
             // Nullable<T> maps as T.
@@ -261,7 +249,6 @@ namespace X.CommLib.DataBase
         /// <param name="str"></param>
         /// <returns></returns>
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string EscapeString(string str)
         {
             // Doubles single quotes and wraps the result, so O'K becomes 'O''K'. A null str
@@ -271,7 +258,6 @@ namespace X.CommLib.DataBase
         #endregion
 
         #region 创建列命令
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void UpdateTableColumns(DbConnection connection, string table, DataColumn[] columns)
         {
             // Only columns whose names are missing get added. Existing columns keep their type,
@@ -288,7 +274,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GenerateAddColumnsSql(DataColumn[] columns, string tableName)
         {
             int len = columns.Length;
@@ -305,7 +290,6 @@ namespace X.CommLib.DataBase
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] GenerateCreateColumnsSql(DataColumn[] columns, string[] primaryKeyNames = null)
         {
             string[] fcs = columns.Select(c => GenerateCreateColumnSql(c)).ToArray();
@@ -314,7 +298,6 @@ namespace X.CommLib.DataBase
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GenerateCreatePrimaryKeySql(params string[] primaryKeyNames)
         {
             // Null means no key clause, but an empty array still yields PRIMARY KEY (). Example:
@@ -327,7 +310,6 @@ namespace X.CommLib.DataBase
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GenerateCreateColumnSql(string propertyName, string dataType, bool allowNull, bool unique = false, int? len = null, object defValue = null)
         {
             var unSql = unique ? "UNIQUE" : "";
@@ -356,7 +338,6 @@ namespace X.CommLib.DataBase
         /// <param name="unique"></param>
         /// <param name="autoIncrement"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataColumn GenerateDataColumn(string columnName, Type columnType, object defValue = null, bool unique = false, bool autoIncrement = false)
         {
             var column = new DataColumn(columnName, columnType) { Unique = unique };
@@ -371,7 +352,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="columnName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataColumn GenerateAutoincrementDataColumn(string columnName)
         {
             // Seed 0, step 1, not null and unique, so values in a DataTable run 0, 1, 2 and so on.
@@ -389,7 +369,6 @@ namespace X.CommLib.DataBase
         /// DBNull and every INullable count as null, whatever the INullable's IsNull says, so such
         /// defaults never reach the SQL.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IsNullValue(object value)
         {
             if (value == DBNull.Value) { return true; }
@@ -400,7 +379,6 @@ namespace X.CommLib.DataBase
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GenerateCreateColumnSql(DataColumn column)
         {
             var type = GetSqliteDataType(column.DataType);
@@ -418,7 +396,6 @@ namespace X.CommLib.DataBase
 
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DataColumn[] GetNotExistDataColumns(DbConnection connection, string table, DataColumn[] columns)
         {
             var exist = DataBaseTools.GetTableColumnInfos(connection, table);
@@ -430,7 +407,6 @@ namespace X.CommLib.DataBase
             return addColumuns;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string QuoteName(string name)
         {
             // Example: Id becomes [Id].

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Data.Common;
 
 namespace X.CommLib.DataBase
@@ -13,12 +12,10 @@ namespace X.CommLib.DataBase
     [Obsolete("请使用 SqliteDbCreater")]
     public static class SqliteHelper
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetSqliteDataType(Type type)
         {
             // A nullable type maps like its underlying type: int? gives INTEGER.
@@ -68,7 +65,6 @@ namespace X.CommLib.DataBase
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static SQLiteConnection CreateConnection(string filePath, string pass = null, bool autoCreate = true)
         {
             bool isNewCreate = false;
@@ -114,7 +110,6 @@ namespace X.CommLib.DataBase
         /// </summary>
         /// <param name="filePath"></param>
         /// <param name="pass"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CreateDataBase(string filePath, string pass)
         {
             SQLiteConnection.CreateFile(filePath);

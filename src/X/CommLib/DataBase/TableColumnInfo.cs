@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 
 namespace X.CommLib.DataBase
 {
@@ -30,7 +29,6 @@ namespace X.CommLib.DataBase
         /// <summary>
         ///     获得画列头名称字符串
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             // Tab, quoted name, space, type code, e.g. "id" and 8 give "\t\"id\" 8".

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using X.CommLib.DataBase;
 using NUnit.Framework;
 
@@ -9,7 +8,6 @@ namespace X.CommLib.DataBase
     /// </summary>
     public class XBeeTester
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
         }

@@ -7,7 +7,6 @@ using log4net;
 using log4net.Repository;
 using log4net.Repository.Hierarchy;
 using System.Windows.Forms;
-using System.Runtime.CompilerServices;
 using X.CommLib.Threader;
 
 namespace X.CommLib.Logs
@@ -18,7 +17,6 @@ namespace X.CommLib.Logs
         /// 将系统环境变量 记录到 摸个 log 中去 
         /// </summary>
         /// <param name="log"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RecodeSystemInfo(ILog log)
         {
             log.Info(string.Format("操作系统:{0} 64位:{1} 运行时:{2} 机器:{3} 用户:{4} 处理器:{5} 程序目录:{6} 工作目录:{7}",
@@ -26,7 +24,6 @@ namespace X.CommLib.Logs
                 Environment.UserName, Environment.ProcessorCount, AppDomain.CurrentDomain.BaseDirectory, Environment.CurrentDirectory));
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetLogPath(string logFilePart, string pathPropertiyName = "LogPath")
         {
             //设置文件存储路径        
@@ -37,7 +34,6 @@ namespace X.CommLib.Logs
             GlobalContext.Properties[pathPropertiyName] = logpath;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetRollingFileAppenderFilePath()
         {
             ILoggerRepository repo = LogManager.GetRepository();
@@ -64,7 +60,6 @@ namespace X.CommLib.Logs
         /// 记录未知错误
         /// </summary>
         /// <param name="log"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ProcessUnknowError(ILog log = null)
         {
             ProcessUnknowError((title, sender, msg, error) =>
@@ -80,7 +75,6 @@ namespace X.CommLib.Logs
         /// UnhandledException covers the rest. Each call adds handlers again, so calling twice
         /// reports every error twice.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ProcessUnknowError(ProcessUnknowErrorFuncHandler func)
         {
             //线程异常消息捕获
@@ -96,7 +90,6 @@ namespace X.CommLib.Logs
             };
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ProcessUnknowError(string title, object sender, object error, ProcessUnknowErrorFuncHandler func)
         {
             //线程异常消息捕获
@@ -117,7 +110,6 @@ namespace X.CommLib.Logs
         /// 记录未知错误
         /// </summary>
         /// <param name="log"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RecodeUnknowError(string title, object sender, string msg, Exception error, ILog log = null)
         {
             var logger = log ?? LogManager.GetLogger(typeof(LogHelper));

@@ -1,12 +1,10 @@
 using System;
 using X.CommLib.Threader;
-using System.Runtime.CompilerServices;
 
 namespace X.CommLib.Logs
 {
     public abstract class NormalLogginger : IWorkLoggingInterface
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PostLoggingMessage(LoggingEventHandler eventHandler, object sender, LoggingType loggingType, string msg, Exception error = null)
         {
             if (eventHandler != null)
@@ -17,7 +15,6 @@ namespace X.CommLib.Logs
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PostLoggingMessage(LoggingEventHandler eventHandler, object sender, string msg, Exception error = null)
         {
             if (eventHandler != null)
@@ -27,7 +24,6 @@ namespace X.CommLib.Logs
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PostLoggingMessage(LoggingEventHandler eventHandler, object sender, LoggingEventArgs e)
         {
             if (eventHandler != null)
@@ -40,27 +36,23 @@ namespace X.CommLib.Logs
 
         public event LoggingEventHandler OnLogginEvent
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 // Null handlers are ignored rather than stored.
                 if (value != null) { this.onLogginEvent += value; }
             }
 
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 this.onLogginEvent -= value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void PostLoggingMessage(object sender, LoggingEventArgs e)
         {
             if (this.onLogginEvent != null) { this.onLogginEvent(sender, e); };
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void PostLoggingMessage(LoggingEventArgs e)
         {
             // Copied to a local first, so a concurrent unsubscribe cannot null the field between
@@ -69,14 +61,12 @@ namespace X.CommLib.Logs
             if (handler != null) { handler(this, e); };
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void PostLoggingMessage(string message, Exception error = null)
         {
             var handler = this.onLogginEvent;
             if (handler != null) { handler(this, new LoggingEventArgs(this, LoggingType.LOG_INFO, message, error)); }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void PostLoggingMessage(LoggingType loggingType, string message, Exception error = null)
         {
             var handler = this.onLogginEvent;

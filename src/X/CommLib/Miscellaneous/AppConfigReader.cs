@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Reflection;
 using X.Log;
-using System.Runtime.CompilerServices;
 
 namespace X.CommLib.Miscellaneous
 {
@@ -29,7 +28,6 @@ namespace X.CommLib.Miscellaneous
         /// 构造函数
         /// </summary>
         /// <param name="configuration">配置文件</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected AppConfigReader(Configuration configuration)
         {
             this.SyncRoot = new object();
@@ -53,7 +51,6 @@ namespace X.CommLib.Miscellaneous
         /// 构造函数
         /// </summary>
         /// <param name="appFile">配置文件</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AppConfigReader(string appFile)
             : this(LoadConfiguration(appFile))
         {
@@ -62,7 +59,6 @@ namespace X.CommLib.Miscellaneous
         /// <summary>
         /// 构造函数由当前程序的配置文件加载
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public AppConfigReader()
             : this(LoadCurrentConfiguration())
         {
@@ -75,7 +71,6 @@ namespace X.CommLib.Miscellaneous
         /// </summary>
         protected KeyValueConfigurationCollection AppSettings
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return this.Configuration.AppSettings.Settings; }
         }
 
@@ -85,7 +80,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetAppBool(string keyName, bool defValue = false)
         {
             return GetAppValue(keyName, input =>
@@ -107,7 +101,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetAppDouble(string keyName, double defValue)
         {
             return GetAppValue(keyName, input =>
@@ -129,7 +122,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetAppInt(string keyName, int defValue)
         {
             return GetAppValue(keyName, input =>
@@ -151,7 +143,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetAppString(string keyName, string defValue = "")
         {
             return GetAppValue(keyName, input =>
@@ -172,7 +163,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TimeSpan GetAppTimSpan(string keyName, TimeSpan defValue)
         {
             return GetAppValue(keyName, input =>
@@ -193,7 +183,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public uint GetAppUint(string keyName, uint defValue)
         {
             return GetAppValue(keyName, input =>
@@ -214,7 +203,6 @@ namespace X.CommLib.Miscellaneous
         /// <param name="keyName">主键名</param>
         /// <param name="defValue">默认头</param>
         /// <returns>指定应用程序设置</returns>  
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetAppValue<T>(string keyName, Converter<string, T> converter, T defValue = default(T))
         {
             // The converter gets the raw setting text and must supply its own fallback, as each
@@ -225,7 +213,6 @@ namespace X.CommLib.Miscellaneous
         /// <summary>
         /// 获得应用程序设置的原文; null where the key is missing
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected string GetAppValueString(string keyName)
         {
             lock (this.SyncRoot)
@@ -239,7 +226,6 @@ namespace X.CommLib.Miscellaneous
         /// 加载配置文件根据应用程序默认配
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected static Configuration LoadConfiguration(string appFile = null)
         {
             // A null or empty path returns null, which makes the constructor throw.
@@ -260,7 +246,6 @@ namespace X.CommLib.Miscellaneous
         /// 加载配置文件根据应用程序默认配
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static Configuration LoadCurrentConfiguration()
         {
             // Example: C:\App\Tool.exe reads C:\App\Tool.exe.config.

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.Common;
-using System.Runtime.CompilerServices;
 
 namespace X.CommLib.DataBase.DataBaseLockers
 {
@@ -16,7 +15,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <param name="dbConnection">数据库连接</param>
         /// <param name="baseLockerFactory">数据库读写锁工厂</param>
         /// <param name="createReadLock">是否为读锁</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BeeXDataLockedBaseConnection(IDbConnection dbConnection, DataBaseLockerFactory baseLockerFactory, bool createReadLock)
             : base(dbConnection, baseLockerFactory, createReadLock)
         {
@@ -26,7 +24,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         ///     获得数据库连接
         /// </summary>
         /// <param name="open">是否打开</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetConnection(bool open)
         {
             // The connection must be a DbConnection and a T, otherwise InvalidCastException; the

@@ -1,5 +1,4 @@
 using System.Data.Common;
-using System.Runtime.CompilerServices;
 
 namespace X.CommLib.DataBase.DataBaseLockers
 {
@@ -23,7 +22,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         ///     创建数据库连接
         /// </summary>
         /// <param name="createReadLock">是否创建读锁</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BeeXDataLockedBaseConnection<T> CreateConnection(bool createReadLock)
         {
             // Each factory owns one lock factory, so only connections created by the same factory
@@ -35,7 +33,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         ///     获得带锁的数据库连接: the lock is held until the connection is disposed
         /// </summary>
         /// <param name="readOnly">是否只读（读锁）</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public T GetConnection(bool readOnly)
         {
             var locked = CreateConnection(readOnly);
@@ -54,7 +51,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     执行Sql
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TOut RunSql<TOut, TTransaction>(DataBaseTools.RunSqlFunc<TOut, T, TTransaction> func,
             bool readOnly = true, bool needTranscation = true)
             where TTransaction : DbTransaction
@@ -66,7 +62,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     执行Sql
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TOut RunSQlCommand<TOut, TTransaction, TCommand>(DataBaseTools.RunSqlCommandFunc<TOut, TCommand> func, bool readOnly = true,
             bool needTranscation = true)
             where TTransaction : DbTransaction

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace X.CommLib.DataBase.DataBaseLockers
@@ -25,7 +24,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// </summary>
         public IDbConnection Connection
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _dbConnection;
@@ -38,7 +36,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <param name="dbConnection">数据库连接</param>
         /// <param name="baseLockerFactory">数据库读写锁工厂</param>
         /// <param name="createReadLock">是否为读锁</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataBaseLockedConnection(IDbConnection dbConnection, DataBaseLockerFactory baseLockerFactory, bool createReadLock)
         {
             // The lock is taken in the constructor, which blocks until it is granted.
@@ -52,7 +49,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     关闭连接
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Close()
         {
             // Closes only the connection; the lock stays held until Dispose.
@@ -62,7 +58,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     释放资源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             Dispose(true);
@@ -71,7 +66,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     释放资源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
             //wait other thread release lock

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using X.CommLib.Aop;
 
@@ -26,7 +25,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <param name="getReadLocker">是否获取读锁</param>
         /// <param name="readerWriterLock">使用的锁</param>
         /// <param name="millisecondsTimeout">等待超时时间</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataBaseLocker(bool getReadLocker, ReaderWriterLock readerWriterLock, int millisecondsTimeout = -1)
         {
             // The lock is shared with the factory that supplied it. Timeout -1 waits forever; on
@@ -58,7 +56,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         ///     所谓的等待线程是 一个一个执行的 直到该线程执行完成 退出 下一个线程才会获取这个锁
         /// </summary>
         /// 作用是在当前线程退出之前 其余等待该锁的线程 全部处于休眠状态 不会继续操作资源
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Close()
         {
             if (null == _dbReaderWriterLock) return;
@@ -84,7 +81,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     释放资源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             Dispose(true);
@@ -93,7 +89,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     释放资源
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
             // Close and Dispose do the same thing; a second call releases nothing because the held

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace X.CommLib.DataBase.DataBaseLockers
@@ -17,7 +16,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     创建读锁
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataBaseLocker CreateDBReaderLock()
         {
             Console.WriteLine(string.Format("[**Creating**]{0}", nameof(CreateDBReaderLock)));
@@ -29,7 +27,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     创建写锁
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public DataBaseLocker CreateDBWriterLock()
         {
             Console.WriteLine(string.Format("[**Creating**]{0}", nameof(CreateDBWriterLock)));

@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using System.Runtime.CompilerServices;
 using X.CommLib.Functions;
 
 namespace X.CommLib.DataBase.DataBaseLockers
@@ -20,7 +19,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <param name="dbPath">数据库路径</param>
         /// <param name="dbPass">数据库密码</param>
         /// <param name="autoCreate">否自动创建</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SqliteLockedConnectionFactory(string dbPath, string dbPass, bool autoCreate = false)
         {
             _connectionString = SqliteTools.SqliteConnectionString(dbPath, dbPass, autoCreate);
@@ -29,7 +27,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     创建数据库连接
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override SQLiteConnection CreateConnection()
         {
             // Each call returns a new, unopened connection.
@@ -39,7 +36,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     执行Sql
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TOut RunSql<TOut>(DataBaseTools.RunSqlFunc<TOut, SQLiteConnection, SQLiteTransaction> func,
             bool readOnly = true, bool needTranscation = true)
         {
@@ -50,7 +46,6 @@ namespace X.CommLib.DataBase.DataBaseLockers
         /// <summary>
         ///     执行Sql
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public TOut RunSQlCommand<TOut>(DataBaseTools.RunSqlCommandFunc<TOut, SQLiteCommand> func, bool readOnly = true,
             bool needTranscation = true)
         {

@@ -21,22 +21,19 @@ namespace X.CommLib.Net.IeManagement
         /// it, so handlers must be attached again before every navigation they want to wait for.
         /// </summary>
         public EventHandler<IeControlEventArgs> OnMainDocmentCompleteEvent;
-        private SHDocVw.InternetExplorer amx;
-        private object amy;
-        private int amz;
+        private SHDocVw.InternetExplorer _internetExplorer;
+        private object _tag;
+        private int _ieHandle;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void OpenIeControl(object param)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void TestJsCodeThread(object param)
         {
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Test()
         {
             // SetApartmentState is only allowed before Start, so the STA setting has to come
@@ -70,7 +67,6 @@ namespace X.CommLib.Net.IeManagement
         /// With a null argument, an idle browser from the shell windows is attached instead.
         /// ArgumentException is thrown when none is idle.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeControl(SHDocVw.InternetExplorer internetExplore, object tag = null)
         {
             _callbackTimer = new System.Timers.Timer();
@@ -81,7 +77,7 @@ namespace X.CommLib.Net.IeManagement
                 internetExplore = IeControl.CreateInternetExplorer();
             }
             if (internetExplore == null) throw new ArgumentException("当前没有可用的Ie实例，且InternetExplore参数为null");
-            this.amx = internetExplore;
+            this._internetExplorer = internetExplore;
             // The handle is captured once here and kept after DetachIe clears the browser
             // reference, so IeHandle and CloseIe still refer to this window.
             this.IeHandle = internetExplore.HWND;
@@ -110,35 +106,30 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public SHDocVw.InternetExplorer InternetExplorer
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Volatile.Read(ref amx);
+                return Volatile.Read(ref _internetExplorer);
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Volatile.Write(ref amx, value);
+                Volatile.Write(ref _internetExplorer, value);
             }
         }
 
         public object Tag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return amy;
+                return _tag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                amy = value;
+                _tag = value;
             }
         }
 
         public string Url
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return InternetExplorer.LocationURL;
@@ -146,21 +137,18 @@ namespace X.CommLib.Net.IeManagement
         }
         public int IeHandle
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Thread.VolatileRead(ref amz);
+                return Thread.VolatileRead(ref _ieHandle);
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                Thread.VolatileWrite(ref amz, value);
+                Thread.VolatileWrite(ref _ieHandle, value);
             }
         }
 
         public string DocumentString
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.InternetExplorer.Document == null ? null : this.InternetExplorer.Document.ToString();
@@ -174,7 +162,6 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public bool IeIsLive
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (InternetExplorer == null) return false;
@@ -189,7 +176,6 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public string Cookies
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (!IeIsLive || string.IsNullOrEmpty(InternetExplorer.LocationURL)) return null;
@@ -198,7 +184,6 @@ namespace X.CommLib.Net.IeManagement
         }
         public mshtml.IHTMLDocument2 ComDocument
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.InternetExplorer.Document as mshtml.IHTMLDocument2;
@@ -211,7 +196,6 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public mshtml.IHTMLWindow2 IWindows2
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 mshtml.IHTMLWindow2 win = null;
@@ -220,7 +204,6 @@ namespace X.CommLib.Net.IeManagement
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetVisible(bool visible)
         {
             if (this.InternetExplorer == null) return;
@@ -233,13 +216,11 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public bool? Visible
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (this.InternetExplorer == null) return null;
                 return this.InternetExplorer.Visible;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
                 if (this.InternetExplorer == null)
@@ -252,7 +233,6 @@ namespace X.CommLib.Net.IeManagement
 
         public string Name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (this.InternetExplorer == null) return null;
@@ -263,7 +243,6 @@ namespace X.CommLib.Net.IeManagement
         /// Closing and nulling under the lock makes StartTime build a fresh timer. This also drops
         /// the Elapsed subscription of the previous one.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void StopTime()
         {
             lock (_timerLocker)
@@ -275,7 +254,6 @@ namespace X.CommLib.Net.IeManagement
                 }
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartTime(int timeOut = 30)
         {
             // Stopping first guarantees the += below lands on a new timer, so Elapsed is never
@@ -301,7 +279,6 @@ namespace X.CommLib.Net.IeManagement
         /// Runs on a thread-pool thread. A timeout arrives as a plain IeControlEventArgs, while
         /// completion and navigation errors use derived types. Handlers tell them apart by type.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void callbackTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             StopTime();
@@ -313,7 +290,6 @@ namespace X.CommLib.Net.IeManagement
         /// when the document is null, is not an IHTMLDocument3, or exposes no script object. Errors
         /// raised by the call are not caught. A null args calls with no arguments.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object InvokeScript(mshtml.IHTMLDocument2 htmlDocument2, string scriptName, object[] args = null)
         {
             if (htmlDocument2 == null) return null;
@@ -328,18 +304,15 @@ namespace X.CommLib.Net.IeManagement
         /// Runs the text as JavaScript in the given window. A null window throws
         /// NullReferenceException.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void execScript(mshtml.IHTMLWindow2 htmlWindow2, string script)
         {
             htmlWindow2.execScript(script, "JavaScript");
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void execScript(string script)
         {
             execScript(this.IWindows2, script);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IHTMLElement FindHtmlElement(string id)
         {
             // Explicit cast. A null document passes through and yields null, but a document
@@ -347,7 +320,6 @@ namespace X.CommLib.Net.IeManagement
             return FindHtmlElement((mshtml.IHTMLDocument3)this.ComDocument, id);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IHTMLElement FindHtmlElement(mshtml.IHTMLDocument3 htmlDocument, string id)
         {
             if (htmlDocument == null) return null;
@@ -361,7 +333,6 @@ namespace X.CommLib.Net.IeManagement
         /// loading finishes and the outcome arrives through OnMainDocmentCompleteEvent, so
         /// subscribe and call StartTime before navigating.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Naviagte(string uri, object postData = null, object headers = null)
         {
             object flags = 0;
@@ -369,7 +340,6 @@ namespace X.CommLib.Net.IeManagement
             this.InternetExplorer.Navigate(uri, ref flags, ref targetFrameName, ref postData, ref headers);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void CloseIe()
         {
             // Uses the handle captured at construction, so it does not depend on the browser
@@ -382,7 +352,6 @@ namespace X.CommLib.Net.IeManagement
         /// object, not busy and completely loaded, or null. Unlike IeStarter.GetAllIExplorers, no
         /// executable-name filter is applied here.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static SHDocVw.InternetExplorer CreateInternetExplorer()
         {
             SHDocVw.ShellWindows shellWindows = new SHDocVw.ShellWindows();
@@ -415,7 +384,6 @@ namespace X.CommLib.Net.IeManagement
         /// <summary>
         /// Returns null when no idle browser exists. A null tag becomes "DefaultIeControl".
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static IeControl CreateIeControl(bool visiable = false, object tag = null)
         {
             SHDocVw.InternetExplorer ie = IeControl.CreateInternetExplorer();
@@ -431,7 +399,6 @@ namespace X.CommLib.Net.IeManagement
         /// instance keeps only its handle. On an already detached instance, DetachIe throws
         /// NullReferenceException.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeControl ReturnOtherIeControl()
         {
             InternetExplorer ie = DetachIe();
@@ -444,7 +411,6 @@ namespace X.CommLib.Net.IeManagement
         /// instance. The timer and any pending OnMainDocmentCompleteEvent subscription are left as
         /// they are.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private SHDocVw.InternetExplorer DetachIe()
         {
             IeControl ieControl = this;
@@ -467,47 +433,41 @@ namespace X.CommLib.Net.IeManagement
         /// </summary>
         public class EnumFramesResult
         {
-            private IHTMLWindow2 ana;
-            private object anb;
-            private object anc;
+            private IHTMLWindow2 _window2;
+            private object _result;
+            private object _tag;
             public IHTMLWindow2 Window2
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.ana;
+                    return this._window2;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
-                    this.ana = value;
+                    this._window2 = value;
                 }
             }
 
             public object Result
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.anb;
+                    return this._result;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
-                    this.anb = value;
+                    this._result = value;
                 }
             }
             public object Tag
             {
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return this.anc;
+                    return this._tag;
                 }
-                [MethodImpl(MethodImplOptions.NoInlining)]
                 set
                 {
-                    this.anc = value;
+                    this._tag = value;
                 }
             }
         }
@@ -518,7 +478,6 @@ namespace X.CommLib.Net.IeManagement
         /// <param name="func">枚举时的回调函数</param>
         /// <param name="result">回调函数中返回的结果</param>
         /// <returns>返回true表明枚举过程正常结束（全部window都执行完毕）；返回false表示停止枚举（单个window执行过程中出现异常导致退出）</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool EnumFrames(IHTMLWindow2 iWindow, EnumFramesFunc func, EnumFramesResult result)
         {
             // Depth-first and pre-order: the callback runs on a window before its frames. Only
@@ -557,13 +516,11 @@ namespace X.CommLib.Net.IeManagement
             }
             return true;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool EnumFrames(EnumFramesFunc func, EnumFramesResult result)
         {
             return EnumFrames(this.IWindows2, func, result);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendMainDocumentCompleteEvent(IeControlEventArgs e)
         {
             // Cancels the timeout first. The handler is taken and cleared under the lock, so when
@@ -594,7 +551,6 @@ namespace X.CommLib.Net.IeManagement
         /// DocumentComplete and NavigateError also fire for frames, passing the frame's own object.
         /// Only the top-level browser equals this.InternetExplorer.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsMainInternetExplore(object pDisp)
         {
             object ob = pDisp as InternetExplorer;
@@ -605,7 +561,6 @@ namespace X.CommLib.Net.IeManagement
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_DocumentComplete(object pDisp, ref object URL)
         {
             if (this.IsMainInternetExplore(pDisp))
@@ -614,12 +569,10 @@ namespace X.CommLib.Net.IeManagement
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_NewWindow3(ref object ppDisp, ref bool Cancel, uint dwFlags, string bstrUrlContext, string bstrUrl)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_OnQuit()
         {
         }
@@ -628,7 +581,6 @@ namespace X.CommLib.Net.IeManagement
         /// Any failed navigation of the top-level window ends the wait with
         /// IeNavigationErrorEventArgs.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_NavigateError(object pDisp, ref object URL, ref object Frame, ref object StatusCode, ref bool Cancel)
         {
             if (this.IsMainInternetExplore(pDisp))
@@ -637,17 +589,14 @@ namespace X.CommLib.Net.IeManagement
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_BeforeNavigate2(object pDisp, ref object URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers, ref bool Cancel)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_NavigateComplete2(object pDisp, ref object URL)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void internetExplore_WindowClosing(bool IsChildWindow, ref bool Cancel)
         {
         }
@@ -658,51 +607,44 @@ namespace X.CommLib.Net.IeManagement
     /// </summary>
     public class IeControlEventArgs : EventArgs
     {
-        private string ane;
-        private Exception anf;
-        private object ang;
+        private string _message;
+        private Exception _error;
+        private object _tag;
         public string Message
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ane;
+                return this._message;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.ane = value;
+                this._message = value;
             }
         }
 
         public Exception Error
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.anf;
+                return this._error;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.anf = value;
+                this._error = value;
             }
         }
 
         public object Tag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ang;
+                return this._tag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                this.ang = value;
+                this._tag = value;
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeControlEventArgs(string message, Exception error = null)
         {
             this.Message = message;
@@ -731,7 +673,6 @@ namespace X.CommLib.Net.IeManagement
 
     public class IeNavigationTimeOutEventArgs : IeControlEventArgs
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeNavigationTimeOutEventArgs(string message, Exception error = null) : base(message, error)
         {
         }
@@ -739,7 +680,6 @@ namespace X.CommLib.Net.IeManagement
 
     public class IeNavigationErrorEventArgs : IeControlEventArgs
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeNavigationErrorEventArgs(string message, Exception error = null) : base(message, error)
         {
         }
@@ -747,7 +687,6 @@ namespace X.CommLib.Net.IeManagement
 
     public class IeQuiteEventArgs : IeControlEventArgs
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeQuiteEventArgs(string message, Exception error = null) : base(message, error)
         {
         }
@@ -755,7 +694,6 @@ namespace X.CommLib.Net.IeManagement
 
     public class IeDocumentCompletedEventArgs : IeControlEventArgs
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IeDocumentCompletedEventArgs(string message, Exception error = null) : base(message, error)
         {
         }

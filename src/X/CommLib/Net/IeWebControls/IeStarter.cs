@@ -31,7 +31,6 @@ namespace X.CommLib.Net.IeWebControls
         /// </summary>
         /// <param name="visible">是否默认显示，默认是</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public InternetExplorer StartIe(bool visible = true)
         {
             this.Test();
@@ -42,7 +41,6 @@ namespace X.CommLib.Net.IeWebControls
         /// Wraps every running Internet Explorer window in a new ShDocVwIeWebControl on each call.
         /// Returns null, not an empty array, when none is found.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IIeWebControl[] GetAllIeWebControls()
         {
             InternetExplorer[] iExplorers = this.GetAllIExplorers();
@@ -55,7 +53,6 @@ namespace X.CommLib.Net.IeWebControls
             }
             return iieWebControlList.ToArray();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Test()
         {
         }
@@ -65,7 +62,6 @@ namespace X.CommLib.Net.IeWebControls
         /// iexplore, compared case-insensitively, are kept; for example, a FullName ending in
         /// IEXPLORE.EXE gives "iexplore". Returns an empty array, never null, when none match.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public InternetExplorer[] GetAllIExplorers()
         {
             ShellWindows shWindows = new ShellWindows();
@@ -93,27 +89,22 @@ namespace X.CommLib.Net.IeWebControls
         /// <param name="ieMode">启动IE的位数环境，自动（根据系统自动判断选择x64或x86），或是X86或X64</param>
         /// <param name="startArgs">Ie启动参数</param>
         /// <returns>返回新启动的Ie的COM接口，若失败则返回null</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public InternetExplorer StartIExplorer(bool hiddenIe = false, int maxWaitTime = 30, IeStarter.StartIeMode ieMode = IeStarter.StartIeMode.X86, params string[] startArgs)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private InternetExplorer FindNewStartIexplorer(InternetExplorer[] existIes)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private InternetExplorer WaitIexplorerStarted(Process process, int maxWaitTime)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private InternetExplorer FindStartIexplorer(IntPtr mainWindowHandle)
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string BuildIeStartArgs(string[] startArgs)
         {
             return null;
@@ -122,7 +113,6 @@ namespace X.CommLib.Net.IeWebControls
         /// True when the window handle is absent from a snapshot taken earlier. An empty snapshot
         /// makes every browser count as new.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool IsNewIe(InternetExplorer ie, int[] ieHwnds)
         {
             int hwnd = (int)ie.HWND;
@@ -135,7 +125,6 @@ namespace X.CommLib.Net.IeWebControls
             }
             return true;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetIePath(IeStarter.StartIeMode ieMode)
         {
             switch (ieMode)
@@ -149,7 +138,6 @@ namespace X.CommLib.Net.IeWebControls
             }
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetX64IePath()
         {
             return null;
@@ -158,17 +146,14 @@ namespace X.CommLib.Net.IeWebControls
         /// programFiles should have no trailing backslash, since one is always added. For example,
         /// "C:\Program Files" gives "C:\Program Files\Internet Explorer\iexplore.exe".
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string CombinIePath(string programFiles)
         {
             return programFiles + @"\Internet Explorer\iexplore.exe";
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetX86IePath()
         {
             return null;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetDefaultIePath()
         {
             return null;
@@ -178,7 +163,6 @@ namespace X.CommLib.Net.IeWebControls
         /// Starts a new browser instance through COM rather than reusing a running one. Such an
         /// instance stays hidden until Visible is set.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public InternetExplorer CreateIExplorer()
         {
             InternetExplorer iExplorer = new InternetExplorer();

@@ -17,7 +17,7 @@ namespace X.CommLib.Net.IeWebControls
     /// </summary>
     public abstract class IeWebControl : NormalLogginger, IIeWebControl
     {
-        private IeWebNavigateEventHandler ans;
+        private IeWebNavigateEventHandler _navigateEvent;
         protected abstract IntPtr WinHandle { get; }
         public abstract IHTMLWindow2 HtmlWindow { get; }
         public abstract bool? Visible { get;set; }
@@ -25,7 +25,6 @@ namespace X.CommLib.Net.IeWebControls
         public abstract void Close();
         public abstract void Navigate(Uri uri, ShDocVwIeWebControl.NaviagteFlage flages = ShDocVwIeWebControl.NaviagteFlage.Default, string targetFrameName = "", byte[] postData = null, string[] headers = null);
         public abstract object ExecJsScript(string script);
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void SendIeWebNavigateEvent(IeWebNavigateEventArgs.NavigateType navigateType, string url, string message, Exception error = null)
         {
             IeWebNavigateEventArgs e = new IeWebNavigateEventArgs(navigateType, url, message, error);
@@ -34,10 +33,9 @@ namespace X.CommLib.Net.IeWebControls
         /// <summary>
         /// Handlers run synchronously on the thread that raised the browser event.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected void SendIeWebNavigateEvent(IeWebNavigateEventArgs e)
         {
-            if (ans != null) ans(this, e);
+            if (_navigateEvent != null) _navigateEvent(this, e);
         }
         public IHTMLDocument2 HtmlDocument2
         {
@@ -56,12 +54,12 @@ namespace X.CommLib.Net.IeWebControls
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.ans = (ans + value);
+                this._navigateEvent = (_navigateEvent + value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.ans = (ans - value);
+                this._navigateEvent = (_navigateEvent - value);
             }
         }
         /// <summary>
@@ -70,13 +68,11 @@ namespace X.CommLib.Net.IeWebControls
         /// </summary>
         public IHTMLDocument3 HtmlDocument3
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (IHTMLDocument3)this.HtmlDocument2;
             }
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IntPtr[] FindFlashWindowHandles()
         {
             return this.FindSubWindowHandles("MacromediaFlashPlayerActiveX");
@@ -85,7 +81,6 @@ namespace X.CommLib.Net.IeWebControls
         /// Matches class names exactly and case-sensitively after trimming both sides. Returns null
         /// rather than an empty array when nothing matches, and a null className throws.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IntPtr[] FindSubWindowHandles(string className)
         {
             SystemWindow rootSystemWindow = new SystemWindow(this.WinHandle); 
@@ -100,7 +95,6 @@ namespace X.CommLib.Net.IeWebControls
                 return flashWin.HWnd;
             });
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IShockwaveFlash[] FindIShockwaveFlashs()
         {
             IntPtr[] winHandles = this.FindFlashWindowHandles();

@@ -15,10 +15,10 @@ namespace X.CommLib.Net.IeWebControls
             DocumentComplete,
             Quit
         }
-        private IeWebNavigateEventArgs.NavigateType anx;
-        private string any;
-        private string anz;
-        private Exception aoa;
+        private IeWebNavigateEventArgs.NavigateType _navigatedType;
+        private string _url;
+        private string _message;
+        private Exception _error;
         public IeWebNavigateEventArgs(IeWebNavigateEventArgs.NavigateType navigateType, string url, string message, Exception error = null)
         {
             this.NavigatedType = navigateType;
@@ -30,44 +30,44 @@ namespace X.CommLib.Net.IeWebControls
         {
             get
             {
-                return this.anx;
+                return this._navigatedType;
             }
             set
             {
-                this.anx = value;
+                this._navigatedType = value;
             }
         }
         public string Url
         {
             get
             {
-                return this.any;
+                return this._url;
             }
             set
             {
-                this.any = value;
+                this._url = value;
             }
         }
         public string Message
         {
             get
             {
-                return this.anz;
+                return this._message;
             }
             set
             {
-                this.anz = value;
+                this._message = value;
             }
         }
         public Exception Error
         {
             get
             {
-                return this.aoa;
+                return this._error;
             }
             set
             {
-                this.aoa = value;
+                this._error = value;
             }
         }
     }
